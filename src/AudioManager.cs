@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class AudioManager : MonoBehaviour
+{
+	public AudioClip MySound;
+
+	public AudioClip[] MySoundArr;
+
+	private void Start()
+	{
+		randomSound();
+	}
+
+	public void randomSound()
+	{
+		// Needs a non-empty array. Range with an exclusive top keeps the index in bounds.
+		int num = Random.Range(0, MySoundArr.Length);
+		MySound = MySoundArr[num];
+	}
+
+	public void playMySound()
+	{
+	}
+}

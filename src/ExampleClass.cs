@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no behaviour.
+/// </summary>
+public class ExampleClass : MonoBehaviour
+{
+	
+	public ExampleClass()
+	{
+
+	}
+}

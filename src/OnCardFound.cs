@@ -1,0 +1,65 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+public class OnCardFound : MonoBehaviour
+{
+	public GameObject cardObj;
+	public Image card;
+
+	void Start ()
+	{
+
+	}
+
+	/// <summary>
+	/// Each enable unlocks one random card that has not been found yet.
+	/// </summary>
+	void OnEnable ()
+	{
+		GenarateNewPropCard ();
+	}
+
+	void OnDisable ()
+	{
+		iTween.ScaleFrom (cardObj, iTween.Hash ("scale", new Vector3 (0, 0, 0), "speed", 4f, "easetype", "linear"));
+
+	}
+
+	public void GenarateNewPropCard ()
+	{
+		System.Random randomEvent = new System.Random ();
+		// The upper bound of Next is exclusive, so every entry can be picked. An empty list makes
+		// the lookup throw.
+		var randomIndex = GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound [randomEvent.Next (0, GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound.Count)];
+		GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound.Remove (randomIndex);
+
+		var tempCard = GameDataHandler.Instance.GameData.SinglePlayerCards [randomIndex];
+		tempCard.State = GameData.CardState.Unlocked;
+		GameDataHandler.Instance.GameData.SinglePlayerCards [randomIndex] = tempCard;
+
+		card.sprite = CardsData.Instance.singlePlayerCardsData [randomIndex];
+
+		iTween.ScaleTo (cardObj, iTween.Hash ("scale", new Vector3 (1, 1, 1), "speed", 4f, "easetype", "linear"));
+
+	}
+
+	public void GenarateNewLetterCard (string word)
+	{
+
+		// The word's position in multiplayerCardsNames indexes the to-be-found list, and that
+		// entry is the card index.
+		var indx = GameDataHandler.Instance.GameData.MultiPlayerCardsTobeFound [CardsData.Instance.multiplayerCardsNames.IndexOf (word)];
+		GameDataHandler.Instance.GameData.MultiPlayerCardsTobeFound.Remove (indx);
+
+		var tempCard = GameDataHandler.Instance.GameData.MultiPlayerCards [indx];
+		tempCard.State = GameData.CardState.Unlocked;
+		GameDataHandler.Instance.GameData.MultiPlayerCards [indx] = tempCard;
+
+		card.sprite = CardsData.Instance.multiplayerCardsData [indx];
+
+		iTween.ScaleTo (cardObj, iTween.Hash ("scale", new Vector3 (1, 1, 1), "speed", 4f, "easetype", "linear"));
+
+
+	}
+}

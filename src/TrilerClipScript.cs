@@ -1,0 +1,96 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TrilerClipScript : MonoBehaviour {
+
+	//battle== 1
+	public Animator sharkAnim;
+	//2 Double attack
+	public Animator girl1Anim;
+	public Animator girl2Anim;
+	//5 heavy attack
+	public GameObject girl1;
+	public GameObject girl2;
+	public GameObject sharkPos1;
+	public GameObject sharkPos2;
+	public GameObject waterSplash;
+
+	//Total
+	public GameObject[] allShots;
+	//shotNum
+	public Text shotNumTxt;
+	//popup
+	public GameObject popup;
+	//Megaload
+	public GameObject MegaloadenParent;
+
+	string shotNum;
+
+	void Start () {
+
+
+
+	}
+
+	void showWaterParticles(){
+		waterSplash.gameObject.SetActive (true);
+	}
+	
+	public void AllShotsBtn()
+	{
+		popup.gameObject.SetActive (false);
+		// Shot text is 1-based. Non-numeric text throws, and values outside 1 to allShots.Length
+		// index out of range.
+		shotNum = shotNumTxt.text;
+
+
+		int catched_Shot = int.Parse (shotNum);
+
+		for (int i = 0; i < allShots.Length; i++) {
+
+			allShots[i].gameObject.SetActive (false);	
+		
+		}
+
+		allShots [catched_Shot - 1].gameObject.SetActive (true);
+
+		if (catched_Shot == 5) {
+			MegaloadenParent.gameObject.SetActive (true);
+		}
+
+
+		// Runs only when the shark is active in the chosen shot: the attack starts at 1.5 s, the
+		// girls attach at 1.7 s and the splash shows at 3.45 s.
+		if (sharkAnim.gameObject.activeInHierarchy) {
+			Invoke ("startAnim",1.5f);
+			Invoke ("setParent", 1.7f);
+			Invoke ("showWaterParticles", 3.45f);
+		}
+
+
+	}
+
+
+	void startAnim(){
+		sharkAnim.SetBool ("Swimming",false);
+		sharkAnim.SetBool ("HeavyAttackAnim",true);
+	}
+	void setParent(){
+		girl1Anim.SetBool ("death",true);
+		girl2Anim.SetBool ("death",true);
+		
+		girl1.transform.SetParent (sharkPos1.transform);
+		girl2.transform.SetParent (sharkPos2.transform);
+		
+
+		// Runs once, and Lerp clamps t to 1. At 60 fps, deltaTime*70 is about 1.17, so this snaps;
+		// at 140 fps it is 0.5 and stops halfway.
+		girl1.transform.localPosition = Vector3.Lerp (girl1.transform.localPosition,Vector3.zero,Time.deltaTime*70f);
+		girl1.transform.localEulerAngles= Vector3.Lerp (girl1.transform.localEulerAngles,Vector3.zero,Time.deltaTime*70f);
+
+		girl2.transform.localPosition = Vector3.Lerp (girl2.transform.localPosition,Vector3.zero,Time.deltaTime*70f);
+		girl2.transform.localEulerAngles= Vector3.Lerp (girl2.transform.localEulerAngles,Vector3.zero,Time.deltaTime*70f);
+	
+	}
+
+}

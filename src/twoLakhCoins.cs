@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class twoLakhCoins : MonoBehaviour 
+{
+	public Text buyText;
+	// Use this for initialization
+	void Start ()
+    {
+        if (InappPurchaseHandler.Instance)
+        {
+            // The label reads PlayerPrefs under product 22's id and falls back to "BUY".
+            buyText.text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[22], "BUY");
+        }
+    }
+
+	public void cancleBtn ()
+	{
+        // In these three scenes the popup is a UIManager page. Elsewhere it sits on the game
+        // manager's popup stack and is popped.
+        if (SceneManager.GetActiveScene().name == "Menu" || SceneManager.GetActiveScene().name == "SharkUpgrade" 
+            ||SceneManager.GetActiveScene().name == "LevelSelection")
+        {
+            UIManager.instance.HideCurrentPage();
+        }
+        else
+        {
+            GameManagers.Instance.TwoLakhPopup.gameObject.SetActive(false);
+            GameManagers.Instance.lastOpenedPopup.RemoveAt(GameManagers.Instance.lastOpenedPopup.Count - 1);
+        }
+    }
+
+	public void buyTwoLakhCoins ()
+	{
+        // Index 22 must match InAppProducts[22] used for the label.
+        PluginManager.Instance.PurchaseProduct(22, PluginManager.InAppPriceType.Normal_Subscription);
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class unlockAllSharksScript : MonoBehaviour 
+{
+	public Text buyText;
+    // Use this for initialization
+    void Start ()
+	{
+        if (InappPurchaseHandler.Instance)
+        {
+            // The label reads PlayerPrefs under product 1's id and falls back to "BUY".
+            buyText.text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[1], "BUY");
+        }
+    }
+
+	public void cancleBtn ()
+	{
+        UIManager.instance.HideCurrentPage();
+	}
+
+	public void buyAllSharks ()
+	{
+	    // Index 1 must match InAppProducts[1] used for the label.
+	    PluginManager.Instance.PurchaseProduct(1, PluginManager.InAppPriceType.Normal_Subscription);
+    }
+}
