@@ -1,0 +1,161 @@
+// Part of the UnityEngine stand-in (the engine can't run here): a game object with its components,
+// its active state, tag and layer, and the lookups by name and tag.
+using System;
+using System.Collections.Generic;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
+
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool activeSelfValue = true;
+		internal bool dontDestroyOnLoad;
+		internal readonly bool isAsset;
+		internal string sceneName;
+		Transform transformValue;
+
+		public string tag = "Untagged";
+		public int layer;
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name) : this(name, false) { }
+		public GameObject(string name, params Type[] components) : this(name, false)
+		{
+			foreach (Type t in components) AddComponent(t);
+		}
+		internal GameObject(string name, bool rect)
+		{
+			this.name = name;
+			isAsset = EngineLoop.assetMode > 0;
+			sceneName = SceneManager.GetActiveScene().name;
+			EngineLoop.Register(this);
+			transformValue = (Transform)AddComponent(rect ? typeof(RectTransform) : typeof(Transform));
+		}
+
+		public Transform transform { get { return transformValue; } }
+		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return activeSelfValue; } }
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (destroyed || !activeSelfValue) return false;
+				Transform p = transformValue.parent;
+				return p == null || p.gameObject.activeInHierarchy;
+			}
+		}
+		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public Scene scene { get { return new Scene(sceneName); } }
+		public bool isStatic { get; set; }
+
+		public void SetActive(bool value)
+		{
+			if (activeSelfValue == value || destroyed) return;
+			bool was = activeInHierarchy;
+			activeSelfValue = value;
+			bool now = activeInHierarchy;
+			if (was != now) EngineLoop.ActiveChanged(this, now);
+		}
+
+		public bool CompareTag(string t) { return tag == t; }
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(Type type)
+		{
+			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+				foreach (Type req in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+					if (req != null && GetComponent(req) == null) AddComponent(req);
+			Component c = (Component)Activator.CreateInstance(type, true);
+			c.gameObjectValue = this;
+			components.Add(c);
+			EngineLoop.ComponentAdded(c);
+			return c;
+		}
+
+		public T GetComponent<T>() { foreach (Component c in components) if (c is T t && !c.destroyed) return t; return default(T); }
+		public Component GetComponent(Type type) { foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c; return null; }
+		public Component GetComponent(string type) { foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c; return null; }
+		public T[] GetComponents<T>() { List<T> l = new List<T>(); foreach (Component c in components) if (c is T t && !c.destroyed) l.Add(t); return l.ToArray(); }
+		public Component[] GetComponents(Type type) { List<Component> l = new List<Component>(); foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) l.Add(c); return l.ToArray(); }
+		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
+		public T GetComponentInChildren<T>(bool includeInactive) { T[] all = GetComponentsInChildren<T>(includeInactive); return all.Length > 0 ? all[0] : default(T); }
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			List<T> l = new List<T>();
+			CollectChildren(this, includeInactive, l);
+			return l.ToArray();
+		}
+		static void CollectChildren<T>(GameObject go, bool includeInactive, List<T> l)
+		{
+			if (!includeInactive && !go.activeInHierarchy) return;
+			l.AddRange(go.GetComponents<T>());
+			foreach (Transform child in go.transform.children) CollectChildren(child.gameObject, includeInactive, l);
+		}
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = transform; t != null; t = t.parent) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
+			return default(T);
+		}
+		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
+		public T[] GetComponentsInParent<T>(bool includeInactive)
+		{
+			List<T> l = new List<T>();
+			for (Transform t = transform; t != null; t = t.parent) if (includeInactive || t.gameObject.activeInHierarchy) l.AddRange(t.gameObject.GetComponents<T>());
+			return l.ToArray();
+		}
+
+		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			if (!activeInHierarchy) return;
+			bool found = false;
+			foreach (Component c in components.ToArray())
+				if (c is MonoBehaviour mb && !mb.destroyed) found |= EngineLoop.Call(mb, methodName, value, true);
+			if (!found && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			for (Transform t = transform; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
+		}
+		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
+			foreach (Transform child in transform.children.ToArray()) child.gameObject.BroadcastMessage(methodName, value, options);
+		}
+
+		public static GameObject Find(string name)
+		{
+			foreach (GameObject go in EngineLoop.SceneObjects())
+			{
+				if (!go.activeInHierarchy) continue;
+				if (name.Contains("/"))
+				{
+					string path = name.TrimStart('/');
+					int slash = path.IndexOf('/');
+					if (go.transform.parent == null && go.name == path.Substring(0, slash))
+					{
+						Transform t = go.transform.Find(path.Substring(slash + 1));
+						if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+					}
+				}
+				else if (go.name == name) return go;
+			}
+			return null;
+		}
+		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject FindGameObjectWithTag(string tag) { GameObject[] all = FindGameObjectsWithTag(tag); return all.Length > 0 ? all[0] : null; }
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			List<GameObject> l = new List<GameObject>();
+			foreach (GameObject go in EngineLoop.SceneObjects()) if (go.tag == tag && go.activeInHierarchy) l.Add(go);
+			return l.ToArray();
+		}
+	}
+}

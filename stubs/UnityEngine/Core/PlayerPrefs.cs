@@ -1,0 +1,55 @@
+// Part of the UnityEngine stand-in (the engine can't run here): PlayerPrefs, saved as JSON in
+// Application.persistentDataPath on every change.
+using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
+
+namespace UnityEngine
+{
+	public static class PlayerPrefs
+	{
+		class Store
+		{
+			public Dictionary<string, int> ints = new Dictionary<string, int>();
+			public Dictionary<string, float> floats = new Dictionary<string, float>();
+			public Dictionary<string, string> strings = new Dictionary<string, string>();
+		}
+
+		static Store store;
+		static string loadedFrom;
+
+		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); } }
+
+		static Store Data
+		{
+			get
+			{
+				string path = FilePath;
+				if (store == null || loadedFrom != path)
+				{
+					store = File.Exists(path) ? JsonConvert.DeserializeObject<Store>(File.ReadAllText(path)) : new Store();
+					loadedFrom = path;
+				}
+				return store;
+			}
+		}
+
+		internal static void Reload() { store = null; }
+
+		public static void Save() { File.WriteAllText(FilePath, JsonConvert.SerializeObject(Data, Formatting.Indented)); }
+
+		static void Remove(string key) { Data.ints.Remove(key); Data.floats.Remove(key); Data.strings.Remove(key); }
+		public static void SetInt(string key, int value) { Remove(key); Data.ints[key] = value; Save(); }
+		public static void SetFloat(string key, float value) { Remove(key); Data.floats[key] = value; Save(); }
+		public static void SetString(string key, string value) { Remove(key); Data.strings[key] = value; Save(); }
+		public static int GetInt(string key) { return GetInt(key, 0); }
+		public static int GetInt(string key, int defaultValue) { int v; return Data.ints.TryGetValue(key, out v) ? v : defaultValue; }
+		public static float GetFloat(string key) { return GetFloat(key, 0f); }
+		public static float GetFloat(string key, float defaultValue) { float v; return Data.floats.TryGetValue(key, out v) ? v : defaultValue; }
+		public static string GetString(string key) { return GetString(key, ""); }
+		public static string GetString(string key, string defaultValue) { string v; return Data.strings.TryGetValue(key, out v) ? v : defaultValue; }
+		public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
+		public static void DeleteKey(string key) { Remove(key); Save(); }
+		public static void DeleteAll() { store = new Store(); loadedFrom = FilePath; Save(); }
+	}
+}
