@@ -140,5 +140,6 @@ namespace UnityEngine
 
 	public class RectTransform : Transform
 	{
+		public Vector2 pivot = new Vector2(0.5f, 0.5f);
 	}
 }

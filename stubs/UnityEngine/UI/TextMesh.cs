@@ -1,0 +1,8 @@
+// Part of the UnityEngine stand-in: UnityEngine.TextMesh, 3D text that keeps its text and draws nothing.
+namespace UnityEngine
+{
+	public sealed class TextMesh : Component
+	{
+		public string text { get; set; }
+	}
+}
