@@ -28,7 +28,7 @@ public class CardsStore : MonoBehaviour
 			var index = card.GetSiblingIndex ();
 			// Locked cards get half alpha on both the frame and the prop image, and unlocked cards
 			// get full alpha. Claimed cards keep whatever alpha they already have.
-			if (GameDataHandler.Instance.GameData.SinglePlayerCards [index].State == GameData.CardState.Not_Unlocked) {
+			if (GameDataHandler.Instance.GameData.SinglePlayerCards [index].State == GameData.CardState.Locked) {
 				var cardImgCol = card.GetChild (0).GetComponent<Image> ().color;
 				cardImgCol.a = 0.5f;
 				card.GetChild (0).GetComponent<Image> ().color = cardImgCol;
@@ -63,7 +63,7 @@ public class CardsStore : MonoBehaviour
 		// multiplayerCardsData.
 		foreach (Transform card in MultiplayerCardsObj.transform) {
 			var index = card.GetSiblingIndex ();
-			if (GameDataHandler.Instance.GameData.MultiPlayerCards [index].State == GameData.CardState.Not_Unlocked) {
+			if (GameDataHandler.Instance.GameData.MultiPlayerCards [index].State == GameData.CardState.Locked) {
 				var cardImgCol = card.GetChild (0).GetComponent<Image> ().color;
 				cardImgCol.a = 0.5f;
 				card.GetChild (0).GetComponent<Image> ().color = cardImgCol;

@@ -123,6 +123,8 @@ public class GameData
     public struct  JsonDateTime
     {
         public long value;
+        public int Day { get { return ((System.DateTime)this).Day; } }
+        public int CompareTo(System.DateTime other) { return ((System.DateTime)this).CompareTo(other); }
         public static implicit operator System.DateTime(JsonDateTime jdt)
         {
             return System.DateTime.FromFileTimeUtc(jdt.value);

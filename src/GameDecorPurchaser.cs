@@ -92,7 +92,7 @@ public class GameDecorPurchaser : MonoBehaviour {
         // the two enums, for example Bigger maps to HandDecors.Digger and SketeBoard maps to
         // HandDecors.SkateBoard. The text passed to LanguageHandler is the lookup key, not the
         // display text.
-        if(findableitem == MissionFindables.KingCrown)
+        if(findableitem == MissionFindables.kingcrown)
         {
             propcost = SharkDecors.GetCost(HeadDecors.KingCrown);
             goldreq.text = propcost.ToString();
@@ -300,7 +300,7 @@ public class GameDecorPurchaser : MonoBehaviour {
             switch((int)findableitem)
             {
                 //head
-                case (int)MissionFindables.KingCrown: itemtype = "head";
+                case (int)MissionFindables.kingcrown: itemtype = "head";
                     GameDataHandler.Instance.UnlockHeadProp(HeadDecors.KingCrown, 0);
                     GameDataHandler.Instance.DeductGold(propcost);
                     ShowEquipper();

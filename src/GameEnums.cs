@@ -174,7 +174,8 @@ public enum MissionType
     Find = 6,
     EatInSingleGo = 7,
     EatinTime = 8,
-    EarnInSingleGo = 9
+    EarnInSingleGo = 9,
+    None = 10
 }
 
 /// <summary>

@@ -1326,7 +1326,7 @@ public class GameManagers : MonoBehaviour
         SaveMission3Status();
         // Time scale goes back to 1 so the next scene does not start frozen by a popup.
         Time.timeScale = 1.0f;
-		Analytics.TutorialManager.StepComplete ();
+		UnityEngine.Analytics.TutorialManager.StepComplete ();
 		SceneLoader.sceneloader.LoadNextScene ("SharkUpgrade");
 		Menu.ratePopUpPlacement = RatePopUpPlacement.Gameplay;
         PluginManager.Instance.ShowLevelCompletedInterstitialAd();
@@ -1339,7 +1339,7 @@ public class GameManagers : MonoBehaviour
         SaveMission2Status();
         SaveMission3Status();
         Time.timeScale = 1.0f;
-        Analytics.TutorialManager.StepComplete();
+        UnityEngine.Analytics.TutorialManager.StepComplete();
         Menu.ratePopUpPlacement = RatePopUpPlacement.Tutorial;
         SceneLoader.sceneloader.LoadNextScene("SharkUpgrade");
     }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Slider = UnityEngine.UI.Slider;
 
 /// <summary>
 /// Pause panel for single-player. While enabled it marks the game paused, mirrors gold and gem

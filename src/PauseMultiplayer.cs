@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Slider = UnityEngine.UI.Slider;
 
 /// <summary>
 /// Multiplayer pause: balances and volume only, no mission goals.

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using Slider = UnityEngine.UI.Slider;
 
 public class SceneLoader : MonoBehaviour
 {

@@ -2,6 +2,7 @@ using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using Slider = UnityEngine.UI.Slider;
 
 /// <summary>
 /// Settings screen: sound toggle, volume slider, About/Controls/Profile tabs, login buttons, player

@@ -108,7 +108,7 @@ public class SingleSharkUpgrade : MonoBehaviour
     }
     void UpdateAllValues()
     {
-        SharkName.text = LanguageHandler.GetCurrentLanguageText(((SharkType)selected.SharkName).ToString());
+        SharkName.text = LanguageHandler.GetCurrentLanguageText(selected.sharktype.ToString());
         GoldAvl.text = GameDataHandler.Instance.GetGold().ToString();
         DiamondsAvl.text = GameDataHandler.Instance.GetDiamond().ToString();
 
