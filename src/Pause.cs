@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Slider = UnityEngine.UI.Slider;
 
 /// <summary>
 /// Pause panel for single-player. While enabled it marks the game paused, mirrors gold and gem
@@ -29,7 +28,7 @@ public class Pause : MonoBehaviour {
     public Text DiamondsAvl;
     PlayerProps pp;
 
-    public Slider mainSlider;
+    public UnityEngine.UI.Slider mainSlider;
 
     public GameObject missionsObj;
     public GameObject mapObj;
@@ -78,7 +77,7 @@ public class Pause : MonoBehaviour {
 
         // With no saved value GetFloat returns 0, so the first pause sets the slider, and through
         // Update the game volume, to zero.
-        mainSlider.GetComponent<Slider>().value = 
+        mainSlider.GetComponent<UnityEngine.UI.Slider>().value = 
             PlayerPrefs.GetFloat("gameVolume");
 
         // The session score is added to the saved total on every open, so pausing twice in one
@@ -91,7 +90,7 @@ public class Pause : MonoBehaviour {
         GameDataHandler.Instance.coinsupdated -= UpdateCoins;
 
         // Saves the slider so the next open restores it.
-        PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<Slider>().value);
+        PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<UnityEngine.UI.Slider>().value);
     }
     public void showMissions()
     {
@@ -326,9 +325,9 @@ public class Pause : MonoBehaviour {
     {
         // Slider range is assumed to fit AudioListener.volume, 0 to 1; the check avoids writing
         // the same value each frame.
-        if(AudioListener.volume != mainSlider.GetComponent<Slider>().value)
+        if(AudioListener.volume != mainSlider.GetComponent<UnityEngine.UI.Slider>().value)
         {
-            AudioListener.volume = mainSlider.GetComponent<Slider>().value;
+            AudioListener.volume = mainSlider.GetComponent<UnityEngine.UI.Slider>().value;
         }
     }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Slider = UnityEngine.UI.Slider;
 
 /// <summary>
 /// Multiplayer pause: balances and volume only, no mission goals.
@@ -13,7 +12,7 @@ public class PauseMultiplayer : MonoBehaviour {
 
     PlayerProps pp;
 
-    public Slider mainSlider;
+    public UnityEngine.UI.Slider mainSlider;
 
    
     // Use this for initialization
@@ -51,7 +50,7 @@ public class PauseMultiplayer : MonoBehaviour {
         GameManagers.GamePaused = true;
 
         // Defaults to 0 when no volume has been saved yet, muting the game until the slider moves.
-        mainSlider.GetComponent<Slider>().value = 
+        mainSlider.GetComponent<UnityEngine.UI.Slider>().value = 
 			PlayerPrefs.GetFloat("gameVolume");
 		
 		// Adds the session score each time the panel opens.
@@ -62,7 +61,7 @@ public class PauseMultiplayer : MonoBehaviour {
     {
         GameDataHandler.Instance.coinsupdated -= UpdateCoins;
 
-        PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<Slider>().value);
+        PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<UnityEngine.UI.Slider>().value);
     }
     
     void UpdateCoins()
@@ -78,9 +77,9 @@ public class PauseMultiplayer : MonoBehaviour {
 
     private void Update()
     {
-        if(AudioListener.volume != mainSlider.GetComponent<Slider>().value)
+        if(AudioListener.volume != mainSlider.GetComponent<UnityEngine.UI.Slider>().value)
         {
-            AudioListener.volume = mainSlider.GetComponent<Slider>().value;
+            AudioListener.volume = mainSlider.GetComponent<UnityEngine.UI.Slider>().value;
         }
     }
 }

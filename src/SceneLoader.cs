@@ -2,14 +2,13 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Slider = UnityEngine.UI.Slider;
 
 public class SceneLoader : MonoBehaviour
 {
     public Text LoadingText;
     public static SceneLoader sceneloader;
     public GameObject loadingImg;
-    public Slider myslider;
+    public UnityEngine.UI.Slider myslider;
     float progg;
     // Use this for initialization
     void Start()

@@ -2,7 +2,6 @@ using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Slider = UnityEngine.UI.Slider;
 
 /// <summary>
 /// Settings screen: sound toggle, volume slider, About/Controls/Profile tabs, login buttons, player
@@ -18,7 +17,7 @@ public class Settings_Menu : MonoBehaviour
 
 	public GameObject ProfileTab;
 
-	public Slider mainSlider;
+	public UnityEngine.UI.Slider mainSlider;
 
 	public Image AboutHiImg;
 
@@ -134,7 +133,7 @@ public class Settings_Menu : MonoBehaviour
 		}
 		// If "gameVolume" was never saved, this reads 0. Because Update copies the slider into the
 		// listener, the game then goes silent on the first open.
-		mainSlider.GetComponent<Slider>().value = PlayerPrefs.GetFloat("gameVolume");
+		mainSlider.GetComponent<UnityEngine.UI.Slider>().value = PlayerPrefs.GetFloat("gameVolume");
 		coinsavail.text = GameDataHandler.Instance.GetGold().ToString();
 		diamavail.text = GameDataHandler.Instance.GetDiamond().ToString();
 		// This must be paired with the removal in OnDisable, or a disabled screen keeps receiving
@@ -154,9 +153,9 @@ public class Settings_Menu : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		if (AudioListener.volume != this.mainSlider.GetComponent<Slider>().value)
+		if (AudioListener.volume != this.mainSlider.GetComponent<UnityEngine.UI.Slider>().value)
 		{
-			AudioListener.volume = this.mainSlider.GetComponent<Slider>().value;
+			AudioListener.volume = this.mainSlider.GetComponent<UnityEngine.UI.Slider>().value;
 		}
 	}
 
@@ -165,7 +164,7 @@ public class Settings_Menu : MonoBehaviour
 		FacebookHandler_CaltaVo.LoginEvent -= new FacebookHandler_CaltaVo.LoginDelegate(LoginEventHandler);
 		GameDataHandler.Instance.coinsupdated -= new GameDataHandler.CoinsUpdate(CoinsUpdate);
         // Volume is saved only on disable, so a crash while the screen is open loses the change.
-        PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<Slider>().value);
+        PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<UnityEngine.UI.Slider>().value);
 	}
 
 	private void LoginEventHandler(bool isLoggedIn)
