@@ -36,22 +36,32 @@ namespace Facebook.MiniJSON
             }
         }
 
+        // Text that ends inside an object or array is invalid.
+        static JsonToken Next(JsonTextReader reader)
+        {
+            if (!reader.Read())
+            {
+                throw new JsonReaderException("Unexpected end of JSON");
+            }
+            return reader.TokenType;
+        }
+
         static object ReadValue(JsonTextReader reader)
         {
             switch (reader.TokenType)
             {
                 case JsonToken.StartObject:
                     var dict = new Dictionary<string, object>();
-                    while (reader.Read() && reader.TokenType != JsonToken.EndObject)
+                    while (Next(reader) != JsonToken.EndObject)
                     {
                         string key = (string)reader.Value;
-                        reader.Read();
+                        Next(reader);
                         dict[key] = ReadValue(reader);
                     }
                     return dict;
                 case JsonToken.StartArray:
                     var list = new List<object>();
-                    while (reader.Read() && reader.TokenType != JsonToken.EndArray)
+                    while (Next(reader) != JsonToken.EndArray)
                     {
                         list.Add(ReadValue(reader));
                     }
