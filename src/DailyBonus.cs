@@ -66,10 +66,20 @@ public class DailyBonus : MonoBehaviour
             CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
     }
 
+    /// <summary>
+    /// The first start has the install reward instead, so it only starts the streak: the first
+    /// bonus is due the next day.
+    /// </summary>
     static bool IsBonusDue()
     {
         DateTime last;
-        return !TryGetLastClaimDate(out last) || Today() > last;
+        if (!TryGetLastClaimDate(out last))
+        {
+            PlayerPrefs.SetString(LAST_CLAIM_DATE, Today().ToString(DATE_FORMAT, CultureInfo.InvariantCulture));
+            PlayerPrefs.SetInt(LAST_CLAIM_DAY, DayRewards.Length - 1);
+            return false;
+        }
+        return Today() > last;
     }
 
     /// <summary>
