@@ -6,7 +6,6 @@
 // PhotonViews view IDs and an owner; LoadLevel loads the scene.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using ExitGames.Client.Photon;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -281,10 +280,7 @@ public static class PhotonNetwork
         room.instantiated.Add(go);
 
         PhotonMessageInfo info = new PhotonMessageInfo(localPlayer, views.Length > 0 ? views[0] : null);
-        foreach (MonoBehaviour component in go.GetComponentsInChildren<MonoBehaviour>(true))
-        {
-            Invoke(component, "OnPhotonInstantiate", true, info);
-        }
+        go.BroadcastMessage("OnPhotonInstantiate", info, SendMessageOptions.DontRequireReceiver);
         return go;
     }
 
@@ -337,61 +333,27 @@ public static class PhotonNetwork
         return copy;
     }
 
-    internal static void SendCallback(string methodName)
-    {
-        SendCallback(methodName, false, null);
-    }
-
     /// <summary>
-    /// Calls the method with this one argument on every active MonoBehaviour that has it.
+    /// As PUN sends its callbacks: a SendMessage (with the one argument, if any) to each active
+    /// GameObject that has a MonoBehaviour, so every method of that name runs; an exception in one
+    /// is logged and the others still run.
     /// </summary>
-    internal static void SendCallback(string methodName, object arg)
+    internal static void SendCallback(string methodName, object arg = null)
     {
-        SendCallback(methodName, true, arg);
-    }
-
-    private static void SendCallback(string methodName, bool hasArg, object arg)
-    {
+        List<GameObject> targets = new List<GameObject>();
+        HashSet<GameObject> seen = new HashSet<GameObject>();
         foreach (MonoBehaviour component in Object.FindObjectsOfType<MonoBehaviour>())
         {
-            if (component != null)
+            if (seen.Add(component.gameObject))
             {
-                Invoke(component, methodName, hasArg, arg);
+                targets.Add(component.gameObject);
             }
         }
-    }
-
-    /// <summary>
-    /// Like SendMessage: the method of that name (most derived class first, any access) taking no
-    /// parameter or the one argument. An exception in it is logged and the others still run.
-    /// </summary>
-    private static void Invoke(MonoBehaviour component, string methodName, bool hasArg, object arg)
-    {
-        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-        for (Type t = component.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+        foreach (GameObject go in targets)
         {
-            foreach (MethodInfo method in t.GetMethods(flags))
+            if (go != null)
             {
-                if (method.Name != methodName)
-                {
-                    continue;
-                }
-                ParameterInfo[] p = method.GetParameters();
-                bool takesArg = p.Length == 1 && hasArg
-                    && (arg == null ? !p[0].ParameterType.IsValueType : p[0].ParameterType.IsInstanceOfType(arg));
-                if (p.Length != 0 && !takesArg)
-                {
-                    continue;
-                }
-                try
-                {
-                    method.Invoke(component, p.Length == 0 ? null : new object[] { arg });
-                }
-                catch (TargetInvocationException e)
-                {
-                    Debug.LogException(e.InnerException);
-                }
-                return;
+                go.SendMessage(methodName, arg, SendMessageOptions.DontRequireReceiver);
             }
         }
     }
