@@ -14,8 +14,9 @@ public class PluginManager : MonoBehaviour
     public static PluginManager Instance;
 
     /// <summary>
-    /// Price shown on a buy button: a product's plain price, or the price with its billing period
-    /// for subscriptions. Normal_Subscription shows whichever the product is.
+    /// How a price is written on a buy button: Normal writes the plain price, Subscription and
+    /// Normal_Subscription add the billing period ("/week") when the product is a subscription.
+    /// What is bought does not depend on it.
     /// </summary>
     public enum InAppPriceType
     {

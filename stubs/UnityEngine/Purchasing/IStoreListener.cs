@@ -14,7 +14,6 @@ namespace UnityEngine.Purchasing
     {
         ProductCollection products { get; }
         void InitiatePurchase(Product product);
-        void InitiatePurchase(string productId);
     }
 
     /// <summary>Platform extensions (Apple, Google); nothing of them is used.</summary>

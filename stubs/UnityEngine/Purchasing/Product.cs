@@ -74,7 +74,6 @@ namespace UnityEngine.Purchasing
         /// <summary>True only once a purchase of it went through (in this stand-in: a test's hook).</summary>
         public bool hasReceipt { get { return receipt != null; } }
         public string receipt { get; internal set; }
-        public string transactionID { get; internal set; }
 
         /// <summary>Stand-in only: when the paid purchase went through, for subscription expiry.</summary>
         internal System.DateTime purchaseDate;
@@ -90,11 +89,8 @@ namespace UnityEngine.Purchasing
     {
         readonly Dictionary<string, Product> byId = new Dictionary<string, Product>();
 
-        public Product[] all { get; private set; }
-
         internal ProductCollection(List<Product> products)
         {
-            all = products.ToArray();
             foreach (Product p in products)
                 byId[p.definition.id] = p;
         }

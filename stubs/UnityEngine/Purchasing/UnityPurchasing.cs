@@ -95,8 +95,7 @@ namespace UnityEngine.Purchasing
             if (product == null || !product.availableToPurchase)
                 return false;
             product.purchaseDate = DateTime.Now;
-            product.transactionID = "TEST." + productId + "." + product.purchaseDate.Ticks;
-            product.receipt = "{\"Store\":\"StandIn\",\"TransactionID\":\"" + product.transactionID + "\"}";
+            product.receipt = "{\"Store\":\"StandIn\",\"TransactionID\":\"TEST." + productId + "." + product.purchaseDate.Ticks + "\"}";
             Debug.Log("IAP: purchase of " + productId + " completed");
             current.listener.ProcessPurchase(new PurchaseEventArgs(product));
             return true;
@@ -116,11 +115,6 @@ namespace UnityEngine.Purchasing
             {
                 this.listener = listener;
                 this.products = products;
-            }
-
-            public void InitiatePurchase(string productId)
-            {
-                InitiatePurchase(products.WithID(productId));
             }
 
             /// <summary>No payment can be made here: the purchase fails as unpaid.</summary>
