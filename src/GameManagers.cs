@@ -443,6 +443,12 @@ public class GameManagers : MonoBehaviour
     {
         audio_WordComp.playMySound_Coin();
     }
+    // The word popup has slid out: its coins or new-word part and its particles are switched off.
+    void MultiLetersReset()
+    {
+        coinsAddedSucess.SetActive(false); newWordActivate.SetActive(false);
+        foreach (GameObject part in missionComp_Part) part.SetActive(false);
+    }
 	/// <summary>
 	/// Clears all ten leaderboard rows and then fills one row per Photon player, so there must not
 	/// be more than ten players.
