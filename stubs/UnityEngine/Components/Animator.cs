@@ -10,6 +10,17 @@ namespace UnityEngine
 		public RuntimeAnimatorController() { name = ""; }
 	}
 
+	public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
+
+	public class AnimatorControllerParameter
+	{
+		public string name;
+		public AnimatorControllerParameterType type;
+		public float defaultFloat;
+		public int defaultInt;
+		public bool defaultBool;
+	}
+
 	public struct AnimatorStateInfo
 	{
 		readonly string name;
@@ -43,6 +54,24 @@ namespace UnityEngine
 		/// <summary>A trigger stays set until ResetTrigger (no transition consumes it here).</summary>
 		public void SetTrigger(string name) { Triggers.Add(name); }
 		public void ResetTrigger(string name) { Triggers.Remove(name); }
+
+		/// <summary>
+		/// The parameters this animator has. With no controller asset here, these are the ones the
+		/// scripts have set so far (any other reads as false / 0 anyway).
+		/// </summary>
+		public AnimatorControllerParameter[] parameters
+		{
+			get
+			{
+				List<AnimatorControllerParameter> list = new List<AnimatorControllerParameter>();
+				foreach (string n in Floats.Keys) list.Add(new AnimatorControllerParameter { name = n, type = AnimatorControllerParameterType.Float });
+				foreach (string n in Ints.Keys) list.Add(new AnimatorControllerParameter { name = n, type = AnimatorControllerParameterType.Int });
+				foreach (string n in Bools.Keys) list.Add(new AnimatorControllerParameter { name = n, type = AnimatorControllerParameterType.Bool });
+				foreach (string n in Triggers) list.Add(new AnimatorControllerParameter { name = n, type = AnimatorControllerParameterType.Trigger });
+				return list.ToArray();
+			}
+		}
+		public int parameterCount { get { return parameters.Length; } }
 
 		public void Play(string stateName) { state = stateName; }
 		public void Play(string stateName, int layer) { state = stateName; }

@@ -77,6 +77,5 @@ namespace UnityEngine
 			return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
 		}
 
-		public void Render() { }
 	}
 }

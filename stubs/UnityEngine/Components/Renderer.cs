@@ -7,7 +7,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public int sortingOrder;
 		Material[] m_Materials = new Material[0];
 		[NonSerialized] bool instanced;
 

@@ -167,7 +167,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Sprite() { name = ""; }
+		public Sprite() { name = ""; pixelsPerUnit = 100f; }
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
 		/// <summary>A sprite showing rect of texture; pivot is given in parts of the rect (0..1). The rect must lie inside the texture.</summary>

@@ -382,7 +382,7 @@ namespace UnityEngine
 
 		static bool Serialized(FieldInfo f, bool engineType)
 		{
-			if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
+			if (f.IsStatic || f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
 			if (typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
 			if (f.FieldType.Namespace == "UnityEngine.Events") return false;
 			return engineType || f.IsPublic || f.IsDefined(typeof(SerializeField), true);

@@ -55,6 +55,7 @@ namespace UnityEngine
 		public float angularVelocity;
 		public float gravityScale = 1f;
 		public bool isKinematic;
+		public void MovePosition(Vector2 p) { transform.position = new Vector3(p.x, p.y, transform.position.z); }
 		internal void Step(float dt)
 		{
 			if (isKinematic) return;
