@@ -18,6 +18,13 @@ namespace Example
 			SceneManager.sceneBuilders.Clear();
 			Add("PreMenu", PreMenu);
 			Add("Menu", Menu);
+			Add("SharkUpgrade", SharkUpgrade);
+			Add("LevelSelection", LevelSelection);
+			Add("InGame_BrazilBeach", InGame_BrazilBeach);
+			Add("InGame_AntarticOcean", InGame_AntarticOcean);
+			Add("InGame_CityPortBeach", InGame_CityPortBeach);
+			Add("MultiplayerSet", MultiplayerSet);
+			Add("MultiplayerSet_Ice", MultiplayerSet_Ice);
 		}
 
 		static void Add(string name, Action build)
@@ -74,11 +81,6 @@ namespace Example
 					claim.DoubleRewardBtn = UI("DoubleRewardBtn", page.transform);
 				}));
 			Add<PreMenuChecker>("PreMenuChecker").uimanager = ui;
-			Loader();
-		}
-
-		static void Menu()
-		{
 			Loader();
 		}
 
