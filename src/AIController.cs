@@ -23,6 +23,7 @@ public class AIController : MonoBehaviour {
 	public Vector3[] FlowingPath = new  Vector3[1];
 
 	void Awake(){
+		player = Player.Instance.transform;
 		AddObstacles (Player.Instance.transform);
 	}
 	void Start () {
@@ -64,8 +65,6 @@ public class AIController : MonoBehaviour {
 		} else {
 			Destroy (gameObject);
 		}
-		// Player is never assigned in this class, so the steering below runs only if something
-		// else sets it.
 		if (player == null) {
 			return;
 		} 

@@ -190,6 +190,9 @@ public class AIFlockGenerator : MonoBehaviour {
 
             AI.Add(temp);
             temp.fish.transform.SetParent(transform);
+            temp._isalive = true;
+            temp.fish.GetComponent<Flocker>().controlprops = temp;
+            temp.fish.GetComponent<Flocker>().iscreated = true;
         }
 
 		_startgenerate=false;

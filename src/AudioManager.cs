@@ -20,5 +20,8 @@ public class AudioManager : MonoBehaviour
 
 	public void playMySound()
 	{
+		AudioSource audio = GetComponent<AudioSource>();
+		audio.clip = MySound;
+		audio.Play();
 	}
 }

@@ -119,6 +119,9 @@ public class GameManagers : MonoBehaviour
     public Text TutorialTxt;
     public GameObject tutorialComplete;
 
+    // The found-card page (OnCardFound unlocks a card when it opens).
+    public GameObject cardFoundPopup;
+
     GameObject multiBlast;
 	int all3comp = 0;
 
@@ -200,8 +203,9 @@ public class GameManagers : MonoBehaviour
         AnalyticsHandler_CaltaVo.Instance.SetReachedPage(AnalyticsHandler_CaltaVo.Page.Game_Page);
 
 		// The game starts paused. Something else has to clear GamePaused once the entrance has
-		// played.
+		// played. Fish stopped by the last scene's popups swim again.
 		GamePaused = true;
+		stopAllFishes_ForPause = false;
         // In multiplayer the entrance flag is left as it is, so the back-button guards depend on
         // what earlier code set.
         if (RPhotonController._ismultiplayermode == false)
@@ -1084,7 +1088,8 @@ public class GameManagers : MonoBehaviour
         CheckCard();
     }
     /// <summary>
-    /// Reads all three slots back from PlayerPrefs to see whether every one is marked achieved.
+    /// Reads all three slots back from PlayerPrefs to see whether every one is marked achieved; a
+    /// full set earns a card, shown on the found-card page.
     /// </summary>
     public void CheckCard()
     {
@@ -1093,6 +1098,7 @@ public class GameManagers : MonoBehaviour
         Mission mi3 = JsonUtility.FromJson<Mission>(PlayerPrefs.GetString("TwoHeadSharkMission3Data"));
         if (mi1.a && mi2.a && mi3.a)//all 3 done and replce
         {
+            cardFoundPopup.SetActive(true);
         }
     }
 	void CheckToLoad ()

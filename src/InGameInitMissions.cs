@@ -31,8 +31,8 @@ public class InGameInitMissions : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Closes the window and lets the run go on: the entrance is over and the pause that
-	/// GameManagers starts the scene with is lifted.
+	/// Closes the window and lets the run go on: the entrance is over, the pause that
+	/// GameManagers starts the scene with is lifted and the shark's life starts counting down.
 	/// </summary>
 	public void OnPlayClick ()
 	{
@@ -40,5 +40,6 @@ public class InGameInitMissions : MonoBehaviour
 		mainWindow.SetActive (false);
 		GameManagers.IngameEntrancePlaying = false;
 		GameManagers.GamePaused = false;
+		PlayerProps.instance.startIngameTimer ();
 	}
 }

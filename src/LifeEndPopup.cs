@@ -79,10 +79,12 @@ public class LifeEndPopup : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The page was pushed on the back-button stack when it opened, so it is popped here.
+	/// The page was pushed on the back-button stack when it opened, so it is popped here. Time,
+	/// stopped while the page was open (PlayerProps.timeScale), runs again.
 	/// </summary>
 	void HidePopup ()
 	{
+		Time.timeScale = 1f;
 		GameManagers.Instance.LifeEndPage.SetActive (false);
 		GameManagers.Instance.lastOpenedPopup.Remove (GameManagers.Instance.LifeEndPage);
 	}

@@ -338,6 +338,9 @@ public class Player : Photon.PunBehaviour
 
 	public void playRelatedSound(AudioClip audioClip)
 	{
+		AudioSource audio = GetComponent<AudioSource>();
+		audio.clip = audioClip;
+		audio.Play();
 	}
     void UpdateWaterLevel()
     {
@@ -1038,6 +1041,7 @@ public class Player : Photon.PunBehaviour
 
     void youcanBoostShark()
     {
+        youCanBoostPlayer = true;
     }
 
     void setAttackFalse()

@@ -488,15 +488,15 @@ public class PlayerProps : MonoBehaviour
                 M3Progress = _player.jumpcount;
             }
 
-            // Slots of type None still get their progress from rc, which the kill handling below
+            // Eat slots get their progress from rc, which the kill handling below
             // increases for matching enemies.
-            if (gm.Slot1Mission.mty == MissionType.None)
+            if (gm.Slot1Mission.mty == MissionType.Eat)
                 M1Progress = gm.Slot1Mission.rc;
 
-            if (gm.Slot2Mission.mty == MissionType.None)
+            if (gm.Slot2Mission.mty == MissionType.Eat)
                 M2Progress = gm.Slot2Mission.rc;
 
-            if (gm.Slot3Mission.mty == MissionType.None)
+            if (gm.Slot3Mission.mty == MissionType.Eat)
                 M3Progress = gm.Slot3Mission.rc;
         }
     }
@@ -715,6 +715,7 @@ public class PlayerProps : MonoBehaviour
     }
     private void timeScale()
     {
+        Time.timeScale = 0f;
     }
 
     /// <summary>
@@ -840,8 +841,8 @@ public class PlayerProps : MonoBehaviour
             // d flag is set and its a flag is not.
             if (gm.Slot1Mission.d && !gm.Slot1Mission.a)
             {
-                // Type None is handled as an eat mission here, the same as EatInSingleGo.
-                if (gm.Slot1Mission.mty == MissionType.None || gm.Slot1Mission.mty == MissionType.EatInSingleGo)
+                // Eat and EatInSingleGo missions count the same way here.
+                if (gm.Slot1Mission.mty == MissionType.Eat || gm.Slot1Mission.mty == MissionType.EatInSingleGo)
                 {
                     if (gm.Slot1Mission.et == enType)
                     {
@@ -860,7 +861,7 @@ public class PlayerProps : MonoBehaviour
             }
             if (gm.Slot2Mission.d && !gm.Slot2Mission.a)
             {
-                if (gm.Slot2Mission.mty == MissionType.None || gm.Slot2Mission.mty == MissionType.EatInSingleGo)
+                if (gm.Slot2Mission.mty == MissionType.Eat || gm.Slot2Mission.mty == MissionType.EatInSingleGo)
                 {
                     if (gm.Slot2Mission.et == enType)
                     {
@@ -877,7 +878,7 @@ public class PlayerProps : MonoBehaviour
             }
             if (gm.Slot3Mission.d && !gm.Slot3Mission.a)
             {
-                if (gm.Slot3Mission.mty == MissionType.None || gm.Slot3Mission.mty == MissionType.EatInSingleGo)
+                if (gm.Slot3Mission.mty == MissionType.Eat || gm.Slot3Mission.mty == MissionType.EatInSingleGo)
                 {
                     if (gm.Slot3Mission.et == enType)
                     {

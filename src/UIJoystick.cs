@@ -33,7 +33,16 @@ public class UIJoystick : MonoBehaviour, IPointerDownHandler, IDragHandler, IEnd
 	/// </summary>
 	public void OnDrag (PointerEventData eventData)
 	{
-		Vector2 offset = Vector2.ClampMagnitude (eventData.position - eventData.pressPosition, radius);
+		Vector2 drag = eventData.position - eventData.pressPosition;
+		Drag (drag.x, drag.y);
+	}
+
+	/// <summary>
+	/// The finger is x, y pixels away from where it pressed the stick.
+	/// </summary>
+	public void Drag (float x, float y)
+	{
+		Vector2 offset = Vector2.ClampMagnitude (new Vector2 (x, y), radius);
 		if (knob)
 			knob.anchoredPosition = offset;
 		if (onDrag != null)

@@ -16,6 +16,14 @@ public class createSharkHear : MonoBehaviour {
     {
         mee = this;
     }
+    /// <summary>
+    /// The shark is spawned once every Awake of the scene has run; offline its model stays hidden
+    /// until the entrance has played (sharkOriginalScale).
+    /// </summary>
+    void Start()
+    {
+        loadMainSharksHear();
+    }
     public void loadMainSharksHear()
     {
 

@@ -54,6 +54,7 @@ public class sharkEntrance : MonoBehaviour
 		playButtonSound ();
 		yield return new WaitForSeconds(1.7f);
 		splash2.gameObject.SetActive(true);
+        createSharkHear.mee.sharkOriginalScale();
         _gameManager.rrrrrrrrrrrr();
 		playButtonSound ();
 	}

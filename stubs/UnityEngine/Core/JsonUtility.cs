@@ -26,6 +26,15 @@ namespace UnityEngine
 				p.Readable = p.Writable = true;
 				return p;
 			}
+			// Like Unity, a class without a parameterless constructor is still read: it is created
+			// without running a constructor and its fields are filled from the text.
+			protected override JsonObjectContract CreateObjectContract(Type objectType)
+			{
+				JsonObjectContract c = base.CreateObjectContract(objectType);
+				if (!objectType.IsValueType && !objectType.IsAbstract && objectType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+					c.DefaultCreator = () => System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(objectType);
+				return c;
+			}
 		}
 
 		static readonly JsonSerializerSettings settings = new JsonSerializerSettings
