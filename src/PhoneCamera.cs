@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
@@ -22,6 +23,8 @@ public class PhoneCamera : MonoBehaviour
 
 	public static PhoneCamera instance { get; private set; }
 
+	private WebCamTexture backCam;
+
 	public GameObject[] otherElements;
 	public static bool AR_Mode = false;
 	public GameObject screenshotParent;
@@ -38,18 +41,51 @@ public class PhoneCamera : MonoBehaviour
 	}
 
 
+	/// <summary>
+	/// Plays the device's back camera into the background image and shows the camera buttons.
+	/// </summary>
 	public void Enable ()
 	{
+		if (backCam == null) {
+			foreach (WebCamDevice device in WebCamTexture.devices) {
+				if (!device.isFrontFacing) {
+					backCam = new WebCamTexture (device.name, Screen.width, Screen.height);
+				}
+			}
+		}
+		camAvailable = backCam != null;
+		if (!camAvailable) {
+			Debug.Log ("No back camera found");
+			return;
+		}
+		backCam.Play ();
+		background.texture = backCam;
+		isCameraOn = true;
+		EnableElements ();
 	}
 
 	public void Disable ()
 	{
+		if (backCam != null) {
+			backCam.Stop ();
+		}
+		background.texture = defaultBackground;
+		isCameraOn = false;
+		DisableElements ();
 	}
 
 	void Update ()
 	{
 		#region >>>>>> Camera Code
-
+		if (isCameraOn) {
+			// The feed keeps the camera's shape and is flipped and turned as the device reports.
+			ratio = (float)backCam.width / (float)backCam.height;
+			fit.aspectRatio = ratio;
+			scaleY = backCam.videoVerticallyMirrored ? -1f : 1f;
+			background.transform.localScale = new Vector3 (1f, scaleY, 1f);
+			orient = -backCam.videoRotationAngle;
+			background.transform.localEulerAngles = new Vector3 (0, 0, orient);
+		}
 
 		// The back key acts only when the server exit type is one of the two back-button types.
 		if (Input.GetKeyUp (KeyCode.Escape)) {
@@ -98,36 +134,69 @@ public class PhoneCamera : MonoBehaviour
 
 	#region Screenshot functions
 
+	/// <summary>
+	/// The camera buttons are hidden for the shot; the screen is read once this frame is drawn.
+	/// </summary>
 	public void TakeScreenshot ()
 	{
-
+		DisableElements ();
+		StartCoroutine (ScreenshotAtEndOfFrame ());
 	}
 
+	IEnumerator ScreenshotAtEndOfFrame ()
+	{
+		yield return new WaitForEndOfFrame ();
+		SetScreenshot ();
+		ShowScreenshot ();
+	}
+
+	/// <summary>
+	/// The 3D sharks would be drawn over the popup, so they are hidden while it shows.
+	/// </summary>
 	void ShowScreenshot ()
 	{
+		sharksParent.SetActive (false);
+		UIManager.instance.ShowPage (PageType.screenShotPopup, ShowType.Alone);
+		iTween.ScaleFrom (screenshotParent, iTween.Hash ("x", 0.5f, "y", 0.5f, "time", 0.5f, "easeType", iTween.EaseType.easeOutBack));
 	}
 
 	public void EnableElements ()
 	{
-
+		foreach (GameObject element in otherElements) {
+			element.SetActive (true);
+		}
 	}
 
 	void DisableElements ()
 	{
-
+		foreach (GameObject element in otherElements) {
+			element.SetActive (false);
+		}
 	}
 
+	/// <summary>
+	/// Back from the screenshot popup to the camera, ready for another shot.
+	/// </summary>
 	public void CloseScreenShot ()
 	{
+		UIManager.instance.HideCurrentPage ();
+		sharksParent.SetActive (true);
+		EnableElements ();
 	}
 
 	void SetScreenshot ()
 	{
-
+		screenshotTex = new Texture2D (Screen.width, Screen.height, TextureFormat.RGB24, false);
+		screenshotTex.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0);
+		screenshotTex.Apply ();
+		screenshotHolder.sprite = Sprite.Create (screenshotTex, new Rect (0, 0, screenshotTex.width, screenshotTex.height), new Vector2 (0.5f, 0.5f));
 	}
 
 	public void ShareImageOnFB ()
 	{
+		if (FacebookHandler_CaltaVo.Instance) {
+			FacebookHandler_CaltaVo.Instance.Login (FacebookHandler_CaltaVo.SignIn.SCREENSHOTSHARE, screenshotTex);
+		}
 	}
 
 

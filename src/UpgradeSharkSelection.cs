@@ -283,8 +283,8 @@ public class UpgradeSharkSelection : MonoBehaviour
     {
         SHARK sk = ss.GetShark(currentsharkindex);
         int offer;
-        // The price check uses offeredSharkNum, but the popup badge reads the PlayerPrefs key.
-        // These two can differ when offeredSharkNum has not been set in this session.
+        // The offer is the shark the popup badge shows, kept under this key across restarts.
+        offeredSharkNum = PlayerPrefs.GetInt("sharkDiscountFor24");
         if (currentsharkindex == offeredSharkNum)
         {
             offer = sk.sharkcostwDiamond / 2;
