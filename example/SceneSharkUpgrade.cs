@@ -96,7 +96,6 @@ namespace Example
 			s.sharkDiscountTimeTxt = Label("SharkOfferTime", t);
 			s.shark_2UnlockTxt = Label("SecondSharkFreeIn", t);
 			s.SecondSharkPriceTxt = Label("SecondSharkPrice", t);
-			s.Eatablelist = UI("Eatables", t).transform;
 			s.antsharkDesc = UI("AntarcticSharkInfo", t, false);
 			s.camCloseBtn = UI("CamCloseBtn", t, false);
 			s.sharkUnlockedBlasts = UI("UnlockBlast", t, false);
@@ -110,8 +109,6 @@ namespace Example
 			s.prevbtn.AddComponent<Button>();
 			s.FbShareBtn = UI("FbShareBtn", buttons, false);
 			s.offerSharkImg = UI("OfferBadge", buttons, false);
-			s.PromoCodeBtn = UI("PromoCodeBtn", buttons);
-			UI("CameraBtn", buttons);
 			// One button per lock level: select (owned), buy with gold, unlock with diamonds.
 			s.LockBtns = UI("LockBtns", buttons).transform;
 			UI("SelectBtn", s.LockBtns);
@@ -305,10 +302,6 @@ namespace Example
 			select.AntarticaBuyBtn = UI("AntarticaBuyBtn", canvas, false);
 			select.Buy_Antartica_Popup = antarctica;
 			select.Buy_Bandra_Popup = bandra;
-			select.themeLock_Img = Blank<Sprite>("ThemeLock");
-			select.themeUnLock_Img = Blank<Sprite>("ThemeUnlock");
-			select.progressbar_2 = Img("AntarcticaProgress", canvas);
-			select.progressbar_3 = Img("CityPortProgress", canvas);
 			select.completedMissionsTxt1 = Label("AntarcticaMissions", canvas);
 			select.completedMissionsTxt2 = Label("CityPortMissions", canvas);
 			select.FinalGoldTxt = Label("WorldsGold", canvas);
@@ -317,7 +310,6 @@ namespace Example
 			select.Antartica_Congrats = UI("AntarcticaCongrats", canvas);
 			select.Bandra_Congrats = UI("CityPortCongrats", canvas);
 			select.LoadingPage = UI("LoadingPage", canvas, false);
-			select.LoadingText = Label("WorldLoadingText", select.LoadingPage.transform);
 
 			DummyZoom zoom = Add<DummyZoom>("MapZoom");
 			zoom.LevelsCamera = Add<Camera>("LevelsCamera", zoom.transform);
