@@ -242,7 +242,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WorldsUnlockByMissionsOrByTheDaysCountdown()
+		public void WorldsUnlockByMissionsOrByTheDaysCountdownAndNotByAnUnpaidPurchase()
 		{
 			Play play = AtSharkUpgrade();
 			SceneManager.LoadScene("LevelSelection");
@@ -251,6 +251,8 @@ namespace Game.Tests
 			Assert.Equal(DateTime.Now.Date.AddDays(5), due);
 			Assert.Equal("false", PlayerPrefs.GetString("Theme2_Unlocked"));
 			Assert.Equal("4", Find<SelectLevel>().UnlockText_Obj.GetComponent<TextMesh>().text);
+			play.Do("click SelectLevel.UnlockAntarticaBtnClick", "wait 1");
+			Assert.Equal("false", PlayerPrefs.GetString("Theme2_Unlocked"));
 
 			Save.GameData.DayToUnlockSet = JsonUtility.ToJson((GameData.JsonDateTime)DateTime.Now.AddHours(20));
 			SceneManager.LoadScene("LevelSelection");
