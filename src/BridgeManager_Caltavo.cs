@@ -223,10 +223,10 @@ public class BridgeManager_Caltavo : MonoBehaviour
 
     void RemoveAdsFree()
     {
-        // Ad-free status is kept when product 0 still has a receipt. This assumes that product is
-        // the no-ads purchase, so a bought no-ads survives subscription expiry.
+        // Ad-free status is kept when the no-ads product (21) still has a receipt, so a bought
+        // no-ads survives subscription expiry.
         if (InappPurchaseHandler.Instance
-            && !InappPurchaseHandler.Instance.products[InappPurchaseHandler.Instance.InAppProducts[0]].hasReceipt)
+            && !InappPurchaseHandler.Instance.products[InappPurchaseHandler.Instance.InAppProducts[21]].hasReceipt)
         {
 
             GameDataHandler.Instance.GameData.NoadsPurchased = false;
@@ -326,6 +326,8 @@ public class BridgeManager_Caltavo : MonoBehaviour
 
     public void Weekley_Subscription_Benfit()
     {
+        // The weekly pack's gold and diamonds come with the daily benefit; unlike the monthly and
+        // yearly packs it removes no ads and unlocks no shark (see OnSubscriptionExpire).
     }
 
     #endregion Weekly

@@ -52,6 +52,11 @@ public class FacebookHandler_CaltaVo : MonoBehaviour {
         Instance = this;
     }
 
+    private void Start()
+    {
+        Initialize();
+    }
+
     //Initalize facebook sdk
     public void Initialize()
     {

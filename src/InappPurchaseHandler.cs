@@ -157,6 +157,8 @@ public class InappPurchaseHandler : MonoBehaviour, IStoreListener
         if (CrashlyticsHandler_CaltaVo.Instance)
             CrashlyticsHandler_CaltaVo.Instance.TrackPurchase(product);
         BridgeManager_Caltavo.Instance.RestorePurchases(index);
+        // RestorePurchases sets some flags (no ads, subscription) straight on GameData.
+        GameDataHandler.Instance.SaveGameData();
         return PurchaseProcessingResult.Complete;
     }
 

@@ -52,7 +52,7 @@ public class Menu : MonoBehaviour
     {
         menuIAP_popupCount++;
 
-        AudioListener.volume = PlayerPrefs.GetFloat("gameVolume");
+        AudioListener.volume = PlayerPrefs.GetFloat("gameVolume", 1f);
 
         SHARK selectedShark = ss.GetShark(0);
         SharkSelection.SelectedShark = selectedShark;
@@ -67,7 +67,7 @@ public class Menu : MonoBehaviour
 
 
 
-        if (PlayerPrefs.GetString("playerName") == "false")
+        if (PlayerPrefs.GetString("playerName", "false") == "false")
         {
             UserNameSaved.text = "Enter your name..";
             playerNametext.text = "Player";

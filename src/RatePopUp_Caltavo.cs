@@ -67,7 +67,10 @@ public class RatePopUp_Caltavo : MonoBehaviour
     void SetRated()
     {
         if (GameDataHandler.Instance && GameDataHandler.Instance.GameData != null)
+        {
             GameDataHandler.Instance.GameData.isRated = true;
+            GameDataHandler.Instance.SaveGameData();
+        }
         PlayerPrefs.SetString(GameConstants_CaltaVo.RATED, "Done");
     }
 }

@@ -131,9 +131,9 @@ public class Settings_Menu : MonoBehaviour
 		{
 			playerNametext.text = string.Empty + PlayerPrefs.GetString("playerName");
 		}
-		// If "gameVolume" was never saved, this reads 0. Because Update copies the slider into the
-		// listener, the game then goes silent on the first open.
-		mainSlider.GetComponent<UnityEngine.UI.Slider>().value = PlayerPrefs.GetFloat("gameVolume");
+		// A never saved "gameVolume" starts the slider at full volume. Update copies the slider into
+		// the listener.
+		mainSlider.GetComponent<UnityEngine.UI.Slider>().value = PlayerPrefs.GetFloat("gameVolume", 1f);
 		coinsavail.text = GameDataHandler.Instance.GetGold().ToString();
 		diamavail.text = GameDataHandler.Instance.GetDiamond().ToString();
 		// This must be paired with the removal in OnDisable, or a disabled screen keeps receiving
@@ -172,11 +172,6 @@ public class Settings_Menu : MonoBehaviour
 		if (isLoggedIn)
 		{
 			fbLoginText.text = LanguageHandler.GetCurrentLanguageText("logout");
-			loginhead.SetActive(false);
-		}
-		else
-		{
-			fbLoginText.text = LanguageHandler.GetCurrentLanguageText("login");
 			if (!PlayerPrefs.HasKey("DHSharkFBFirstLogin"))
 			{
 				PlayerPrefs.SetString("DHSharkFBFirstLogin", "Loginsuccess");
@@ -186,6 +181,11 @@ public class Settings_Menu : MonoBehaviour
 					PluginManager.Instance.GameRelatedToast("Gold Added Successfully");
 				}
 			}
+			loginhead.SetActive(false);
+		}
+		else
+		{
+			fbLoginText.text = LanguageHandler.GetCurrentLanguageText("login");
 			if (PlayerPrefs.HasKey("DHSharkFBFirstLogin"))
 			{
 				loginhead.SetActive(false);
@@ -256,6 +256,7 @@ public class Settings_Menu : MonoBehaviour
 
 	public void OnPromoClick()
 	{
+		UIManager.instance.ShowPage(PageType.promoCodePopup, ShowType.Alone);
 	}
 
 	public void OnMoreGamesClick()

@@ -10,8 +10,8 @@ public class twoLakhCoins : MonoBehaviour
     {
         if (InappPurchaseHandler.Instance)
         {
-            // The label reads PlayerPrefs under product 22's id and falls back to "BUY".
-            buyText.text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[22], "BUY");
+            // The label reads PlayerPrefs under product 13's id and falls back to "BUY".
+            buyText.text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[13], "BUY");
         }
     }
 
@@ -33,7 +33,7 @@ public class twoLakhCoins : MonoBehaviour
 
 	public void buyTwoLakhCoins ()
 	{
-        // Index 22 must match InAppProducts[22] used for the label.
-        PluginManager.Instance.PurchaseProduct(22, PluginManager.InAppPriceType.Normal_Subscription);
+        // Index 13 must match InAppProducts[13] used for the label.
+        PluginManager.Instance.PurchaseProduct(13, PluginManager.InAppPriceType.Normal_Subscription);
     }
 }

@@ -8,8 +8,8 @@ public class unlockAllSharksScript : MonoBehaviour
 	{
         if (InappPurchaseHandler.Instance)
         {
-            // The label reads PlayerPrefs under product 1's id and falls back to "BUY".
-            buyText.text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[1], "BUY");
+            // The label reads PlayerPrefs under product 14's id and falls back to "BUY".
+            buyText.text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[14], "BUY");
         }
     }
 
@@ -20,7 +20,7 @@ public class unlockAllSharksScript : MonoBehaviour
 
 	public void buyAllSharks ()
 	{
-	    // Index 1 must match InAppProducts[1] used for the label.
-	    PluginManager.Instance.PurchaseProduct(1, PluginManager.InAppPriceType.Normal_Subscription);
+	    // Index 14 must match InAppProducts[14] used for the label.
+	    PluginManager.Instance.PurchaseProduct(14, PluginManager.InAppPriceType.Normal_Subscription);
     }
 }
