@@ -1,6 +1,8 @@
 // The host's commands, one a line:
 //   click Type.Method [args]          calls that public method on the active component of that type
 //   click Object/Type.Method [args]   the same on the object of that name, where several carry it
+//                                     (event data the player's touch would carry, such as a
+//                                     PointerEventData, is left out and passed as null)
 //   wait S                            runs S seconds of frames
 //   quit
 // It prints each scene it loads and, after each command, every active Text whose content changed.
@@ -72,9 +74,10 @@ namespace Example
 				{
 					ParameterInfo[] ps = m.GetParameters();
 					string[] args = argText == null ? new string[0] : ps.Length == 1 ? new[] { argText } : argText.Split(' ');
-					if (m.Name != method || ps.Length != args.Length) continue;
+					if (m.Name != method || ps.Length < args.Length) continue;
+					if (Array.Exists(ps, p => p.Position >= args.Length && (p.ParameterType.IsValueType || p.ParameterType == typeof(string)))) continue;
 					object[] values = new object[ps.Length];
-					for (int i = 0; i < ps.Length; i++) values[i] = Convert(args[i], ps[i].ParameterType);
+					for (int i = 0; i < args.Length; i++) values[i] = Convert(args[i], ps[i].ParameterType);
 					try { m.Invoke(mb, values); }
 					catch (TargetInvocationException e) { EngineLoop.LogException(e.InnerException); }
 					return;

@@ -59,10 +59,10 @@ namespace Game.Tests
 			Assert.Equal("Bob", Shown(play, "PlayerName"));
 			Assert.Equal("Bob", PlayerPrefs.GetString("playerName"));
 
-			play.Do("click LoginPageScript.TickBrnPressed", "click GuestBtn/Button.SendMessage OnPointerClick");
+			play.Do("click LoginPageScript.TickBrnPressed", "click GuestBtn/Button.OnPointerClick");
 			Assert.False(PlayerPrefs.HasKey("MenuPageBtns"));
 			string log = Logged(play, "click LoginPageScript.TickBrnPressed", "click LoginPageScript.PrivacyBtnClick",
-				"click GuestBtn/Button.SendMessage OnPointerClick", "wait 2");
+				"click GuestBtn/Button.OnPointerClick", "wait 2");
 			Assert.Contains("OpenURL: https://studio.example/privacypolicy.html", log);
 			Assert.Equal("true", PlayerPrefs.GetString("MenuPageBtns"));
 			Assert.Equal((int)LoginHandler.LoginType.GUEST, PlayerPrefs.GetInt("LoginType"));
@@ -267,7 +267,7 @@ namespace Game.Tests
 			Play play = StartInMenu().Do("click Menu.OnFConnectClick");
 			Assert.Equal("Internet Not Available", Shown(play, "ToastText"));
 			Assert.False(FB.IsLoggedIn);
-			play.Do("click TwitterBtn/Button.SendMessage OnPointerClick");
+			play.Do("click TwitterBtn/Button.OnPointerClick");
 			Assert.Equal("Login Failed", Shown(play, "ToastText"));
 			Assert.Equal(LoginHandler.LoginType.NONE, LoginHandler.Instance.getAuthenticatedType());
 			play.Do("click Menu.OnGPlusClick");
@@ -316,15 +316,15 @@ namespace Game.Tests
 		[Fact]
 		public void TwoStarsThankAndFiveStarsAskForAStoreRatingAndTheRatingIsSaved()
 		{
-			Play play = StartInMenu().Do("click Menu.OnRateClick", "click 1/Button.SendMessage OnPointerClick");
+			Play play = StartInMenu().Do("click Menu.OnRateClick", "click 1/Button.OnPointerClick");
 			Assert.Equal("Congratulations!", Shown(play, "ThankYouText"));
 			Assert.True(Saved(play).isRated);
 			Assert.Equal("Done", PlayerPrefs.GetString(GameConstants_CaltaVo.RATED));
-			play.Do("click 4/Button.SendMessage OnPointerClick");
+			play.Do("click 4/Button.OnPointerClick");
 			Assert.Equal(5, RatePopUp_Caltavo.Instance.selectedStars);
 			Assert.Null(GameObject.Find("ThankYouView"));
 			Assert.Equal("Enjoying the game? Rate us 5 stars!", Shown(play, "RateMessage"));
-			play.Do("click 0/Button.SendMessage OnPointerClick");
+			play.Do("click 0/Button.OnPointerClick");
 			Assert.Equal(5, RatePopUp_Caltavo.Instance.selectedStars);
 		}
 
