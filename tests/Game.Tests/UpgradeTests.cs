@@ -20,15 +20,14 @@ namespace Game.Tests
 
 		/// <summary>
 		/// First start (1000 gold, 10 diamonds), the tutorial level already played, then the save set
-		/// up as a longer play-through would leave it, and on to "SharkUpgrade" from the menu.
+		/// up as a longer play-through would leave it, and Play on the menu goes to "SharkUpgrade".
 		/// </summary>
 		static Play AtSharkUpgrade(Action setup = null)
 		{
 			Play play = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6");
 			PlayerPrefs.SetString("showHelpGame", "true");
 			if (setup != null) setup();
-			SceneManager.LoadScene("SharkUpgrade");
-			play.Do("wait 2");
+			play.Do("click Menu.OnPlayClick", "wait 3");
 			Assert.Equal("SharkUpgrade", SceneManager.GetActiveScene().name);
 			return play;
 		}
