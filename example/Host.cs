@@ -45,12 +45,14 @@ namespace Example
 			switch (words[0])
 			{
 				case "quit":
+					EngineLoop.Quit();
 					return false;
 				case "wait":
 					EngineLoop.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
 					break;
 				case "click":
 					Click(words[1], words.Length > 2 ? words[2] : null);
+					Input.Release();
 					EngineLoop.Frame(1f / 60f);
 					break;
 				default:

@@ -11,8 +11,8 @@ namespace Example
 			Host host = new Host(Console.Out);
 			host.Start();
 			string line;
-			while ((line = Console.ReadLine()) != null)
-				if (!host.Execute(line)) break;
+			do line = Console.ReadLine() ?? "quit";
+			while (host.Execute(line));
 			return 0;
 		}
 	}

@@ -44,7 +44,11 @@ namespace UnityEngine
 
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && releasedFrame == Time.frameCount; }
+
+		static int releasedFrame = -1;
+		/// <summary>Host hook, not Unity API: the player's finger leaves the screen in the next frame, as after a tap.</summary>
+		public static void Release() { releasedFrame = Time.frameCount + 1; }
 		public static bool GetKey(KeyCode key) { return false; }
 		public static bool GetKeyDown(KeyCode key) { return false; }
 		public static bool GetKeyUp(KeyCode key) { return false; }

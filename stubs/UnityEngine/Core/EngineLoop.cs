@@ -59,6 +59,12 @@ namespace UnityEngine
 			for (int i = 0; i < frames; i++) Frame(1f / 60f);
 		}
 
+		/// <summary>The player quits: every active script hears OnApplicationQuit.</summary>
+		public static void Quit()
+		{
+			foreach (MonoBehaviour mb in Behaviours()) if (mb.gameObject.activeInHierarchy) Call(mb, "OnApplicationQuit", null, false);
+		}
+
 		/// <summary>Destroys every object and forgets all state, for a fresh start in tests.</summary>
 		public static void Reset()
 		{
