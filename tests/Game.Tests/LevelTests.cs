@@ -11,29 +11,31 @@ namespace Game.Tests
 {
 	public class LevelTests
 	{
-		class SharkTable
-		{
-			public SHARK[] SharkUpgrades;
-		}
-
 		/// <summary>
-		/// First start, then world 1 with the first shark selected as Menu.Start selects it. The
-		/// entrance, the mission window and the start of play take the first 10 seconds.
+		/// First start, the tutorial level already played, then Play on the menu, the first shark
+		/// and world 1, as a player goes; answers when the level has loaded. Its entrance, the
+		/// mission window and the start of play take the first 10 seconds.
 		/// </summary>
-		static Play StartLevel(string dataDir = null)
+		static Play StartLevel()
 		{
-			Play play = new Play(dataDir);
-			if (dataDir == null) play.Do("wait 2", "click SuperFanReward.OnAcceptBtnClick");
-			play.Do("wait 6");
-			return EnterLevel(play);
+			Play play = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6");
+			PlayerPrefs.SetString("showHelpGame", "true");
+			play.Do("click Menu.OnPlayClick", "wait 3");
+			return PlayWorld1(play);
 		}
 
-		static Play EnterLevel(Play play, bool tutorial = false)
+		/// <summary>From "SharkUpgrade": the selected shark, its Play button, world 1 and Play.</summary>
+		static Play PlayWorld1(Play play)
 		{
-			Player.iAmInHelpGame = tutorial;
-			SharkSelection.SelectedShark = JsonUtility.FromJson<SharkTable>(Resources.Load<TextAsset>("Sharks").text).SharkUpgrades[0];
-			SceneManager.LoadScene("InGame_BrazilBeach");
-			EngineLoop.Frame(1f / 60f);
+			play.Do("click UpgradeSharkSelection.OnSelectFishClick", "wait 1", "click SingleSharkUpgrade.OnPlayClick", "wait 3",
+				"click World1/OnMouseSelect.OnMouseUp", "click SelectLevel.OnPlayClick");
+			return Loaded(play, "InGame_BrazilBeach");
+		}
+
+		static Play Loaded(Play play, string scene)
+		{
+			for (int i = 0; i < 50 && SceneManager.GetActiveScene().name != scene; i++) play.Do("wait 0.1");
+			Assert.Equal(scene, SceneManager.GetActiveScene().name);
 			return play;
 		}
 
@@ -177,7 +179,7 @@ namespace Game.Tests
 
 			play.Do("click GameManagers.OnPauseClick", "click GameManagers.ExitGameClick", "wait 2");
 			Assert.Equal("SharkUpgrade", SceneManager.GetActiveScene().name);
-			EnterLevel(play).Do("wait 6");
+			PlayWorld1(play).Do("wait 6");
 			Assert.Contains("[Mission1] Collect 100 Gold", play.Text);
 			Assert.Equal(3, SavedData(play).m1);
 			Assert.Equal(MissionType.Earn, SavedMission(1).mty);
@@ -243,9 +245,8 @@ namespace Game.Tests
 		[Fact]
 		public void TheFirstPlayOfANewSaveIsTheTutorialLevelAndItsCompletionIsSaved()
 		{
-			Play play = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6");
-			PlayerPrefs.SetString("showHelpGame", "true");
-			EnterLevel(play, true).Do("wait 6");
+			Play play = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6", "click Menu.OnPlayClick");
+			Loaded(play, "InGame_BrazilBeach").Do("wait 6");
 			GameManagers gm = GameManagers.Instance;
 			Assert.False(gm.goldenDoor.activeSelf);
 			Assert.True(gm.TutorialTxt.gameObject.activeSelf);
@@ -263,6 +264,9 @@ namespace Game.Tests
 			Assert.Equal("SharkUpgrade", SceneManager.GetActiveScene().name);
 			Assert.Equal("true", PlayerPrefs.GetString("showHelpGame"));
 			Assert.Equal(0f, SavedMission(1).rc);
+
+			new Play(play.DataDir).Do("wait 8", "click Menu.OnPlayClick", "wait 3");
+			Assert.Equal("SharkUpgrade", SceneManager.GetActiveScene().name);
 			Assert.Empty(EngineLoop.Errors);
 		}
 
@@ -321,6 +325,7 @@ namespace Game.Tests
 			props.Killed(Prey(EnemyType.Duck, true), 0);
 			Assert.True(gm.Slot1Mission.a && gm.Slot2Mission.a && gm.Slot3Mission.a);
 			Assert.Equal(gold + 2 + 5 + 10 + 20 + 40, GameDataHandler.Instance.GetGold());
+			Assert.True(gm.cardFoundPopup.activeSelf);
 
 			// A mission whose decor is not worn does not count.
 			gm.Slot1Mission = new Mission(MissionType.Eat, EnemyType.Duck, 1, new[] { "KingCrown" }, 10, "");
@@ -357,9 +362,10 @@ namespace Game.Tests
 			save.IncM3();
 			Assert.Equal(2, save.getM3());
 
+			play.Do("click GameManagers.OnPauseClick", "click GameManagers.ExitGameClick", "wait 2");
 			PlayerPrefs.DeleteKey("TwoHeadSharkMission1Data");
 			save.GameData.m1 = 25;
-			EnterLevel(play).Do("wait 6");
+			PlayWorld1(play).Do("wait 6");
 			Assert.Equal(MissionType.EatInSingleGo, GameManagers.Instance.Slot1Mission.mty);
 			Assert.Equal(EnemyType.SmallTurtle, GameManagers.Instance.Slot1Mission.et);
 			Assert.Contains("[Mission1] Wear ThorHammer and Eat 15 SmallTurtle  in a Single Go", play.Text);
