@@ -61,6 +61,7 @@ namespace Example
 				Missions();
 				PlayScreen(gm);
 				Creatures(gm, world, people);
+				Decor(world, people);
 				BonusAndFindables(gm, world);
 
 				createSharkHear spawner = Add<createSharkHear>("SharkSpawner", world);
@@ -161,6 +162,7 @@ namespace Example
 				gm.PausePage = PausePage(canvas, gm);
 				gm.pausescreen = gm.PausePage.GetComponent<Pause>();
 				gm.LifeEndPage = UI("LifeUpPopup", canvas, false);
+				gm.LifeEndPage.AddComponent<tweenOnEnable>().scaleThis = true;
 				gm.LifeEndPage.AddComponent<LifeEndPopup>().killername = Label("KillerName", gm.LifeEndPage.transform);
 				gm.levelCompletePopup = LevelCompletePage(canvas);
 				gm.LettersDisplay = new Image[0];
@@ -285,6 +287,7 @@ namespace Example
 			static GameObject LevelCompletePage(Transform canvas)
 			{
 				GameObject page = UI("LevelCompPage", canvas, false);
+				page.AddComponent<tweenOnEnable>().scaleThis = true;
 				LevelCompletePage results = page.AddComponent<LevelCompletePage>();
 				results.EarnedGold = Label("EarnedGold", page.transform);
 				results.TotalGold = Label("TotalGold", page.transform);
@@ -295,6 +298,11 @@ namespace Example
 				results.DoubleReward = UI("DoubleRewardButton", page.transform);
 				results.DoubleReward.AddComponent<Button>();
 				UI("NextButton", page.transform).AddComponent<Button>();
+				singleGemLC gem = UI("Gem", page.transform).AddComponent<singleGemLC>();
+				gem.gemIcon = UI("GemIcon", gem.transform);
+				gem.gemEffect = UI("GemEffect", gem.transform, false);
+				gem.gemBlastPosition = UI("GemBlastPosition", page.transform);
+				gem.delayTime = 1f;
 				return page;
 			}
 
@@ -424,6 +432,92 @@ namespace Example
 			}
 
 			/// <summary>
+			/// The look of the sea: swaying weed of varied sizes, a turning buoy light, bubbles shown
+			/// near the shark; on the shore penguins waddling (Antarctica) or traffic driving round the
+			/// port, shown and hidden by the shark's mouth passing the gates (city).
+			/// </summary>
+			static void Decor(Transform world, EnemyType people)
+			{
+				Transform decor = Obj("Decor", world).transform;
+				for (int i = 0; i < 4; i++)
+				{
+					GameObject weed = Obj("Seaweed" + (i + 1), decor);
+					weed.transform.position = new Vector3(-150f + 100f * i, -70f, 5f);
+					sizeVariation size = weed.AddComponent<sizeVariation>();
+					size.minSize = 2f;
+					size.maxSize = 4f;
+					weed.AddComponent<Animator>();
+					weed.AddComponent<randomAnimation>();
+				}
+				GameObject buoy = Obj("BuoyLight", decor);
+				buoy.transform.position = new Vector3(-100f, 22f, 5f);
+				buoy.AddComponent<rotateMe>().YY = true;
+				HideBubbleParticle bubbles = Add<HideBubbleParticle>("Bubbles", decor);
+				bubbles.visibleDistance = 150f;
+				bubbles.Children = new List<GameObject>();
+				for (int i = 0; i < 3; i++)
+				{
+					GameObject bubble = Obj("Bubble" + (i + 1), bubbles.transform);
+					bubble.transform.position = new Vector3(-200f + 200f * i, -50f, 3f);
+					bubble.AddComponent<ParticleSystem>();
+					bubble.AddComponent<randomRotation>().ZZ = true;
+				}
+
+				if (people == EnemyType.Penguin)
+				{
+					Transform shore = Obj("PenguinShore", decor).transform;
+					shore.position = new Vector3(220f, 24f, 10f);
+					for (int i = 0; i < 3; i++)
+					{
+						Penguins_BgMovement penguin = Add<Penguins_BgMovement>("ShorePenguin" + (i + 1), shore);
+						penguin.transform.localPosition = new Vector3(6f * i, 0f, 0f);
+						penguin.position_1 = Obj("PenguinEnd" + (i + 1), shore);
+						penguin.position_1.transform.localPosition = new Vector3(6f * i - 20f, 0f, 0f);
+						penguin.position_2 = Obj("PenguinStart" + (i + 1), shore);
+						penguin.position_2.transform.localPosition = new Vector3(6f * i + 20f, 0f, 0f);
+						penguin.gameObject.AddComponent<Animator>();
+						penguin.gameObject.AddComponent<randomAnimation>();
+					}
+				}
+				if (people == EnemyType.Police)
+				{
+					Transform port = Obj("Port", decor).transform;
+					port.position = new Vector3(250f, 26f, 10f);
+					GameObject traffic = Obj("Traffic", port);
+					GameObject[] corners = new GameObject[4];
+					for (int i = 0; i < 4; i++)
+					{
+						corners[i] = Obj("Corner" + (i + 1), port);
+						corners[i].transform.localPosition = new Vector3(i == 1 || i == 2 ? 60f : 0f, 0f, i >= 2 ? 30f : 0f);
+						corners[i].transform.localEulerAngles = new Vector3(0f, 90f * i, 0f);
+					}
+					for (int i = 0; i < 2; i++)
+					{
+						TrafficVehicles car = Add<TrafficVehicles>("Car" + (i + 1), traffic.transform);
+						car.index = 1 + 2 * i;
+						car.speed = 8f;
+						car.position_1 = corners[0];
+						car.position_2 = corners[1];
+						car.position_3 = corners[2];
+						car.position_4 = corners[3];
+					}
+					Gate("ShowTrafficGate", port, new Vector3(-60f, -20f, -10f), traffic).ShowTraffic_Hit = true;
+					Gate("HideTrafficGate", port, new Vector3(-120f, -20f, -10f), traffic).HideTraffic_Hit = true;
+				}
+			}
+
+			static hideTraffic Gate(string name, Transform parent, Vector3 localPosition, GameObject traffic)
+			{
+				GameObject gate = Obj(name, parent);
+				gate.transform.localPosition = localPosition;
+				gate.transform.localScale = new Vector3(4f, 40f, 1f);
+				gate.AddComponent<BoxCollider2D>().isTrigger = true;
+				hideTraffic hide = gate.AddComponent<hideTraffic>();
+				hide.trafficParent = traffic;
+				return hide;
+			}
+
+			/// <summary>
 			/// What the bonus level, the findables and the revive need to be there: the golden door,
 			/// the objects hidden for the bonus level (findables are put in the second), the findable
 			/// prefabs and their places, the revive particle.
@@ -474,7 +568,7 @@ namespace Example
 					GameObject model = Obj("SharkModel", shark.transform);
 					Animator animator = model.AddComponent<Animator>();
 					SkinnedMeshRenderer skin = Add<SkinnedMeshRenderer>("Skin", model.transform);
-					GameObject mouth = Obj("Mouth", model.transform);
+					GameObject mouth = Obj("SharkMouthTrigger2D", model.transform);
 					mouth.transform.localPosition = new Vector3(0f, 0f, 1.5f);
 					Transform eating = Obj("EatingPosition", mouth.transform).transform;
 					mouth.AddComponent<BoxCollider2D>().isTrigger = true;

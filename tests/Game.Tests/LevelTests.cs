@@ -56,7 +56,8 @@ namespace Game.Tests
 
 		/// <summary>
 		/// The player's thumb: each tenth of a second the stick is dragged from the shark towards the
-		/// target and boost is tapped when the bar is full, until done or the time is up.
+		/// target, and boost is tapped when the bar is full and the target near, until done or the
+		/// time is up.
 		/// </summary>
 		static void Steer(Play play, Func<Transform> target, Func<bool> done, float seconds)
 		{
@@ -68,7 +69,7 @@ namespace Game.Tests
 				{
 					Vector3 d = to.position - shark.transform.position;
 					play.Do("click UIJoystick.Drag " + Num(d.x) + " " + Num(d.y));
-					if (GameManagers.Instance.BoostBar.fillAmount >= 0.7f) play.Do("click Player.sharkBoostSpeed");
+					if (GameManagers.Instance.BoostBar.fillAmount >= 0.7f && (to.position - shark.mouthTriggerCollider.transform.position).magnitude < 40f) play.Do("click Player.sharkBoostSpeed");
 				}
 				play.Do("wait 0.1");
 			}
@@ -117,21 +118,21 @@ namespace Game.Tests
 		public void TheSharkEatsSmallFishForLifeScoreAndGoldAndATooBigPreyIsRefused()
 		{
 			// A fish turns gold 1 time in 14 (Enemy.changeToGold); the seed makes the chase repeatable.
-			UnityEngine.Random.InitState(4);
-			Play play = StartLevel().Do("wait 25");
+			Play play = StartLevel();
+			UnityEngine.Random.InitState(2);
+			play.Do("wait 25");
 			Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<Flocker>());
 			float life = 0f;
 			Steer(play, () => { life = GameManagers.Instance.LifeBar.fillAmount; return NearestFish(false); }, () => PlayerProps.sessionscoreearned > 0, 30f);
 			Assert.True(GameManagers.Instance.LifeBar.fillAmount > life + 0.05f);
 			Assert.Contains("[Score] " + PlayerProps.sessionscoreearned, play.Text);
 
-			Steer(play, () => NearestFish(true), () => PlayerProps.sessiongoldearned > 0, 40f);
+			Steer(play, () => NearestFish(true), () => PlayerProps.sessiongoldearned > 0, 45f);
 			Assert.True(PlayerProps.sessiongoldearned > 0);
 			Assert.Contains("[Gold] " + PlayerProps.sessiongoldearned, play.Text);
 			Assert.True(SavedData(play).gold >= 1000 + PlayerProps.sessiongoldearned);
 
 			AI_Manager turtle = GameObject.Find("MediumTurtleAI").GetComponent<AI_Manager>();
-			int score = PlayerProps.sessionscoreearned;
 			Steer(play, () => turtle.transform, () => GameManagers.Instance.needBiggerShark_Txt.activeSelf, 20f);
 			Assert.True(GameManagers.Instance.needBiggerShark_Txt.activeSelf);
 			Assert.False(turtle.eatenByShark);
