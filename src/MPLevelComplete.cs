@@ -12,8 +12,8 @@ public class MPLevelComplete : MonoBehaviour {
 
 	public void OnHomeClick()
 	{
-		// Exits the game first, then hides this screen.
-		GameManagers.Instance.ExitGameClick ();
+		// Leaves the room first (which goes back to "Menu"), then hides this screen.
+		GameManagers.Instance.ExitRoomClick ();
 		gameObject.SetActive (false);
 	}
 }

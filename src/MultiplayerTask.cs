@@ -164,7 +164,7 @@ public class MultiplayerTask : PunBehaviour
 			"can",
 			"view",
 			"slice",
-			"float ",
+			"float",
 			"speed",
 			"bride",
 			"bloom",
@@ -206,7 +206,7 @@ public class MultiplayerTask : PunBehaviour
 			"anime",
 			"north",
 			"south",
-			"east ",
+			"east",
 			"west",
 			"poles",
 			"latin",
@@ -359,7 +359,7 @@ public class MultiplayerTask : PunBehaviour
 	private void GetRandomIDs()
 	{
 		int num = UnityEngine.Random.Range(0, base.transform.GetChild(0).childCount);
-		for (int i = 0; i <= tmp; i++)
+		for (int i = 0; i < tmp; i++)
 		{
 			if (num == RandomIndexes[i])
 			{

@@ -200,6 +200,8 @@ public class Player : Photon.PunBehaviour
                 break;
             }
         } 
+        if (CharFoundIndex < 0)
+            return false;
 
         collectedletters = string.Empty;
         foreach (var char_i in localChars) {

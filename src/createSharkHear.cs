@@ -16,6 +16,13 @@ public class createSharkHear : MonoBehaviour {
     {
         mee = this;
     }
+    /// <summary>
+    /// The scene's own shark is spawned once every Awake has run (GameManagers.Instance offline).
+    /// </summary>
+    void Start()
+    {
+        loadMainSharksHear();
+    }
     public void loadMainSharksHear()
     {
 

@@ -226,7 +226,6 @@ public class sharkSwallowController : MonoBehaviour {
                 GameManagers.Instance.LetterCollectedBlast.gameObject.SetActive(true);
                 GameManagers.Instance.LetterCollectedBlast.gameObject.transform.position = col.gameObject.transform.position;
                 GameManagers.Instance.audio_Coin.playMySound_Coin();
-                PlayerPrefs.SetInt("LettersEaten", PlayerPrefs.GetInt("LettersEaten") + 1);
                 return;
             }
             if (col.tag == "MpSharkTrigger")

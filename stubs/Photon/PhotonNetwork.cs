@@ -224,6 +224,22 @@ public static class PhotonNetwork
         Object.Destroy(targetGo);
     }
 
+    /// <summary>
+    /// Not part of PUN: forgets the connection, the room and the local player's state, for a fresh
+    /// start in tests (EngineLoop.Reset does not reach this static state).
+    /// </summary>
+    public static void Reset()
+    {
+        connected = false;
+        room = null;
+        autoJoinLobby = true;
+        automaticallySyncScene = false;
+        lastViewSubId = 0;
+        localPlayer.ID = -1;
+        localPlayer.NickName = string.Empty;
+        localPlayer.CustomProperties.Clear();
+    }
+
     private static void ArriveOnMaster()
     {
         if (autoJoinLobby)
