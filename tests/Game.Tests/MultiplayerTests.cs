@@ -20,9 +20,10 @@ namespace Game.Tests
 
 		// Until the Menu scene holds it: the Menu's RPhotonController, its multiplayer button's
 		// Connect and the SharkUpgrade play button's matchmaking.
-		static Play StartMatch()
+		static Play StartMatch(int world = 1)
 		{
 			Play play = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6");
+			ServerDataHandler.Instance.BaseData.newworldneed = world;
 			EngineLoop.Build(() =>
 			{
 				GameObject go = new GameObject("PhotonController");
@@ -61,16 +62,97 @@ namespace Game.Tests
 			string word = RPhotonController.singleton.FindableWord;
 			Assert.Equal(word.Length, MultiplayerTask.singleton.transform.GetChild(1).childCount);
 			int gold = GameDataHandler.Instance.GetGold();
+			RPhotonController.singleton.PlayerHealth = 60;
 			Swim(play, 1f, 6f);
 			play.Do("wait 2");
-			System.IO.File.WriteAllText("/tmp/mp.txt", play.Text);
 			Assert.Equal(gold + 10 * word.Length + 200, GameDataHandler.Instance.GetGold());
+			Assert.Contains("[WordName] '" + word + "'", play.Text);
 			Assert.Equal(1, PlayerPrefs.GetInt("WordsEaten"));
 			Assert.Equal(word.Length, PlayerPrefs.GetInt("LettersEaten"));
+			Assert.Equal(85, RPhotonController.singleton.PlayerHealth);
+			Assert.NotEqual(word, RPhotonController.singleton.FindableWord);
 			play.Do("click GameManagers.OnPauseClick", "click MPLevelComplete.OnHomeClick", "wait 1");
 			Assert.Equal("Menu", SceneManager.GetActiveScene().name);
 			Assert.False(PhotonNetwork.inRoom);
 			Assert.Empty(EngineLoop.Errors);
+		}
+
+		[Fact]
+		public void LettersAreNumberedAToZAndEveryWordOfTheListCanBeSpawned()
+		{
+			GameManagers gm = EngineLoop.Asset(() => new GameObject("GameManager")).AddComponent<GameManagers>();
+			for (char c = 'A'; c <= 'Z'; c++) Assert.Equal(c - 'A' + 1, gm.GetNumericValue(c));
+			Assert.Equal(-1, gm.GetNumericValue('a'));
+			Assert.Equal(-1, gm.GetNumericValue(' '));
+			UnityEngine.Random.InitState(1);
+			for (int i = 0; i < 3000; i++)
+			{
+				string word = MultiplayerTask.GenerateFindableString().ToUpper();
+				Assert.InRange(word.Length, 3, 6);
+				Assert.All(word, c => Assert.InRange(gm.GetNumericValue(c), 1, 26));
+			}
+		}
+
+		[Fact]
+		public void EachLetterGetsItsOwnSpawnPointAndTheLongestWordsUseThemAll()
+		{
+			Play play = StartMatch(2);
+			Assert.Equal("MultiplayerSet_Ice", SceneManager.GetActiveScene().name);
+			MultiplayerTask task = MultiplayerTask.singleton;
+			Transform letters = task.transform.GetChild(1);
+			int points = task.transform.GetChild(0).childCount, longest = 0;
+			UnityEngine.Random.InitState(7);
+			for (int n = 0; n < 60; n++)
+			{
+				task.RemoveLetters();
+				play.Do("wait 0.05");
+				string word = task.GenerateWordAndLetters();
+				Vector3[] at = Enumerable.Range(0, letters.childCount).Select(i => letters.GetChild(i).position).ToArray();
+				Assert.Equal(word.Length, at.Distinct().Count());
+				longest = Math.Max(longest, word.Length);
+			}
+			Assert.Equal(points, longest);
+		}
+
+		[Fact]
+		public void TheWordLettersAndHealthRoundTripThroughTheRoomAndThePlayer()
+		{
+			Play play = StartMatch();
+			RPhotonController photon = RPhotonController.singleton;
+			photon.FindableWord = "SHARK";
+			photon.FindableWordID = new[] { 11, 12, 13, 14, 15 };
+			Assert.Equal("SHARK", PhotonNetwork.room.CustomProperties["FindRoomKey"]);
+			Assert.Equal(new[] { 11, 12, 13, 14, 15 }, photon.FindableWordID);
+			photon.ResetLocalStringData();
+			Assert.Equal("*****", photon.LocalWordString);
+			Assert.Equal(new int[5], photon.LocalWordID);
+			photon.ClearFindableWord();
+			Assert.Equal("*", photon.FindableWord);
+			Assert.Equal(new[] { 0 }, photon.FindableWordID);
+
+			photon.PlayerHealth = 90;
+			GameManagers.Instance.mainShark_Player.RpcAddHealth(25);
+			Assert.Equal(100, photon.PlayerHealth);
+			photon.DisconnetRoom();
+			play.Do("wait 1");
+			Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+			Assert.Equal(-1, photon.PlayerHealth);
+		}
+
+		[Fact]
+		public void OnlyALetterOfTheWordWithItsOwnViewIsTakenAndPaid()
+		{
+			StartMatch();
+			Player shark = GameManagers.Instance.mainShark_Player;
+			string word = RPhotonController.singleton.FindableWord;
+			int[] ids = RPhotonController.singleton.FindableWordID;
+			int gold = GameDataHandler.Instance.GetGold();
+			Assert.False(shark.AddFindLetter(word[0], ids[0] + 999));
+			Assert.False(shark.AddFindLetter('#', ids[0]));
+			Assert.Equal(gold, GameDataHandler.Instance.GetGold());
+			Assert.True(shark.AddFindLetter(word[1], ids[1]));
+			Assert.Equal(gold + 10, GameDataHandler.Instance.GetGold());
+			Assert.Equal("*" + word[1] + new string('*', word.Length - 2), RPhotonController.singleton.LocalWordString);
 		}
 	}
 }
