@@ -255,11 +255,11 @@ public class PlayerProps : MonoBehaviour
     /// </summary>
     void Update()
     {
-        // In multiplayer this calls GetComponent<PhotonView>() with no null check, unlike
-        // IsMyPlayer, so a multiplayer player object must carry a PhotonView.
+        // In multiplayer only the local player's shark goes on; a shark without a PhotonView (the
+        // SharkUpgrade showcase, still in multiplayer mode after a match) counts as local.
         if (RPhotonController._ismultiplayermode)
         {
-            if (!GetComponent<PhotonView>().isMine)
+            if (!IsMyPlayer)
             {
                 return;
             }

@@ -18,29 +18,24 @@ namespace Game.Tests
 			Menu.multiplayerModeSaved = false;
 		}
 
-		// Until the Menu scene holds it: the Menu's RPhotonController, its multiplayer button's
-		// Connect and the SharkUpgrade play button's matchmaking.
+		/// <summary>
+		/// First start, then the menu's multiplayer button and the shark upgrade page's play button:
+		/// the room is made and the world that the server data names is loaded.
+		/// </summary>
 		static Play StartMatch(int world = 1)
 		{
 			Play play = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6");
 			ServerDataHandler.Instance.BaseData.newworldneed = world;
+			// The Menu's RPhotonController, until the host's Menu scene holds it.
 			EngineLoop.Build(() =>
 			{
 				GameObject go = new GameObject("PhotonController");
 				go.AddComponent<PhotonView>().viewID = 1;
 				go.AddComponent<RPhotonController>();
 			});
-			SharkSelection.SelectedShark = JsonUtility.FromJson<SharkList>(Resources.Load<TextAsset>("Sharks").text).SharkUpgrades[0];
-			Menu.multiplayerModeSaved = true;
-			RPhotonController.singleton.Connect();
-			RPhotonController._ismultiplayermode = Menu.multiplayerModeSaved;
-			RPhotonController.sceneloaded = false;
-			RPhotonController.singleton.CheckSceneLoadTimeOut();
-			RPhotonController.singleton.CheckForPlayersndJoin();
-			return play.Do("wait 1");
+			return play.Do("click Menu.MultiplayerButtonClicked", "wait 3", "click UpgradeSharkSelection.OnSelectFishClick", "wait 1",
+				"click SingleSharkUpgrade.OnPlayClick", "wait 1");
 		}
-
-		class SharkList { public SHARK[] SharkUpgrades; }
 
 		/// <summary>Holds the joystick at (x, 0) for the given seconds, as the player's finger does.</summary>
 		static void Swim(Play play, float x, float seconds)
@@ -74,6 +69,7 @@ namespace Game.Tests
 			play.Do("click GameManagers.OnPauseClick", "click MPLevelComplete.OnHomeClick", "wait 1");
 			Assert.Equal("Menu", SceneManager.GetActiveScene().name);
 			Assert.False(PhotonNetwork.inRoom);
+			play.Do("click Menu.MultiplayerButtonClicked", "wait 3", "click UpgradeSharkSelection.OnSelectFishClick", "wait 1");
 			Assert.Empty(EngineLoop.Errors);
 		}
 
