@@ -147,6 +147,7 @@ namespace Example
 				GameObject shark = Obj(name);
 				Transform t = shark.transform;
 				shark.AddComponent<PhotonView>();
+				shark.AddComponent<AudioSource>();
 				shark.AddComponent<Rigidbody>().useGravity = false;
 				shark.AddComponent<CapsuleCollider>();
 				Player player = shark.AddComponent<Player>();
