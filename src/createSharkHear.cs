@@ -17,7 +17,8 @@ public class createSharkHear : MonoBehaviour {
         mee = this;
     }
     /// <summary>
-    /// The scene's own shark is spawned once every Awake has run (GameManagers.Instance offline).
+    /// The shark is spawned once every Awake of the scene has run; offline its model stays hidden
+    /// until the entrance has played (sharkOriginalScale).
     /// </summary>
     void Start()
     {
