@@ -340,6 +340,9 @@ public class Player : Photon.PunBehaviour
 
 	public void playRelatedSound(AudioClip audioClip)
 	{
+		AudioSource audio = GetComponent<AudioSource>();
+		audio.clip = audioClip;
+		audio.Play();
 	}
     void UpdateWaterLevel()
     {
@@ -1040,6 +1043,7 @@ public class Player : Photon.PunBehaviour
 
     void youcanBoostShark()
     {
+        youCanBoostPlayer = true;
     }
 
     void setAttackFalse()
