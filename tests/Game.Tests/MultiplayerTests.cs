@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -37,16 +36,6 @@ namespace Game.Tests
 				"click SingleSharkUpgrade.OnPlayClick", "wait 1");
 		}
 
-		/// <summary>Holds the joystick at (x, 0) for the given seconds, as the player's finger does.</summary>
-		static void Swim(Play play, float x, float seconds)
-		{
-			UIJoystick stick = UnityEngine.Object.FindObjectOfType<UIJoystick>();
-			PointerEventData finger = new PointerEventData(null) { pressPosition = Vector2.zero, position = new Vector2(x * stick.radius, 0f) };
-			stick.OnPointerDown(finger);
-			play.Do("wait " + seconds);
-			stick.OnPointerUp(finger);
-		}
-
 		[Fact]
 		public void TheMatchSpawnsTheSharkAndAWordWhoseLettersPayAndCompleteTheWord()
 		{
@@ -58,8 +47,7 @@ namespace Game.Tests
 			Assert.Equal(word.Length, MultiplayerTask.singleton.transform.GetChild(1).childCount);
 			int gold = GameDataHandler.Instance.GetGold();
 			RPhotonController.singleton.PlayerHealth = 60;
-			Swim(play, 1f, 6f);
-			play.Do("wait 2");
+			play.Do("click UIJoystick.Drag 100 0", "wait 6", "click UIJoystick.OnEndDrag", "wait 2");
 			Assert.Equal(gold + 10 * word.Length + 200, GameDataHandler.Instance.GetGold());
 			Assert.Contains("[WordName] '" + word + "'", play.Text);
 			Assert.Equal(1, PlayerPrefs.GetInt("WordsEaten"));
