@@ -24,6 +24,9 @@ namespace Example
 			global::Menu menu = root.gameObject.AddComponent<global::Menu>();
 			menu.smallSound = sounds;
 			menu.ss = SharkTable();
+			GameObject photon = Obj("PhotonController");
+			photon.AddComponent<PhotonView>().viewID = 1;
+			photon.AddComponent<RPhotonController>();
 			Add<CardsData>("CardsData");
 			menu.GoldCoins = Label("GoldCoins", root);
 			menu.Diamonds = Label("Diamonds", root);

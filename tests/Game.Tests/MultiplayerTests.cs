@@ -25,13 +25,6 @@ namespace Game.Tests
 		{
 			Play play = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6");
 			ServerDataHandler.Instance.BaseData.newworldneed = world;
-			// The Menu's RPhotonController, until the host's Menu scene holds it.
-			EngineLoop.Build(() =>
-			{
-				GameObject go = new GameObject("PhotonController");
-				go.AddComponent<PhotonView>().viewID = 1;
-				go.AddComponent<RPhotonController>();
-			});
 			return play.Do("click Menu.MultiplayerButtonClicked", "wait 3", "click UpgradeSharkSelection.OnSelectFishClick", "wait 1",
 				"click SingleSharkUpgrade.OnPlayClick", "wait 1");
 		}
