@@ -279,6 +279,15 @@ namespace Example
 			profile.totaldiamonds = Label("ProfileDiamonds", tab);
 			profile.SignOutButton = UI("SignOutBtn", tab).transform;
 			profile.SignOutButton.gameObject.AddComponent<Profile_SignOut>();
+			UserProfileMultiplayer multi = UI("MultiplayerProfile", tab).AddComponent<UserProfileMultiplayer>();
+			multi.playername = Label("MpProfileName", multi.transform);
+			multi.UserImage = Img("MpProfileImage", multi.transform);
+			multi.userlevel = Label("MpProfileLevel", multi.transform);
+			multi.totalSharksUnlocked = Label("MpProfileSharks", multi.transform);
+			multi.totalAccUnlocked = Label("MpProfileAccessories", multi.transform);
+			multi.totalSharksAchieved = Label("MpProfileSharksEaten", multi.transform);
+			multi.totalWordsAchieved = Label("MpProfileWords", multi.transform);
+			multi.totalLettersAchieved = Label("MpProfileLetters", multi.transform);
 			CardsStore cards = UI("Cards", tab).AddComponent<CardsStore>();
 			cards.SinglePlayerCardsObj = UI("SinglePlayerCards", cards.transform);
 			cards.MultiplayerCardsObj = UI("MultiplayerCards", cards.transform);

@@ -50,6 +50,8 @@ namespace Game.Tests
 			play.Do("click GameManagers.OnPauseClick", "click MPLevelComplete.OnHomeClick", "wait 1");
 			Assert.Equal("Menu", SceneManager.GetActiveScene().name);
 			Assert.False(PhotonNetwork.inRoom);
+			play.Do("click Menu.OnSettingsClick", "click Settings_Menu.OnProfileTabClick", "click UIManager.HideCurrentPage");
+			Assert.Contains("[MpProfileWords] 1", play.Text);
 			play.Do("click Menu.MultiplayerButtonClicked", "wait 3", "click UpgradeSharkSelection.OnSelectFishClick", "wait 1");
 			Assert.Empty(EngineLoop.Errors);
 		}
