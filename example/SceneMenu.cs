@@ -24,6 +24,9 @@ namespace Example
 			global::Menu menu = root.gameObject.AddComponent<global::Menu>();
 			menu.smallSound = sounds;
 			menu.ss = SharkTable();
+			GameObject photon = Obj("PhotonController");
+			photon.AddComponent<PhotonView>().viewID = 1;
+			photon.AddComponent<RPhotonController>();
 			Add<CardsData>("CardsData");
 			menu.GoldCoins = Label("GoldCoins", root);
 			menu.Diamonds = Label("Diamonds", root);
@@ -276,6 +279,15 @@ namespace Example
 			profile.totaldiamonds = Label("ProfileDiamonds", tab);
 			profile.SignOutButton = UI("SignOutBtn", tab).transform;
 			profile.SignOutButton.gameObject.AddComponent<Profile_SignOut>();
+			UserProfileMultiplayer multi = UI("MultiplayerProfile", tab).AddComponent<UserProfileMultiplayer>();
+			multi.playername = Label("MpProfileName", multi.transform);
+			multi.UserImage = Img("MpProfileImage", multi.transform);
+			multi.userlevel = Label("MpProfileLevel", multi.transform);
+			multi.totalSharksUnlocked = Label("MpProfileSharks", multi.transform);
+			multi.totalAccUnlocked = Label("MpProfileAccessories", multi.transform);
+			multi.totalSharksAchieved = Label("MpProfileSharksEaten", multi.transform);
+			multi.totalWordsAchieved = Label("MpProfileWords", multi.transform);
+			multi.totalLettersAchieved = Label("MpProfileLetters", multi.transform);
 			CardsStore cards = UI("Cards", tab).AddComponent<CardsStore>();
 			cards.SinglePlayerCardsObj = UI("SinglePlayerCards", cards.transform);
 			cards.MultiplayerCardsObj = UI("MultiplayerCards", cards.transform);
