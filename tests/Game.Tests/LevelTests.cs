@@ -246,6 +246,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheFirstPlayOfANewSaveIsTheTutorialLevelAndItsCompletionIsSaved()
 		{
+			RPhotonController._ismultiplayermode = false; // a new install plays alone; statics outlive a Play
 			Play play = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6", "click Menu.OnPlayClick");
 			Loaded(play, "InGame_BrazilBeach").Do("wait 6");
 			GameManagers gm = GameManagers.Instance;
