@@ -238,7 +238,6 @@ namespace Example
 				Transform types = UI("TypeIcons", icon.transform).transform;
 				foreach (MissionType type in Enum.GetValues(typeof(MissionType)))
 				{
-					if (type == MissionType.None) continue;
 					GameObject typeIcon = UI(type.ToString(), types, false);
 					if (type == MissionType.Find)
 						foreach (MissionFindables item in Enum.GetValues(typeof(MissionFindables)))

@@ -174,8 +174,7 @@ public enum MissionType
     Find = 6,
     EatInSingleGo = 7,
     EatinTime = 8,
-    EarnInSingleGo = 9,
-    None = 10
+    EarnInSingleGo = 9
 }
 
 /// <summary>
