@@ -517,32 +517,14 @@ namespace Example
 			}
 
 			/// <summary>
-			/// What the bonus level, the findables and the revive need to be there: the golden door,
-			/// the objects hidden for the bonus level (findables are put in the second), the findable
-			/// prefabs and their places, the revive particle.
+			/// What the bonus level, the findables and the revive need to be there (SceneLevelBonus.cs):
+			/// the golden door, the bonus area, the objects hidden for the bonus level (findables are put in
+			/// the second), the findable prefabs and their places, the pickups, the revive particle, the
+			/// decor purchase popup and the cards.
 			/// </summary>
 			static void BonusAndFindables(GameManagers gm, Transform world)
 			{
-				gm.goldenDoor = Obj("GoldenDoor", world);
-				GameObject findables = Obj("Findables", world);
-				gm.hideForBonusLevel = new[] { gm.hideForBonus_AI, findables };
-				gm.showForBonusLevel = new GameObject[0];
-				gm.FindablePrefsPositions = Obj("FindablePlaces", world);
-				for (int i = 0; i < 3; i++)
-					Obj("Place" + (i + 1), gm.FindablePrefsPositions.transform).transform.position = new Vector3(-200f + 200f * i, -60f, 0f);
-				string[] items = { "KingCrown", "Shield", "ThorHammer", "TribalHat", "FanBlade" };
-				gm.FindablePrefabs = new GameObject[items.Length];
-				for (int i = 0; i < items.Length; i++)
-				{
-					string item = items[i];
-					gm.FindablePrefabs[i] = EngineLoop.Asset(() => new GameObject("Findable" + item));
-				}
-				gm.resetLife_Particle = EngineLoop.Asset(() =>
-				{
-					GameObject particle = new GameObject("ResetLifeParticle");
-					particle.AddComponent<ParticleSystem>();
-					return particle;
-				});
+				LevelBonus(gm, world);
 			}
 
 			/// <summary>

@@ -57,6 +57,21 @@ public class CardsStore : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// A card's claim button: an unlocked single-player card becomes claimed, is saved, and the
+	/// cards are shown again.
+	/// </summary>
+	public void OnClaimClick (int index)
+	{
+		var tempCard = GameDataHandler.Instance.GameData.SinglePlayerCards [index];
+		if (tempCard.State != GameData.CardState.Unlocked)
+			return;
+		tempCard.State = GameData.CardState.Claimed;
+		GameDataHandler.Instance.GameData.SinglePlayerCards [index] = tempCard;
+		GameDataHandler.Instance.SaveGameData ();
+		loadSinglePlayerCardsData ();
+	}
+
 	void loadMultiPlayerCardsData ()
 	{
 		// Uses the same rules as the single-player cards, but reads MultiPlayerCards and

@@ -47,9 +47,8 @@ public class OnCardFound : MonoBehaviour
 	public void GenarateNewLetterCard (string word)
 	{
 
-		// The word's position in multiplayerCardsNames indexes the to-be-found list, and that
-		// entry is the card index.
-		var indx = GameDataHandler.Instance.GameData.MultiPlayerCardsTobeFound [CardsData.Instance.multiplayerCardsNames.IndexOf (word)];
+		// The word's position in multiplayerCardsNames is the card index.
+		var indx = CardsData.Instance.multiplayerCardsNames.IndexOf (word);
 		GameDataHandler.Instance.GameData.MultiPlayerCardsTobeFound.Remove (indx);
 
 		var tempCard = GameDataHandler.Instance.GameData.MultiPlayerCards [indx];

@@ -23,6 +23,9 @@ public class randomVideo : MonoBehaviour
 
 		if(haveVideo == 2)
 		{
+			// Shows exactly one random entry, as randomChest does with its chests.
+			int randomNumber = Random.Range(0,VideoArray.Length);
+			VideoArray[randomNumber].gameObject.SetActive(true);
 		}
 	}
 }

@@ -473,6 +473,14 @@ public class sharkSwallowController : MonoBehaviour {
                 }
                 playRelatedSound(ChestBox_Sound);
             }
+            if (col.tag == "Findable")
+            {
+                // A findable is named after the item it is, as a letter is named after its character.
+                MissionFindables item = (MissionFindables)System.Enum.Parse(typeof(MissionFindables), col.name.Replace("(Clone)", ""));
+                col.gameObject.SetActive(false);
+                sharkParent.GetComponent<PlayerProps>().FoundItem(item);
+                GameManagers.Instance.ShowGameDecorPurchasePopup(item);
+            }
             if (col.tag == "Enemy_GemFish" && !sharkParent.sharkEatingState && !sharkUnderHeavyAnim)
             {
                 sharkUnderMidAnim = true;
@@ -659,6 +667,8 @@ public class sharkSwallowController : MonoBehaviour {
 			if (col.tag == "Enemy_Bomb")
 			{
 				col.GetComponent<BombScript>().BlastBomb(col.gameObject);
+				// The red flash stops the shark's running tweens, so it starts before the push.
+				sharkParent.showSharkColorRed_Bomb();
 
 				// Pushes the shark 35 units straight away from the bomb. The direction is taken
 				// from the shark's root, but the offset is added to this mouth's position.
@@ -671,8 +681,6 @@ public class sharkSwallowController : MonoBehaviour {
 				playRelatedSound(Sound_Bomb);
 
 				sharkParent.gameObject.GetComponent<PlayerProps>().DeductLife(10);
-				
-				sharkParent.showSharkColorRed_Bomb();
 			}
 			// Medium Shark
 
