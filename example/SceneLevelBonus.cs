@@ -164,7 +164,8 @@ namespace Example
 		/// <summary>
 		/// The cards: CardsData with one single-player card picture per findable decor, the found-card
 		/// page (OnCardFound) and the pause page's cards tab (CardsStore), shown whenever the pause
-		/// page opens and uncovered by its cards button.
+		/// page opens and uncovered by its cards button; card i's label is "Card{i}State" and its
+		/// button claims card i.
 		/// </summary>
 		static void Cards(GameManagers gm)
 		{
@@ -184,10 +185,10 @@ namespace Example
 			store.SinglePlayerCardsObj = UI("SinglePlayerCards", store.transform);
 			for (int i = 0; i < data.singlePlayerCardsData.Count; i++)
 			{
-				GameObject card = UI("Card" + (i + 1), store.SinglePlayerCardsObj.transform);
+				GameObject card = UI("Card" + i, store.SinglePlayerCardsObj.transform);
 				Image frame = Img("Frame", card.transform);
 				Img("Picture", frame.transform);
-				Label("State", card.transform, "Locked");
+				Label("Card" + i + "State", card.transform, "Locked");
 				card.AddComponent<Button>();
 			}
 			store.MultiplayerCardsObj = UI("MultiplayerCards", store.transform);

@@ -211,10 +211,10 @@ namespace Game.Tests
 
 			play.Do("click GameManagers.OnPauseClick", "click Pause.showCards");
 			Transform cards = gm.PausePage.GetComponentInChildren<CardsStore>().SinglePlayerCardsObj.transform;
-			Assert.Equal("Claim", cards.GetChild(card).GetChild(1).GetComponent<Text>().text);
+			Assert.Contains("[Card" + card + "State] Claim", play.Text);
 			Assert.Equal(0.5f, cards.GetChild(card == 0 ? 1 : 0).GetChild(0).GetComponent<Image>().color.a);
 			play.Do("click CardsStore.OnClaimClick " + card);
-			Assert.Contains("[State] Claimed", play.Text);
+			Assert.Contains("[Card" + card + "State] Claimed", play.Text);
 			Assert.Equal(GameData.CardState.Claimed, SavedData(play).SinglePlayerCards[card].State);
 			Assert.Empty(EngineLoop.Errors);
 		}
