@@ -29,12 +29,6 @@ namespace Com.Google.Android.Gms.Games.Stats
         private readonly Status status;
         private readonly PlayerStats playerStats;
 
-        public Stats_LoadPlayerStatsResultObject(Status status, PlayerStats playerStats)
-        {
-            this.status = status;
-            this.playerStats = playerStats;
-        }
-
         public Status getStatus()
         {
             return status;

@@ -10,14 +10,6 @@ namespace GoogleMobileAds.Api
         private AdRequest()
         {
         }
-
-        public class Builder
-        {
-            public AdRequest Build()
-            {
-                return new AdRequest();
-            }
-        }
     }
 
     public class AdFailedToLoadEventArgs : EventArgs

@@ -33,12 +33,6 @@ public class PhotonStream
 {
     private readonly Queue<object> data;
 
-    public PhotonStream(bool write, object[] incomingData)
-    {
-        isWriting = write;
-        data = incomingData == null ? new Queue<object>() : new Queue<object>(incomingData);
-    }
-
     public bool isWriting { get; private set; }
 
     public void SendNext(object obj)

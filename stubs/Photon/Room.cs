@@ -72,6 +72,4 @@ public class RoomOptions
 
 public class TypedLobby
 {
-    public string Name;
-    public LobbyType Type;
 }

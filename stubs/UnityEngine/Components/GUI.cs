@@ -15,7 +15,6 @@ namespace UnityEngine
 
 	public class GUI
 	{
-		public static void Label(Rect position, string text) { }
 		public static void Label(Rect position, string text, GUIStyle style) { }
 	}
 }

@@ -23,9 +23,6 @@ namespace UnityEngine
 		}
 		public Vector3[] normals { get { return (Vector3[])m_Normals.Clone(); } set { m_Normals = value == null ? new Vector3[0] : (Vector3[])value.Clone(); } }
 		public Vector2[] uv { get { return (Vector2[])m_Uv.Clone(); } set { m_Uv = value == null ? new Vector2[0] : (Vector2[])value.Clone(); } }
-		public Color[] colors { get { return (Color[])m_Colors.Clone(); } set { m_Colors = value == null ? new Color[0] : (Color[])value.Clone(); } }
-		public int vertexCount { get { return m_Vertices.Length; } }
-		public Bounds bounds { get { return m_Bounds; } set { m_Bounds = value; } }
 
 		/// <summary>All triangle indices, the sub-meshes one after another. Setting them makes one sub-mesh.</summary>
 		public int[] triangles
@@ -49,15 +46,6 @@ namespace UnityEngine
 		}
 		public int[] GetTriangles(int submesh) { return (int[])m_SubMeshes[submesh].Clone(); }
 		public void SetTriangles(int[] triangles, int submesh) { m_SubMeshes[submesh] = (int[])triangles.Clone(); }
-		public void SetTriangles(List<int> triangles, int submesh) { m_SubMeshes[submesh] = triangles.ToArray(); }
-		public void SetVertices(List<Vector3> inVertices) { vertices = inVertices.ToArray(); }
-
-		public void Clear()
-		{
-			m_Vertices = new Vector3[0]; m_Normals = new Vector3[0]; m_Uv = new Vector2[0]; m_Colors = new Color[0];
-			m_SubMeshes = new List<int[]> { new int[0] };
-			m_Bounds = new Bounds();
-		}
 
 		public void RecalculateBounds()
 		{

@@ -1,6 +1,5 @@
 // Part of the UnityEngine stand-in: Texture, Texture2D (a pixel buffer that can be written and
-// saved as PNG), Sprite, WebCamTexture (a camera that plays a blank image) and ScreenCapture
-// (the screen is blank, as nothing is drawn).
+// saved as PNG), Sprite and WebCamTexture (a camera that plays a blank image).
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -8,14 +7,10 @@ using System.IO.Compression;
 namespace UnityEngine
 {
 	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, BGRA32 = 14 }
-	public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-	public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
 
 	public class Texture : Object
 	{
 		protected int m_Width, m_Height;
-		public FilterMode filterMode = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode = TextureWrapMode.Repeat;
 
 		public Texture() { name = ""; }
 		public virtual int width { get { return m_Width; } set { m_Width = value; } }
@@ -35,50 +30,9 @@ namespace UnityEngine
 			pixels = new Color[Math.Max(0, width * height)];
 		}
 
-		public static Texture2D whiteTexture { get { Texture2D t = new Texture2D(4, 4); t.SetPixels(Fill(16, Color.white)); return t; } }
-		public static Texture2D blackTexture { get { Texture2D t = new Texture2D(4, 4); t.SetPixels(Fill(16, Color.black)); return t; } }
-
-		internal static Color[] Fill(int n, Color c) { Color[] a = new Color[n]; for (int i = 0; i < n; i++) a[i] = c; return a; }
-
-		// Pixels are stored row by row from the bottom-left corner, as Unity numbers them.
-		public Color GetPixel(int x, int y)
-		{
-			x = Mathf.Clamp(x, 0, m_Width - 1); y = Mathf.Clamp(y, 0, m_Height - 1);
-			return pixels[y * m_Width + x];
-		}
 		public void SetPixel(int x, int y, Color color)
 		{
 			if (x >= 0 && y >= 0 && x < m_Width && y < m_Height) pixels[y * m_Width + x] = color;
-		}
-		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
-		{
-			Color[] block = new Color[blockWidth * blockHeight];
-			for (int j = 0; j < blockHeight; j++)
-				for (int i = 0; i < blockWidth; i++) block[j * blockWidth + i] = GetPixel(x + i, y + j);
-			return block;
-		}
-		public Color32[] GetPixels32()
-		{
-			Color32[] a = new Color32[pixels.Length];
-			for (int i = 0; i < a.Length; i++) a[i] = pixels[i];
-			return a;
-		}
-		public void SetPixels(Color[] colors)
-		{
-			if (colors == null || colors.Length != pixels.Length) throw new ArgumentException("Array size must be at least width*height");
-			Array.Copy(colors, pixels, pixels.Length);
-		}
-		public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
-		{
-			for (int j = 0; j < blockHeight; j++)
-				for (int i = 0; i < blockWidth; i++) SetPixel(x + i, y + j, colors[j * blockWidth + i]);
-		}
-		public void SetPixels32(Color32[] colors)
-		{
-			Color[] c = new Color[colors.Length];
-			for (int i = 0; i < c.Length; i++) c[i] = colors[i];
-			SetPixels(c);
 		}
 
 		/// <summary>Copies the rect of the screen to (destX, destY); the screen is black, as nothing is drawn.</summary>
@@ -91,16 +45,6 @@ namespace UnityEngine
 		}
 
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
-		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-
-		/// <summary>Sets a new size; the pixels start blank.</summary>
-		public bool Resize(int width, int height)
-		{
-			m_Width = width; m_Height = height;
-			pixels = new Color[width * height];
-			return true;
-		}
 
 		/// <summary>The pixels as an 8-bit RGBA PNG file.</summary>
 		public byte[] EncodeToPNG()
@@ -153,19 +97,9 @@ namespace UnityEngine
 	{
 		public Texture2D texture { get; private set; }
 		public Rect rect { get; private set; }
-		public Rect textureRect { get { return rect; } }
 		/// <summary>The pivot in pixels from the rect's bottom-left corner.</summary>
 		public Vector2 pivot { get; private set; }
 		public float pixelsPerUnit { get; private set; }
-		public Bounds bounds
-		{
-			get
-			{
-				Vector2 size = rect.size / pixelsPerUnit;
-				Vector2 center = (rect.size * 0.5f - pivot) / pixelsPerUnit;
-				return new Bounds(center, size);
-			}
-		}
 
 		public Sprite() { name = ""; pixelsPerUnit = 100f; }
 
@@ -199,8 +133,6 @@ namespace UnityEngine
 		public static WebCamDevice[] devices { get { return new[] { new WebCamDevice { name = "Camera 0", isFrontFacing = false } }; } }
 
 		public WebCamTexture() : this("", 640, 480, 30) { }
-		public WebCamTexture(string deviceName) : this(deviceName, 640, 480, 30) { }
-		public WebCamTexture(int requestedWidth, int requestedHeight) : this("", requestedWidth, requestedHeight, 30) { }
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight) : this(deviceName, requestedWidth, requestedHeight, 30) { }
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS)
 		{
@@ -210,39 +142,11 @@ namespace UnityEngine
 		}
 
 		public bool isPlaying { get { return playing; } }
-		public bool didUpdateThisFrame { get { return playing; } }
 		public int videoRotationAngle { get { return 0; } }
 		public bool videoVerticallyMirrored { get { return false; } }
 
 		// Until it plays, the size is 16x16 as in Unity; then it is the requested size.
 		public void Play() { playing = true; m_Width = requestedWidth; m_Height = requestedHeight; }
-		public void Pause() { playing = false; }
 		public void Stop() { playing = false; }
-
-		public Color[] GetPixels() { return Texture2D.Fill(m_Width * m_Height, Color.black); }
-		public Color GetPixel(int x, int y) { return Color.black; }
-		public Color32[] GetPixels32()
-		{
-			Color32[] a = new Color32[m_Width * m_Height];
-			for (int i = 0; i < a.Length; i++) a[i] = new Color32(0, 0, 0, 255);
-			return a;
-		}
-	}
-
-	/// <summary>Screen captures: the screen is black, as nothing is drawn.</summary>
-	public static class ScreenCapture
-	{
-		public static Texture2D CaptureScreenshotAsTexture()
-		{
-			Texture2D t = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
-			t.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
-			return t;
-		}
-		/// <summary>Writes the screen as a PNG file (relative paths go under Application.persistentDataPath).</summary>
-		public static void CaptureScreenshot(string filename)
-		{
-			string path = Path.IsPathRooted(filename) ? filename : Path.Combine(Application.persistentDataPath, filename);
-			File.WriteAllBytes(path, CaptureScreenshotAsTexture().EncodeToPNG());
-		}
 	}
 }

@@ -283,7 +283,6 @@ namespace UnityEngine
 			invokes.Add(new InvokeEntry { target = mb, method = name, due = Time.time + Mathf.Max(0f, time), rate = rate });
 		}
 		internal static void CancelInvoke(MonoBehaviour mb, string name) { invokes.RemoveAll(i => i.target == mb && (name == null || i.method == name)); }
-		internal static bool IsInvoking(MonoBehaviour mb, string name) { return invokes.Exists(i => i.target == mb && (name == null || i.method == name)); }
 
 		static void RunInvokes()
 		{

@@ -56,6 +56,5 @@ namespace UnityEngine
 			if (string.IsNullOrEmpty(json)) return null;
 			return JsonConvert.DeserializeObject(json, type, settings);
 		}
-		public static void FromJsonOverwrite(string json, object objectToOverwrite) { JsonConvert.PopulateObject(json, objectToOverwrite, settings); }
 	}
 }

@@ -13,7 +13,6 @@ namespace UnityEngine
 		public TextAsset() : this("") { }
 		public TextAsset(string text) { content = text; }
 		public string text { get { return content; } }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(content); } }
 		public override string ToString() { return content; }
 	}
 
@@ -25,7 +24,6 @@ namespace UnityEngine
 		public static string DataFolder { get { return Path.Combine(AppContext.BaseDirectory, "data"); } }
 
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static Object Load(string path, Type type)
 		{
 			Object found;
@@ -43,7 +41,5 @@ namespace UnityEngine
 			placeholder.name = Path.GetFileName(path);
 			return placeholder;
 		}
-
-		public static AsyncOperation UnloadUnusedAssets() { AsyncOperation op = new AsyncOperation(); op.Finish(); return op; }
 	}
 }

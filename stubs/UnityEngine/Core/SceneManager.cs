@@ -12,9 +12,6 @@ namespace UnityEngine.SceneManagement
 		readonly string sceneName;
 		internal Scene(string name) { sceneName = name; }
 		public string name { get { return sceneName; } }
-		public int buildIndex { get { return SceneManager.scenesInBuild.IndexOf(sceneName); } }
-		public bool isLoaded { get { return sceneName != null && sceneName == SceneManager.GetActiveScene().name; } }
-		public bool IsValid() { return sceneName != null; }
 	}
 
 	public static class SceneManager
@@ -29,11 +26,9 @@ namespace UnityEngine.SceneManagement
 		static string pending;
 		static AsyncOperation pendingOperation;
 
-		public static int sceneCountInBuildSettings { get { return scenesInBuild.Count; } }
 		public static Scene GetActiveScene() { return new Scene(active); }
 
 		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-		public static void LoadScene(int sceneBuildIndex) { LoadScene(scenesInBuild[sceneBuildIndex]); }
 		public static void LoadScene(string sceneName, LoadSceneMode mode)
 		{
 			if (!sceneBuilders.ContainsKey(sceneName))
@@ -44,7 +39,6 @@ namespace UnityEngine.SceneManagement
 			pending = sceneName;
 			pendingOperation = null;
 		}
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(scenesInBuild[sceneBuildIndex]); }
 		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
 		{

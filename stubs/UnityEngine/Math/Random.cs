@@ -33,24 +33,6 @@ namespace UnityEngine
 				return p;
 			}
 		}
-		public static Vector3 onUnitSphere
-		{
-			get
-			{
-				Vector3 p;
-				do p = insideUnitSphere; while (p.sqrMagnitude < 1E-6f);
-				return p.normalized;
-			}
-		}
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				Vector2 p;
-				do p = new Vector2(Range(-1f, 1f), Range(-1f, 1f)); while (p.sqrMagnitude > 1f);
-				return p;
-			}
-		}
 
 		/// <summary>A rotation picked uniformly from all rotations.</summary>
 		public static Quaternion rotation
@@ -61,15 +43,6 @@ namespace UnityEngine
 				double s1 = Math.Sqrt(1 - u1), s2 = Math.Sqrt(u1);
 				return new Quaternion((float)(s1 * Math.Sin(u2)), (float)(s1 * Math.Cos(u2)), (float)(s2 * Math.Sin(u3)), (float)(s2 * Math.Cos(u3)));
 			}
-		}
-		public static Quaternion rotationUniform { get { return rotation; } }
-
-		public static Color ColorHSV() { return ColorHSV(0f, 1f, 0f, 1f, 0f, 1f, 1f, 1f); }
-		public static Color ColorHSV(float hueMin, float hueMax, float saturationMin, float saturationMax, float valueMin, float valueMax, float alphaMin, float alphaMax)
-		{
-			Color c = Color.HSVToRGB(Range(hueMin, hueMax), Range(saturationMin, saturationMax), Range(valueMin, valueMax));
-			c.a = Range(alphaMin, alphaMax);
-			return c;
 		}
 	}
 }

@@ -43,12 +43,6 @@ namespace UnityEngine.UI
 			set { m_CaptionText = value; RefreshShownValue(); }
 		}
 
-		public List<OptionData> options
-		{
-			get { return m_Options; }
-			set { m_Options = value; RefreshShownValue(); }
-		}
-
 		public int value
 		{
 			get { return m_Value; }
@@ -76,13 +70,6 @@ namespace UnityEngine.UI
 		{
 			foreach (string option in options)
 				m_Options.Add(new OptionData(option));
-			RefreshShownValue();
-		}
-
-		public void ClearOptions()
-		{
-			m_Options.Clear();
-			m_Value = 0;
 			RefreshShownValue();
 		}
 	}

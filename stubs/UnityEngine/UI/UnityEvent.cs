@@ -10,7 +10,6 @@ namespace UnityEngine.Events
 	[Serializable]
 	public abstract class UnityEventBase
 	{
-		public abstract void RemoveAllListeners();
 	}
 
 	[Serializable]
@@ -19,10 +18,6 @@ namespace UnityEngine.Events
 		private readonly List<UnityAction> listeners = new List<UnityAction>();
 
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-
-		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-
-		public override void RemoveAllListeners() { listeners.Clear(); }
 
 		// Listeners added or removed while invoking take effect on the next Invoke, as in Unity.
 		public void Invoke()
@@ -38,10 +33,6 @@ namespace UnityEngine.Events
 		private readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
 		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-
-		public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-
-		public override void RemoveAllListeners() { listeners.Clear(); }
 
 		public void Invoke(T0 arg0)
 		{
