@@ -62,6 +62,7 @@ namespace Example
 				PlayScreen(gm);
 				Creatures(gm, world, people);
 				Decor(world, people);
+				LevelLook(gm, world, people);
 				BonusAndFindables(gm, world);
 
 				createSharkHear spawner = Add<createSharkHear>("SharkSpawner", world);

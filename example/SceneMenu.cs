@@ -116,6 +116,7 @@ namespace Example
 				(PageType.exitPage, "ExitPage", page => { }),
 				(PageType.exitPageGame, "ExitPageGame", page => { }));
 			Loader();
+			MenuLook();
 		}
 
 		static Text Observed(Text label, string key)

@@ -52,6 +52,7 @@ namespace Example
 			health.AddComponent<BoxCollider2D>().isTrigger = true;
 
 			MpHud();
+			MultiplayerLook();
 			Loader();
 		}
 

@@ -314,6 +314,7 @@ namespace Example
 			DummyZoom zoom = Add<DummyZoom>("MapZoom");
 			zoom.LevelsCamera = Add<Camera>("LevelsCamera", zoom.transform);
 			zoom.LevelsCamera1 = Add<Camera>("LevelsZoomCamera", zoom.transform);
+			LevelSelectionLook(select, zoom, map);
 
 			levelsel_SharkRoot shark = Add<levelsel_SharkRoot>("MapShark", map);
 			shark.Waypoint = new Transform[3];

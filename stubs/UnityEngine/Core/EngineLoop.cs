@@ -30,7 +30,7 @@ namespace UnityEngine
 		/// <summary>Runs one frame of dt seconds of unscaled time.</summary>
 		public static void Frame(float dt)
 		{
-			SceneManager.LoadPending();
+			SceneManager.LoadPending(true);
 			Time.Advance(dt);
 			foreach (MonoBehaviour mb in Behaviours())
 				if (!mb.started && mb.isActiveAndEnabled) { mb.started = true; Run(mb, "Start"); }

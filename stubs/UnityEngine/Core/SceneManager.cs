@@ -53,9 +53,13 @@ namespace UnityEngine.SceneManagement
 			return pendingOperation;
 		}
 
-		internal static void LoadPending()
+		/// <summary>
+		/// Loads the scene asked for. An asynchronous load ends at the end of a frame, never at its
+		/// start: what its caller just showed (a loading screen) starts and runs a frame first.
+		/// </summary>
+		internal static void LoadPending(bool frameStart = false)
 		{
-			if (pending == null || (pendingOperation != null && !pendingOperation.allowSceneActivation)) return;
+			if (pending == null || (pendingOperation != null && (frameStart || !pendingOperation.allowSceneActivation))) return;
 			string name = pending;
 			AsyncOperation op = pendingOperation;
 			pending = null; pendingOperation = null;
