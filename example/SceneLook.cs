@@ -38,8 +38,9 @@ namespace Example
 
 		/// <summary>
 		/// A level: the rippling surface (held flat along its front strip in Antarctica, the second
-		/// world), the cells around the sea, the invisible bounds, the "excellent" words, the
-		/// results page's particles and the boost bar's handle.
+		/// world) with the sea's view checker holding it as the top-most object, the cells around
+		/// the sea, the invisible bounds, the "excellent" words, the results page's particles and
+		/// the boost bar's handle.
 		/// </summary>
 		static void LevelLook(GameManagers gm, Transform world, EnemyType people)
 		{
