@@ -20,6 +20,7 @@ namespace Game.Tests
 			DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
 			EngineLoop.Reset();
+			UnityEngine.Random.InitState(0);
 			GameConstants_CaltaVo.LocalGameDataPath = Application.persistentDataPath + "/GameData.dat";
 			Host = new Host(Output);
 			Host.Start();
