@@ -30,7 +30,7 @@ namespace UnityEngine
 		/// <summary>Runs one frame of dt seconds of unscaled time.</summary>
 		public static void Frame(float dt)
 		{
-			SceneManager.LoadPending();
+			SceneManager.LoadPending(true);
 			Time.Advance(dt);
 			foreach (MonoBehaviour mb in Behaviours())
 				if (!mb.started && mb.isActiveAndEnabled) { mb.started = true; Run(mb, "Start"); }
@@ -283,7 +283,6 @@ namespace UnityEngine
 			invokes.Add(new InvokeEntry { target = mb, method = name, due = Time.time + Mathf.Max(0f, time), rate = rate });
 		}
 		internal static void CancelInvoke(MonoBehaviour mb, string name) { invokes.RemoveAll(i => i.target == mb && (name == null || i.method == name)); }
-		internal static bool IsInvoking(MonoBehaviour mb, string name) { return invokes.Exists(i => i.target == mb && (name == null || i.method == name)); }
 
 		static void RunInvokes()
 		{
