@@ -253,35 +253,8 @@ namespace Example
 			static GameObject ShopPage(Transform canvas)
 			{
 				GameObject page = UI("Shop", canvas, false);
-				Shop shop = page.AddComponent<Shop>();
-				shop.GoldTab = UI("GoldTab", page.transform);
-				shop.DiamTab = UI("DiamondTab", page.transform, false);
-				shop.ConvTab = UI("ConvertTab", page.transform, false);
-				shop.freeGoldTab = UI("FreeGoldTab", page.transform, false);
-				shop.GoldHead = TabHead("GoldHead", page.transform);
-				shop.DiamHead = TabHead("DiamondHead", page.transform);
-				shop.ConvHead = TabHead("ConvertHead", page.transform);
-				shop.freeeGoldHead = TabHead("FreeGoldHead", page.transform);
-				shop.goldavailable = Label("ShopGold", shop.ConvTab.transform);
-				shop.diamavailable = Label("ShopDiamonds", shop.ConvTab.transform);
-				shop.result = Label("ConvertResult", shop.ConvTab.transform);
-				shop.FinalGoldTxt = Label("ShopTotalGold", page.transform);
-				shop.FinalDiamTxt = Label("ShopTotalDiamonds", page.transform);
-				shop.Costs = new Text[6];
-				shop.DiamondCosts = new Text[6];
-				for (int i = 0; i < 6; i++)
-				{
-					shop.Costs[i] = Label("GoldPrice" + (i + 1), shop.GoldTab.transform);
-					shop.DiamondCosts[i] = Label("DiamondPrice" + (i + 1), shop.DiamTab.transform);
-				}
+				Scenes.ShopPage(page);
 				return page;
-			}
-
-			static GameObject TabHead(string name, Transform parent)
-			{
-				GameObject head = UI(name, parent);
-				UI("Selected", head.transform, false);
-				return head;
 			}
 
 			static GameObject LevelCompletePage(Transform canvas)

@@ -70,19 +70,9 @@ namespace Example
 			menu.bgFishes = BackgroundFish();
 
 			UIManager ui = Pages(
-				(PageType.DailyBonus, "DailyBonus", page =>
-				{
-					DailyBonus bonus = page.AddComponent<DailyBonus>();
-					bonus.DayText = Label("DayText", page.transform);
-					bonus.RewardText = Label("RewardText", page.transform);
-				}),
-				(PageType.DailyBonusRewardPopup, "DailyBonusRewardPopup", page =>
-				{
-					DailBonusRewardClaim claim = page.AddComponent<DailBonusRewardClaim>();
-					claim.RewardText = Label("ClaimRewardText", page.transform);
-					claim.DoubleRewardBtn = UI("DoubleRewardBtn", page.transform);
-				}),
-				(PageType.Shop, "Shop", page => ShopPage(page)),
+				(PageType.DailyBonus, "DailyBonus", DailyBonusPage),
+				(PageType.DailyBonusRewardPopup, "DailyBonusRewardPopup", DailyBonusClaimPage),
+				(PageType.Shop, "Shop", ShopPage),
 				(PageType.Store, "Store", page => StorePage(page)),
 				(PageType.subscription, "Subscription", page =>
 				{

@@ -50,7 +50,7 @@ namespace Example
 				(PageType.SingleSharkUpgrade, "SingleSharkUpgrade", page => SingleUpgradePage(page, sounds)),
 				(PageType.PropUnlocker, "PropUnlocker", page => PropUnlockerPage(page)),
 				(PageType.screenShotPopup, "ScreenShotParent", page => screenshotPage = page),
-				(PageType.Shop, "Shop", page => CoinShopPage(page)));
+				(PageType.Shop, "Shop", ShopPage));
 			ui.DefaultPage = PageType.UpgradeSharkSelect;
 			ui.background_Upgrade = UI("Background_Upgrade", ui.transform);
 
@@ -225,40 +225,6 @@ namespace Example
 			return sprites;
 		}
 
-		/// <summary>The shop page: gold, diamond, conversion and free-gold tabs with their price labels.</summary>
-		static void CoinShopPage(GameObject page)
-		{
-			Transform t = page.transform;
-			Shop shop = page.AddComponent<Shop>();
-			shop.GoldTab = UI("GoldTab", t);
-			shop.DiamTab = UI("DiamondTab", t);
-			shop.ConvTab = UI("ConvertTab", t);
-			shop.freeGoldTab = UI("FreeGoldTab", t);
-			GameObject Head(string name)
-			{
-				GameObject head = UI(name, t);
-				UI("Selected", head.transform);
-				return head;
-			}
-			shop.GoldHead = Head("GoldHead");
-			shop.DiamHead = Head("DiamondHead");
-			shop.ConvHead = Head("ConvertHead");
-			shop.freeeGoldHead = Head("FreeGoldHead");
-			shop.goldavailable = Label("ConvertGold", shop.ConvTab.transform);
-			shop.diamavailable = Label("ConvertDiamonds", shop.ConvTab.transform);
-			shop.result = Label("ConvertResult", shop.ConvTab.transform);
-			shop.Costs = new Text[6];
-			shop.DiamondCosts = new Text[6];
-			for (int i = 0; i < 6; i++)
-			{
-				shop.Costs[i] = Label("GoldPackPrice" + (i + 1), shop.GoldTab.transform);
-				shop.DiamondCosts[i] = Label("DiamondPackPrice" + (i + 1), shop.DiamTab.transform);
-			}
-			shop.FinalGoldTxt = Label("ShopGold", t);
-			shop.FinalDiamTxt = Label("ShopDiamonds", t);
-			shop.WelcomeVIP = UI("WelcomeVIP", t, false);
-		}
-
 		/// <summary>
 		/// World selection: five world icons on a map (tapped through OnMouseSelect), their titles, lock
 		/// marks and play button, the Antarctica and Bandra buy popups, the shop, and the map's camera
@@ -272,7 +238,7 @@ namespace Example
 			UIManager ui = Pages(
 				(PageType.buyAntarticaPopup, "Buy_Antartica_Popup", page => antarctica = page),
 				(PageType.buyBandraPopup, "Buy_Bandra_Popup", page => bandra = page),
-				(PageType.Shop, "Shop", page => CoinShopPage(page)));
+				(PageType.Shop, "Shop", ShopPage));
 			Transform canvas = ui.transform;
 
 			Transform map = Obj("WorldMap").transform;

@@ -68,20 +68,24 @@ namespace Example
 			UIManager ui = Pages(
 				(PageType.SuperFanReward, "SuperFanReward", page => page.AddComponent<SuperFanReward>().smallSound = sounds),
 				(PageType.SuperFanRewClaim, "SuperFanRewardClaim", page => page.AddComponent<SuperFanReward>().smallSound = sounds),
-				(PageType.DailyBonus, "DailyBonus", page =>
-				{
-					DailyBonus bonus = page.AddComponent<DailyBonus>();
-					bonus.DayText = Label("DayText", page.transform);
-					bonus.RewardText = Label("RewardText", page.transform);
-				}),
-				(PageType.DailyBonusRewardPopup, "DailyBonusRewardPopup", page =>
-				{
-					DailBonusRewardClaim claim = page.AddComponent<DailBonusRewardClaim>();
-					claim.RewardText = Label("ClaimRewardText", page.transform);
-					claim.DoubleRewardBtn = UI("DoubleRewardBtn", page.transform);
-				}));
+				(PageType.DailyBonus, "DailyBonus", DailyBonusPage),
+				(PageType.DailyBonusRewardPopup, "DailyBonusRewardPopup", DailyBonusClaimPage));
 			Add<PreMenuChecker>("PreMenuChecker").uimanager = ui;
 			Loader();
+		}
+
+		static void DailyBonusPage(GameObject page)
+		{
+			DailyBonus bonus = page.AddComponent<DailyBonus>();
+			bonus.DayText = Label("DayText", page.transform);
+			bonus.RewardText = Label("RewardText", page.transform);
+		}
+
+		static void DailyBonusClaimPage(GameObject page)
+		{
+			DailBonusRewardClaim claim = page.AddComponent<DailBonusRewardClaim>();
+			claim.RewardText = Label("ClaimRewardText", page.transform);
+			claim.DoubleRewardBtn = UI("DoubleRewardBtn", page.transform);
 		}
 
 		static smallSounds Sounds()
