@@ -143,13 +143,18 @@ namespace UnityEngine
 			Collider[] c3 = Array.FindAll(Object.FindObjectsOfType<Collider>(), c => c.enabled);
 			Collider2D[] c2 = Array.FindAll(Object.FindObjectsOfType<Collider2D>(), c => c.enabled);
 			HashSet<(Component, Component)> now = new HashSet<(Component, Component)>();
+			// Each collider's body and bounds are read once a frame, not once a pair.
+			Rigidbody[] b3 = Array.ConvertAll(c3, c => c.attachedRigidbody);
+			Bounds[] x3 = Array.ConvertAll(c3, c => c.bounds);
 			for (int i = 0; i < c3.Length; i++)
 				for (int j = i + 1; j < c3.Length; j++)
-					if ((c3[i].attachedRigidbody != null || c3[j].attachedRigidbody != null) && c3[i].attachedRigidbody != c3[j].attachedRigidbody && c3[i].bounds.Intersects(c3[j].bounds))
+					if ((b3[i] != null || b3[j] != null) && b3[i] != b3[j] && x3[i].Intersects(x3[j]))
 						now.Add((c3[i], c3[j]));
+			Rigidbody2D[] b2 = Array.ConvertAll(c2, c => c.attachedRigidbody);
+			Bounds[] x2 = Array.ConvertAll(c2, c => c.bounds);
 			for (int i = 0; i < c2.Length; i++)
 				for (int j = i + 1; j < c2.Length; j++)
-					if ((c2[i].attachedRigidbody != null || c2[j].attachedRigidbody != null) && Overlap2D(c2[i].bounds, c2[j].bounds))
+					if ((b2[i] != null || b2[j] != null) && Overlap2D(x2[i], x2[j]))
 						now.Add((c2[i], c2[j]));
 			foreach ((Component, Component) pair in now)
 				if (!touching.Contains(pair)) Notify(pair.Item1, pair.Item2, "Enter");
