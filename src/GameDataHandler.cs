@@ -74,6 +74,9 @@ public class GameDataHandler : MonoBehaviour
         {
             GameData = CreateNewGameData();
             SetDefaultThemes();
+            // A new save has no player name yet ("false", as every screen compares) and full volume.
+            if (!PlayerPrefs.HasKey("playerName")) PlayerPrefs.SetString("playerName", "false");
+            if (!PlayerPrefs.HasKey("gameVolume")) PlayerPrefs.SetFloat("gameVolume", 1f);
         }
         GameData.GameOpenedCount++;
         SaveGameData();

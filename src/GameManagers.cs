@@ -183,8 +183,6 @@ public class GameManagers : MonoBehaviour
                 AntSharkBtn.gameObject.SetActive(false);
         }
 
-		// With no saved "gameVolume" key, PlayerPrefs returns 0, so a fresh install starts muted
-		// until that key is written.
 		AudioListener.volume = PlayerPrefs.GetFloat("gameVolume");
 		if(missionstartwindow)
         missionstartwindow.SetActive (true);

@@ -52,7 +52,7 @@ public class Menu : MonoBehaviour
     {
         menuIAP_popupCount++;
 
-        AudioListener.volume = PlayerPrefs.GetFloat("gameVolume", 1f);
+        AudioListener.volume = PlayerPrefs.GetFloat("gameVolume");
 
         SHARK selectedShark = ss.GetShark(0);
         SharkSelection.SelectedShark = selectedShark;
@@ -67,7 +67,7 @@ public class Menu : MonoBehaviour
 
 
 
-        if (PlayerPrefs.GetString("playerName", "false") == "false")
+        if (PlayerPrefs.GetString("playerName") == "false")
         {
             UserNameSaved.text = "Enter your name..";
             playerNametext.text = "Player";

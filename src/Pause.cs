@@ -75,8 +75,6 @@ public class Pause : MonoBehaviour {
 
         GameManagers.GamePaused = true;
 
-        // With no saved value GetFloat returns 0, so the first pause sets the slider, and through
-        // Update the game volume, to zero.
         mainSlider.GetComponent<UnityEngine.UI.Slider>().value = 
             PlayerPrefs.GetFloat("gameVolume");
 

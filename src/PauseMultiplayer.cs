@@ -49,7 +49,6 @@ public class PauseMultiplayer : MonoBehaviour {
 
         GameManagers.GamePaused = true;
 
-        // Defaults to 0 when no volume has been saved yet, muting the game until the slider moves.
         mainSlider.GetComponent<UnityEngine.UI.Slider>().value = 
 			PlayerPrefs.GetFloat("gameVolume");
 		

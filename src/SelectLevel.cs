@@ -52,8 +52,6 @@ public class SelectLevel : MonoBehaviour
     private void Awake()
     {
         SelectLevel.mee = this;
-        // GetFloat returns 0 when "gameVolume" has never been saved, which would start the screen
-        // muted.
         AudioListener.volume = PlayerPrefs.GetFloat("gameVolume");
 
         foreach (GameObject o in selectedTheme_Particle)

@@ -41,8 +41,7 @@ public class Settings_Menu : MonoBehaviour
 
 	private void Start()
 	{
-		// A missing "soundBtn" key reads as 0, so a fresh install starts muted. The label names
-		// the action the button will take, not the current state.
+		// The label names the action the button will take, not the current state.
 		if (PlayerPrefs.GetInt("soundBtn") == 0)
 		{
 			AudioListener.volume = 0f;
@@ -131,9 +130,8 @@ public class Settings_Menu : MonoBehaviour
 		{
 			playerNametext.text = string.Empty + PlayerPrefs.GetString("playerName");
 		}
-		// A never saved "gameVolume" starts the slider at full volume. Update copies the slider into
-		// the listener.
-		mainSlider.GetComponent<UnityEngine.UI.Slider>().value = PlayerPrefs.GetFloat("gameVolume", 1f);
+		// Update copies the slider into the listener.
+		mainSlider.GetComponent<UnityEngine.UI.Slider>().value = PlayerPrefs.GetFloat("gameVolume");
 		coinsavail.text = GameDataHandler.Instance.GetGold().ToString();
 		diamavail.text = GameDataHandler.Instance.GetDiamond().ToString();
 		// This must be paired with the removal in OnDisable, or a disabled screen keeps receiving

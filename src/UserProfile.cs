@@ -35,7 +35,7 @@ public class UserProfile : MonoBehaviour {
 			}
 		}
 		// "false" counts as no stored name. Any other stored value replaces the label text.
-		if (PlayerPrefs.GetString("playerName", "false") != "false")
+		if (PlayerPrefs.GetString("playerName") != "false")
 		{
 			playername.gameObject.transform.GetComponent<UITextObserver>().enabled = false;
 

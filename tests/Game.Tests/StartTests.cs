@@ -22,6 +22,10 @@ namespace Game.Tests
 			Assert.Equal("Menu", SceneManager.GetActiveScene().name);
 			Assert.Equal(1000, SavedData(play).gold);
 			Assert.Equal(10, SavedData(play).diamonds);
+			// A new save has no player name yet and plays at full volume.
+			Assert.Equal("false", PlayerPrefs.GetString("playerName"));
+			Assert.Equal(1f, PlayerPrefs.GetFloat("gameVolume"));
+			Assert.Equal(1f, AudioListener.volume);
 
 			Play again = new Play(play.DataDir).Do("wait 3");
 			Assert.Equal("Menu", SceneManager.GetActiveScene().name);
