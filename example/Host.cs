@@ -2,7 +2,11 @@
 //   click Type.Method [args]          calls that public method on the active component of that type
 //   click Object/Type.Method [args]   the same on the object of that name, where several carry it
 //                                     (event data the player's touch would carry, such as a
-//                                     PointerEventData, is left out and passed as null)
+//                                     PointerEventData, is left out and passed as null); like a
+//                                     scene's button it reaches only the loaded scene, never the
+//                                     persistent (DontDestroyOnLoad) managers
+//   key NAME                          presses and releases that key (the back button is Escape)
+//   drag Object DX                    presses on that object, moves the pointer DX pixels and releases it
 //   wait S                            runs S seconds of frames
 //   quit
 // It prints each scene it loads and, after each command, every active Text whose content changed.
@@ -55,6 +59,13 @@ namespace Example
 					Input.Release();
 					EngineLoop.Frame(1f / 60f);
 					break;
+				case "key":
+					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+					EngineLoop.Frame(1f / 60f);
+					break;
+				case "drag":
+					Drag(words[1], float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture));
+					break;
 				default:
 					output.WriteLine("unknown command: " + words[0]);
 					break;
@@ -71,7 +82,7 @@ namespace Example
 			if (slash >= 0) { objectName = typeName.Substring(0, slash); typeName = typeName.Substring(slash + 1); }
 			foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
 			{
-				if (mb.GetType().Name != typeName || !mb.isActiveAndEnabled || (objectName != null && mb.name != objectName)) continue;
+				if (mb.GetType().Name != typeName || !mb.isActiveAndEnabled || (objectName != null && mb.name != objectName) || !InLoadedScene(mb.gameObject)) continue;
 				foreach (MethodInfo m in mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
 				{
 					ParameterInfo[] ps = m.GetParameters();
@@ -86,6 +97,26 @@ namespace Example
 				}
 			}
 			output.WriteLine("no active " + target);
+		}
+
+		/// <summary>A finger on the object, moved DX pixels over ten frames, then lifted.</summary>
+		void Drag(string objectName, float dx)
+		{
+			GameObject go = GameObject.Find(objectName);
+			if (go == null || !InLoadedScene(go)) { output.WriteLine("no active " + objectName); return; }
+			go.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
+			for (int i = 0; i < 10; i++)
+			{
+				Input.mousePosition += new Vector3(dx / 10f, 0f, 0f);
+				EngineLoop.Frame(1f / 60f);
+			}
+			Input.Release();
+			EngineLoop.Frame(1f / 60f);
+		}
+
+		static bool InLoadedScene(GameObject go)
+		{
+			return go.scene.name == SceneManager.GetActiveScene().name;
 		}
 
 		static object Convert(string value, Type type)

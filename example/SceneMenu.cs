@@ -297,7 +297,7 @@ namespace Example
 
 		/// <summary>
 		/// The star rating popup: five stars named 0 to 4 (each lit by its first child), the
-		/// thank-you view and the view asking for a store rating with the server's message.
+		/// thank-you view and the view asking for a store rating.
 		/// </summary>
 		static GameObject RatePage(GameObject page)
 		{
@@ -316,7 +316,6 @@ namespace Example
 			popup.ThankYouView = UI("ThankYouView", t, false);
 			Observed(Label("ThankYouText", popup.ThankYouView.transform), "Congratulations");
 			popup.RateView = UI("RateView", t, false);
-			popup.RateView.AddComponent<ratePopup>().rateMsgTxt = Label("RateMessage", popup.RateView.transform);
 			return page;
 		}
 	}

@@ -198,10 +198,11 @@ namespace Example
 			carousel.ItemName = Label(name + "ItemName", tab);
 			carousel.ItemCostDisplay = Label(name + "ItemCost", tab);
 			carousel.MainHierchyLocks = locks;
-			carousel.TopLimit = -(count - 1) * 100f;
-			carousel.BottomLimit = 0f;
+			// Items 30 units apart, the next one to the left: a finger moving right brings it to the centre.
+			carousel.TopLimit = 0f;
+			carousel.BottomLimit = (count - 1) * 30f;
 			for (int i = 0; i < count; i++)
-				UI(itemtype + "Item" + i, carousel.transform).transform.localPosition = new Vector3(i * 100f, 0f, 0f);
+				UI(itemtype + "Item" + i, carousel.transform).transform.localPosition = new Vector3(-i * 30f, 0f, 0f);
 			return tab.gameObject;
 		}
 

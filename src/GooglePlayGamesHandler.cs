@@ -2,11 +2,10 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Google Play Games: sign-in, the best-score leaderboard and achievements. The sign-in service
-/// can't be had here, so signing in answers "not signed in" unless a test sets ServiceSignsIn.
-/// Sign-in is asked for on start and when a score or achievement comes while signed out, unless
-/// a sign-in was turned down before (PlayerPrefs "GooglePlayServicesUserCanceled" = 1); the
-/// buttons always ask. The best score is kept and posted once signed in. Instance is set in Awake.
+/// Google Play Games: sign-in, the best-score leaderboard and achievements, reached through Unity's
+/// social API (Social) as the Google Play Games platform serves it. Sign-in is asked for on start
+/// and when a score or achievement comes while signed out, unless a sign-in was turned down before
+/// (PlayerPrefs "GooglePlayServicesUserCanceled" = 1); the buttons always ask. The best score is kept and posted once signed in. Instance is set in Awake.
 /// </summary>
 public class GooglePlayGamesHandler : MonoBehaviour
 {
@@ -16,12 +15,6 @@ public class GooglePlayGamesHandler : MonoBehaviour
 
     /// <summary>Raised with the new state after each sign-in answer and after Logout.</summary>
     public static event SignInDelegate PlayGamesSignInEvent;
-
-    /// <summary>
-    /// Test hook, not part of the game: the answer the sign-in service gives. The service can't
-    /// be had, so it answers "not signed in" unless a test sets this.
-    /// </summary>
-    public static bool ServiceSignsIn;
 
     public enum SignInType
     {
@@ -70,23 +63,25 @@ public class GooglePlayGamesHandler : MonoBehaviour
     void ShowPage(SignInType type)
     {
         if (type == SignInType.LEADERBOARD)
-            Debug.Log("Google Play Games: showing leaderboard " + GPGSIds.leaderboard_best_score);
+            Social.ShowLeaderboardUI();
         else
-            Debug.Log("Google Play Games: showing achievements");
+            Social.ShowAchievementsUI();
     }
 
     void Authenticate(Action<bool> done)
     {
-        isSignIn = ServiceSignsIn;
-        Debug.Log("Google Play Games sign-in: " + (isSignIn ? "signed in" : "not signed in"));
-        // A sign-in turned down is not asked for again until the player asks.
-        PlayerPrefs.SetInt(USER_CANCELED, isSignIn ? 0 : 1);
-        if (PlayGamesSignInEvent != null)
-            PlayGamesSignInEvent(isSignIn);
-        if (isSignIn)
-            ReportScore();
-        if (done != null)
-            done(isSignIn);
+        Social.localUser.Authenticate(delegate (bool success)
+        {
+            isSignIn = success;
+            // A sign-in turned down is not asked for again until the player asks.
+            PlayerPrefs.SetInt(USER_CANCELED, isSignIn ? 0 : 1);
+            if (PlayGamesSignInEvent != null)
+                PlayGamesSignInEvent(isSignIn);
+            if (isSignIn)
+                ReportScore();
+            if (done != null)
+                done(isSignIn);
+        });
     }
 
     /// <summary>
@@ -107,7 +102,7 @@ public class GooglePlayGamesHandler : MonoBehaviour
 
     void ReportScore()
     {
-        Debug.Log("Google Play Games: score " + PlayerPrefs.GetInt(GameConstants_CaltaVo.HIGHSCORE_PGS, 0) + " posted to " + GPGSIds.leaderboard_best_score);
+        Social.ReportScore(PlayerPrefs.GetInt(GameConstants_CaltaVo.HIGHSCORE_PGS, 0), GPGSIds.leaderboard_best_score, null);
     }
 
     public void ReportProgress(string achievementId, float progress)
@@ -115,7 +110,7 @@ public class GooglePlayGamesHandler : MonoBehaviour
         if (!isSignIn && PlayerPrefs.GetInt(USER_CANCELED, 0) != 1)
             Authenticate(null);
         if (isSignIn)
-            Debug.Log("Google Play Games: achievement " + achievementId + " at " + progress + "%");
+            Social.ReportProgress(achievementId, progress, null);
     }
 
     public void Logout()

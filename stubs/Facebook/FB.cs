@@ -58,6 +58,7 @@ namespace Facebook.Unity
             {
                 IsLoggedIn = true;
             }
+            Debug.Log("FB login: " + (IsLoggedIn ? "logged in" : "cancelled"));
             if (callback != null)
             {
                 callback(IsLoggedIn

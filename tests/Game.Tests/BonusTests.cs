@@ -147,9 +147,7 @@ namespace Game.Tests
 		public void ABombKnocksTheSharkBackAndHurtsAChestGivesGoldAndAVideoBoxGivesItsRewardAfterTheAd()
 		{
 			// Online, the level shows one of its video boxes; the seed picks the boxes on the left.
-			Play play;
-			try { play = StartLevel(() => { Application.TestOnline = true; UnityEngine.Random.InitState(3); }); }
-			finally { Application.TestOnline = false; }
+			Play play = StartLevel(() => UnityEngine.Random.InitState(3));
 			GameManagers gm = GameManagers.Instance;
 			BombScript bomb = UnityEngine.Object.FindObjectOfType<BombScript>();
 			float life = 0f;

@@ -236,6 +236,7 @@ namespace Game.Tests
 			Assert.Contains("[TotalGold] " + SavedData(play).gold, play.Text);
 			Assert.Equal(score, PlayerPrefs.GetInt("BestScore"));
 			Assert.Equal(score, SavedData(play).highscore);
+			Assert.Equal(score, PlayerPrefs.GetInt(GameConstants_CaltaVo.HIGHSCORE_PGS));
 
 			play.Do("click LevelCompletePage.OnNextClick", "wait 2");
 			Assert.Equal("SharkUpgrade", SceneManager.GetActiveScene().name);

@@ -14,9 +14,9 @@ namespace Game.Tests
 {
 	public class MenuTests
 	{
-		static Play StartInMenu()
+		static Play StartInMenu(bool offline = false)
 		{
-			return new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6");
+			return new Play(offline: offline).Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6");
 		}
 
 		static GameData Saved(Play play)
@@ -99,6 +99,9 @@ namespace Game.Tests
 			Assert.Contains("purchase of gold_200000_pack declined", log);
 			Assert.Contains("purchase of unlock_all_sharks declined", log);
 			Assert.Equal("Purchase Failed", Shown(play, "ToastText"));
+			// A scene's button can't reach the persistent managers that grant paid content.
+			Assert.Contains("no active BridgeManager_Caltavo.RestorePurchases", play.Do("click BridgeManager_Caltavo.RestorePurchases 14").Text);
+			Assert.Contains("no active GameDataHandler.AddGold", play.Do("click GameDataHandler.AddGold 99999").Text);
 			Assert.Equal(1000, Saved(play).gold);
 			Assert.False(Saved(play).NoadsPurchased);
 			Assert.Equal(2, Saved(play).allsharkdata[1]._sharklocklevel);
@@ -179,18 +182,20 @@ namespace Game.Tests
 			data.lastBenfitGivenDate = Json(DateTime.Now.AddDays(-2));
 			GameDataHandler.Instance.SaveGameData();
 
-			Play later = new Play(first.DataDir).Do("wait 3");
+			Play online = new Play(first.DataDir).Do("wait 3");
+			Assert.Equal(1000, Saved(online).gold);
+			Play later = new Play(first.DataDir, offline: true).Do("wait 3");
 			Assert.Equal("Menu", SceneManager.GetActiveScene().name);
 			Assert.Equal(1000 + 2 * 50, Saved(later).gold);
 			Assert.Equal(10 + 2 * 2, Saved(later).diamonds);
-			Play again = new Play(first.DataDir).Do("wait 3");
+			Play again = new Play(first.DataDir, offline: true).Do("wait 3");
 			Assert.Equal(1100, Saved(again).gold);
 		}
 
 		[Fact]
 		public void AnExpiredSubscriptionTakesBackNoAdsUnlessNoAdsWasBought()
 		{
-			StartInMenu();
+			StartInMenu(offline: true);
 			GameData data = GameDataHandler.Instance.GameData;
 			data.IsSubscription50Purchased = true;
 			data.SubscriptionType = BridgeManager_Caltavo.Monthly;
@@ -264,8 +269,8 @@ namespace Game.Tests
 		[Fact]
 		public void SignInIsRefusedByTheStandInsAndSignOutWorks()
 		{
-			Play play = StartInMenu().Do("click Menu.OnFConnectClick");
-			Assert.Equal("Internet Not Available", Shown(play, "ToastText"));
+			Play play = StartInMenu();
+			Assert.Contains("FB login: cancelled", Logged(play, "click Menu.OnFConnectClick"));
 			Assert.False(FB.IsLoggedIn);
 			play.Do("click TwitterBtn/Button.OnPointerClick");
 			Assert.Equal("Login Failed", Shown(play, "ToastText"));
@@ -274,7 +279,7 @@ namespace Game.Tests
 			Assert.False(GooglePlayGamesHandler.Instance.isSignIn);
 			Assert.Equal("Sign In", Shown(play, "GSignText"));
 
-			GooglePlayGamesHandler.ServiceSignsIn = true;
+			Social.TestSignInSucceeds = true;
 			try
 			{
 				play.Do("click Menu.OnGPlusClick");
@@ -285,7 +290,7 @@ namespace Game.Tests
 			}
 			finally
 			{
-				GooglePlayGamesHandler.ServiceSignsIn = false;
+				Social.TestSignInSucceeds = false;
 			}
 			// A Facebook logout while the settings are open gives no first-login gold.
 			FacebookHandler_CaltaVo.Instance.LogOut();
@@ -300,7 +305,8 @@ namespace Game.Tests
 			string log = Logged(play, "click Menu.OnLBClick", "click Menu.OnAchClick");
 			Assert.Contains("Google Play Games sign-in: not signed in", log);
 			Assert.DoesNotContain("showing", log);
-			GooglePlayGamesHandler.ServiceSignsIn = true;
+			Assert.Equal("Sign In", Shown(play, "GSignText"));
+			Social.TestSignInSucceeds = true;
 			try
 			{
 				log = Logged(play, "click Menu.OnLBClick", "click Menu.OnAchClick");
@@ -309,7 +315,7 @@ namespace Game.Tests
 			}
 			finally
 			{
-				GooglePlayGamesHandler.ServiceSignsIn = false;
+				Social.TestSignInSucceeds = false;
 			}
 		}
 
@@ -323,7 +329,7 @@ namespace Game.Tests
 			play.Do("click 4/Button.OnPointerClick");
 			Assert.Equal(5, RatePopUp_Caltavo.Instance.selectedStars);
 			Assert.Null(GameObject.Find("ThankYouView"));
-			Assert.Equal("Enjoying the game? Rate us 5 stars!", Shown(play, "RateMessage"));
+			Assert.NotNull(GameObject.Find("RateView"));
 			play.Do("click 0/Button.OnPointerClick");
 			Assert.Equal(5, RatePopUp_Caltavo.Instance.selectedStars);
 		}

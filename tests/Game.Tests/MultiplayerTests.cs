@@ -30,6 +30,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheFirstMultiplayerTapSavesTheTypedNameAndPlaysTheTutorialAndALaterOneAsksForAName()
+		{
+			new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6", "click Menu.OpenNamePopup",
+				"click NameText/Text.set_text Ann", "click Menu.OnMultiplayerClick", "wait 3");
+			Assert.Equal("InGame_BrazilBeach", SceneManager.GetActiveScene().name);
+			Assert.True(Player.iAmInHelpGame);
+			Assert.Equal("Ann", PlayerPrefs.GetString("playerName"));
+			Assert.Equal(1f, AudioListener.volume);
+
+			Play later = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6");
+			PlayerPrefs.SetString("showHelpGame", "true");
+			later.Do("click Menu.OnMultiplayerClick", "wait 1");
+			Assert.Contains("[ToastText] Please Enter Your Name", later.Text);
+			Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+		}
+
+		[Fact]
 		public void TheMatchSpawnsTheSharkAndAWordWhoseLettersPayAndCompleteTheWord()
 		{
 			Play play = StartMatch();

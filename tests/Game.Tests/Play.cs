@@ -15,10 +15,11 @@ namespace Game.Tests
 		public readonly Host Host;
 		public readonly string DataDir;
 
-		public Play(string dataDir = null)
+		public Play(string dataDir = null, bool offline = false)
 		{
 			DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
+			Environment.SetEnvironmentVariable("GAME_OFFLINE", offline ? "1" : null);
 			EngineLoop.Reset();
 			UnityEngine.Random.InitState(0);
 			GameConstants_CaltaVo.LocalGameDataPath = Application.persistentDataPath + "/GameData.dat";

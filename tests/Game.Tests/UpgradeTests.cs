@@ -125,6 +125,32 @@ namespace Game.Tests
 			Assert.Empty(EngineLoop.Errors);
 		}
 
+		[Fact]
+		public void DraggingTheHeadCarouselBringsTheNextItemToBuyAndWear()
+		{
+			Play play = AtSharkUpgrade(() => { Save.UnlockHeadProp(HeadDecors.TribleCrown, 1); Save.AddGold(2800); });
+			play.Do("click UpgradeSharkSelection.OnSelectFishClick", "wait 1", "drag HeadCarousel 200", "wait 1");
+			Assert.Contains("[HeadItemName] Tribal Crown", play.Text);
+			Assert.Contains("[HeadItemCost] 3800", play.Text);
+			play.Do("click Slider.OnBuyPropClick", "click Slider.OnEquipClick", "wait 1");
+			Assert.Equal(0, SavedData(play).gold);
+			Assert.Contains("TribleCrown", SavedData(play).allsharkdata[0]._assignedprops);
+		}
+
+		[Fact]
+		public void TheBackKeyOpensTheMenusExitPageAndClosesTheCamera()
+		{
+			Play play = new Play().Do("wait 2", "click SuperFanReward.OnAcceptBtnClick", "wait 6", "key Escape");
+			Assert.NotNull(GameObject.Find("ExitPage"));
+			PlayerPrefs.SetString("showHelpGame", "true");
+			play.Do("click UIManager.HideCurrentPage", "click Menu.OnPlayClick", "wait 3", "click UpgradeSharkSelection.camBtnClick", "wait 1");
+			UpgradeSharkSelection selection = Find<UpgradeSharkSelection>();
+			Assert.True(selection.camCloseBtn.activeSelf);
+			play.Do("key Escape", "wait 1");
+			Assert.False(selection.camCloseBtn.activeSelf);
+			Assert.True(selection.AllButtons.activeSelf);
+		}
+
 		static string Toast()
 		{
 			return PluginManager.Instance.toastPopUp.GetComponentInChildren<Text>(true).text;
@@ -194,7 +220,7 @@ namespace Game.Tests
 			play.Do("click UpgradeSharkSelection.OnNextSharkSel", "wait 1");
 			Assert.Equal("FbShareBtn", Shown());
 			play.Do("click UpgradeSharkSelection.OnFbShareUnlockClick");
-			Assert.Equal("Internet Not Available", Toast());
+			Assert.False(Facebook.Unity.FB.IsLoggedIn);
 			play.Do("click UpgradeSharkSelection.OnSecondSharkBuyClick", "wait 1");
 			Assert.Equal("Purchase Failed", Toast());
 			Assert.Equal(1, Save.GetSharkLock(SharkType.SHARK2));

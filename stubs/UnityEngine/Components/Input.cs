@@ -1,5 +1,5 @@
-// Part of the UnityEngine stand-in: Input, Touch, TouchPhase and KeyCode. There is no device:
-// no touch, key, button or motion ever arrives.
+// Part of the UnityEngine stand-in: Input, Touch, TouchPhase and KeyCode. There is no device: no
+// touch or motion arrives; the host's player presses keys and moves and lifts the pointer.
 using System;
 
 namespace UnityEngine
@@ -14,16 +14,7 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 	}
 
-	public enum KeyCode
-	{
-		None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53, Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57,
-		A = 97, B = 98, C = 99, D = 100, E = 101, F = 102, G = 103, H = 104, I = 105, J = 106, K = 107, L = 108, M = 109,
-		N = 110, O = 111, P = 112, Q = 113, R = 114, S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122,
-		Delete = 127, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-		RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308, Menu = 319,
-		Mouse0 = 323, Mouse1 = 324, Mouse2 = 325, Mouse3 = 326, Mouse4 = 327, Mouse5 = 328, Mouse6 = 329
-	}
+	public enum KeyCode { Escape = 27, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276 }
 
 	public sealed class Input
 	{
@@ -32,7 +23,8 @@ namespace UnityEngine
 		/// <summary>As in Unity, asking for a touch that is not there is an error.</summary>
 		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
 
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		/// <summary>The pointer; the host moves it (the setter is a host hook, not Unity API).</summary>
+		public static Vector3 mousePosition { get; set; }
 
 		public static bool GetMouseButtonDown(int button) { return false; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && releasedFrame == Time.frameCount; }
@@ -41,7 +33,15 @@ namespace UnityEngine
 		/// <summary>Host hook, not Unity API: the player's finger leaves the screen in the next frame, as after a tap.</summary>
 		public static void Release() { releasedFrame = Time.frameCount + 1; }
 		public static bool GetKey(KeyCode key) { return false; }
-		public static bool GetKeyUp(KeyCode key) { return false; }
+		public static bool GetKeyUp(KeyCode key) { return key == releasedKey && keyFrame == Time.frameCount; }
+
+		static KeyCode releasedKey;
+		static int keyFrame = -1;
+		/// <summary>Host hook, not Unity API: the key is pressed and released in the next frame.</summary>
+		public static void PressKey(KeyCode key) { releasedKey = key; keyFrame = Time.frameCount + 1; }
+
+		/// <summary>Nothing stays pressed into a fresh start (frames count from 0 again).</summary>
+		internal static void Reset() { releasedFrame = keyFrame = -1; }
 		public static float GetAxis(string axisName) { return 0f; }
 	}
 }

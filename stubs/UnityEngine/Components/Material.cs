@@ -1,6 +1,5 @@
-// Part of the UnityEngine stand-in: Material and Shader. A material keeps its named colours,
-// floats, vectors and textures; nothing is rendered.
-using System;
+// Part of the UnityEngine stand-in: Material and Shader. A material keeps its named colours;
+// nothing is rendered.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,36 +11,20 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Shader shader;
-		public int renderQueue = 2000;
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-		readonly Dictionary<string, Vector4> vectors = new Dictionary<string, Vector4>();
-		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 
 		public Material() : this((Shader)null) { }
 		/// <summary>A new material with the shader's default main colour, white.</summary>
 		public Material(Shader shader)
 		{
-			this.shader = shader;
 			name = "";
 			colors["_Color"] = Color.white;
-			vectors["_MainTex_ST"] = new Vector4(1f, 1f, 0f, 0f);
 		}
-		/// <summary>A copy of source with all its properties.</summary>
-		public Material(Material source) : this(source.shader)
+		/// <summary>A copy of source with all its colours.</summary>
+		public Material(Material source) : this((Shader)null)
 		{
 			name = source.name;
-			CopyPropertiesFromMaterial(source);
-		}
-
-		public void CopyPropertiesFromMaterial(Material mat)
-		{
-			renderQueue = mat.renderQueue;
-			foreach (var kv in mat.colors) colors[kv.Key] = kv.Value;
-			foreach (var kv in mat.floats) floats[kv.Key] = kv.Value;
-			foreach (var kv in mat.vectors) vectors[kv.Key] = kv.Value;
-			foreach (var kv in mat.textures) textures[kv.Key] = kv.Value;
+			foreach (var kv in source.colors) colors[kv.Key] = kv.Value;
 		}
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }

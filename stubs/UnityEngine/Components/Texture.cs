@@ -20,13 +20,12 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		Color[] pixels;
-		public TextureFormat format { get; private set; }
 
 		Texture2D() : this(0, 0) { }
 		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
 		{
-			m_Width = width; m_Height = height; format = textureFormat;
+			m_Width = width; m_Height = height;
 			pixels = new Color[Math.Max(0, width * height)];
 		}
 
@@ -125,8 +124,6 @@ namespace UnityEngine
 	{
 		[NonSerialized] bool playing;
 
-		public string deviceName;
-		public float requestedFPS;
 		public int requestedWidth, requestedHeight;
 
 		/// <summary>The one camera of the stand-in device, facing back.</summary>
@@ -136,8 +133,7 @@ namespace UnityEngine
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight) : this(deviceName, requestedWidth, requestedHeight, 30) { }
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS)
 		{
-			this.deviceName = string.IsNullOrEmpty(deviceName) ? devices[0].name : deviceName;
-			this.requestedWidth = requestedWidth; this.requestedHeight = requestedHeight; this.requestedFPS = requestedFPS;
+			this.requestedWidth = requestedWidth; this.requestedHeight = requestedHeight;
 			m_Width = m_Height = 16;
 		}
 

@@ -72,6 +72,7 @@ namespace UnityEngine
 			objects.Clear(); components.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear();
 			delayedDestroys.Clear(); pendingAwake.Clear(); Errors.Clear();
 			Time.Reset();
+			Input.Reset();
 			SceneManager.Reset();
 			PlayerPrefs.Reload();
 		}

@@ -36,6 +36,8 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return transformValue; } }
+		/// <summary>The scene it was made in; a DontDestroyOnLoad object's is "DontDestroyOnLoad".</summary>
+		public Scene scene { get { return new Scene(transform.root.gameObject.dontDestroyOnLoad ? "DontDestroyOnLoad" : sceneName); } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelfValue; } }
 		public bool activeInHierarchy

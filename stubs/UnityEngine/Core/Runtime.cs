@@ -56,9 +56,14 @@ namespace UnityEngine
 		/// <summary>The game runs as its Android build does.</summary>
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static string identifier { get { return "com.example.sharkgame"; } }
-		/// <summary>This machine has no network; a test may set TestOnline to play as a connected device.</summary>
-		public static bool TestOnline;
-		public static NetworkReachability internetReachability { get { return TestOnline ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; } }
+		/// <summary>
+		/// Connected, as the game's network parts are local stand-ins; the setting GAME_OFFLINE=1
+		/// plays an offline device.
+		/// </summary>
+		public static NetworkReachability internetReachability
+		{
+			get { return Environment.GetEnvironmentVariable("GAME_OFFLINE") == "1" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; }
+		}
 		public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
 		public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
 		public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
