@@ -5,7 +5,8 @@ using UnityEngine;
 /// Google Play Games: sign-in, the best-score leaderboard and achievements, reached through Unity's
 /// social API (Social) as the Google Play Games platform serves it. Sign-in is asked for on start
 /// and when a score or achievement comes while signed out, unless a sign-in was turned down before
-/// (PlayerPrefs "GooglePlayServicesUserCanceled" = 1); the buttons always ask. The best score is kept and posted once signed in. Instance is set in Awake.
+/// (PlayerPrefs "GooglePlayServicesUserCanceled" = 1); the buttons always ask. The best score is
+/// kept and posted once signed in. Instance is set in Awake.
 /// </summary>
 public class GooglePlayGamesHandler : MonoBehaviour
 {
