@@ -276,6 +276,8 @@ namespace Example
 				gem.gemEffect = UI("GemEffect", gem.transform, false);
 				gem.gemBlastPosition = UI("GemBlastPosition", page.transform);
 				gem.delayTime = 1f;
+				results.ratePopup = UI("RatePopup", page.transform);
+				results.ratePopup.AddComponent<ratePopup>().rateMsgTxt = Label("RateMessage", results.ratePopup.transform);
 				return page;
 			}
 

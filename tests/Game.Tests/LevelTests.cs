@@ -221,7 +221,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ClosingTheSaveMePopupShowsAndSavesTheResultsAndNextGoesToTheUpgrades()
+		public void ClosingTheSaveMePopupShowsAndSavesTheResultsTheRateButtonPaysAndNextGoesToTheUpgrades()
 		{
 			Play play = StartLevel().Do("wait 10", "click UIJoystick.Drag 100 0", "wait 80");
 			Assert.True(GameManagers.Instance.LifeEndPage.activeSelf);
@@ -237,7 +237,20 @@ namespace Game.Tests
 			Assert.Equal(score, PlayerPrefs.GetInt("BestScore"));
 			Assert.Equal(score, SavedData(play).highscore);
 			Assert.Equal(score, PlayerPrefs.GetInt(GameConstants_CaltaVo.HIGHSCORE_PGS));
+			Assert.Contains("[RateMessage] Enjoying the game? Rate us 5 stars!", play.Text);
 
+			int total = SavedData(play).gold;
+			play.Do("click ratePopup.rateBtnClicked", "wait 2");
+			Assert.False(GameManagers.Instance.levelCompletePopup.activeSelf);
+			Assert.Equal("Done", PlayerPrefs.GetString("RatedAlready"));
+			Assert.Equal(total, SavedData(play).gold);
+			play.Do("wait 2");
+			Assert.Equal(total + 100, SavedData(play).gold);
+			Assert.Contains("[ToastText] 100 Gold added successfully", play.Text);
+
+			// The rate button closed the page, the stack's top; it opens again as the save-me popup's close opens it.
+			GameManagers.Instance.levelCompletePopup.SetActive(true);
+			GameManagers.Instance.lastOpenedPopup.Add(GameManagers.Instance.levelCompletePopup);
 			play.Do("click LevelCompletePage.OnNextClick", "wait 2");
 			Assert.Equal("SharkUpgrade", SceneManager.GetActiveScene().name);
 			Assert.Equal(1f, Time.timeScale);
