@@ -248,9 +248,8 @@ namespace Game.Tests
 			Assert.Equal(total + 100, SavedData(play).gold);
 			Assert.Contains("[ToastText] 100 Gold added successfully", play.Text);
 
-			// The rate button closed the page, the stack's top; it opens again as the save-me popup's close opens it.
-			GameManagers.Instance.levelCompletePopup.SetActive(true);
-			GameManagers.Instance.lastOpenedPopup.Add(GameManagers.Instance.levelCompletePopup);
+			// The rate button closed the page, the stack's top; the save-me popup's close opens it again.
+			LifeEndPopup.instance.OnCloseClick();
 			play.Do("click LevelCompletePage.OnNextClick", "wait 2");
 			Assert.Equal("SharkUpgrade", SceneManager.GetActiveScene().name);
 			Assert.Equal(1f, Time.timeScale);
