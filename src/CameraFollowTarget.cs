@@ -120,13 +120,14 @@ public class CameraFollowTarget : MonoBehaviour {
 
 		if( shake_intensity > 0)
 		{
-			// Uses the raw quaternion x and y components as if they were angles, and forces roll
-			// to zero.
-			transform.eulerAngles = new Vector3(originRotation.x + Random.Range(-shake_intensity, shake_intensity)*.2f,
-			                                                              originRotation.y + Random.Range(-shake_intensity, shake_intensity)*.2f,0);
-			// Shake stops once the intensity drops to zero or below; a decay of zero never ends
-			// it.
+			// Pitch and yaw shake around the rotation the shake started from.
+			transform.eulerAngles = new Vector3(originRotation.eulerAngles.x + Random.Range(-shake_intensity, shake_intensity)*.2f,
+			                                                              originRotation.eulerAngles.y + Random.Range(-shake_intensity, shake_intensity)*.2f,originRotation.eulerAngles.z);
+			// Shake stops once the intensity drops to zero or below, and the camera goes back to
+			// that rotation; a decay of zero never ends it.
 			shake_intensity -= shake_decay;
+			if (shake_intensity <= 0)
+				transform.rotation = originRotation;
 		}
 	}
 

@@ -816,7 +816,7 @@ public class GameManagers : MonoBehaviour
             PlayerPrefs.SetString("TwoHeadSharkMission1Data", JsonUtility.ToJson(Slot1Mission));
             ChangeTargetsThemeWise(ref Slot1Mission);
             Slot1Mission.dt = GenerateDisplayString(Slot1Mission);
-            if (mainShark_Player.gameObject.GetComponent<PlayerProps>())
+            if (mainShark_Player && mainShark_Player.gameObject.GetComponent<PlayerProps>())
             {
                 mainShark_Player.gameObject.GetComponent<PlayerProps>().ResetMiss(1);
             }
@@ -831,7 +831,7 @@ public class GameManagers : MonoBehaviour
             PlayerPrefs.SetString("TwoHeadSharkMission2Data", JsonUtility.ToJson(Slot2Mission));
             ChangeTargetsThemeWise(ref Slot2Mission);
             Slot2Mission.dt = GenerateDisplayString(Slot2Mission);
-            if (mainShark_Player.gameObject.GetComponent<PlayerProps>())
+            if (mainShark_Player && mainShark_Player.gameObject.GetComponent<PlayerProps>())
             {
                 mainShark_Player.gameObject.GetComponent<PlayerProps>().ResetMiss(2);
             }
@@ -846,7 +846,7 @@ public class GameManagers : MonoBehaviour
             PlayerPrefs.SetString("TwoHeadSharkMission3Data", JsonUtility.ToJson(Slot3Mission));
             ChangeTargetsThemeWise(ref Slot3Mission);
             Slot3Mission.dt = GenerateDisplayString(Slot3Mission);
-            if (mainShark_Player.gameObject.GetComponent<PlayerProps>())
+            if (mainShark_Player && mainShark_Player.gameObject.GetComponent<PlayerProps>())
             {
                 mainShark_Player.gameObject.GetComponent<PlayerProps>().ResetMiss(3);
             }

@@ -126,8 +126,8 @@ public class PlayerProps : MonoBehaviour
             return;
         }
 
-        // Without a GameManagers instance, gm and _player stay unset. Update, OnDisable and
-        // GetMissionStatus check for these and do nothing, while the other methods use gm
+        // Without a GameManagers instance, gm and the shark stay unset. Update, OnDisable and
+        // GetMissionStatus check for gm and do nothing, while the other methods use gm
         // directly.
         if (!GameManagers.Instance)
         {
@@ -202,14 +202,14 @@ public class PlayerProps : MonoBehaviour
     }
     /// <summary>
     /// Chest gold goes to the run counter, the session total and the saved balance alike. The label
-    /// shows the run counter, while kills show the session total.
+    /// shows the session total, as after kills.
     /// </summary>
     public void ChestGoldEarnedUpdate(int _coins)
     {
         _goldearned += _coins;
         sessiongoldearned += _coins;
         GameDataHandler.Instance.AddGold(_coins);
-        gm.GoldCoinsUpdate(_goldearned.ToString());
+        gm.GoldCoinsUpdate(sessiongoldearned.ToString());
     }
     /// <summary>
     /// Values other than 1, 2 or 3 change nothing.
@@ -269,7 +269,7 @@ public class PlayerProps : MonoBehaviour
             return;
         }
 
-        if (!_player)
+        if (!_player || !gm)
         {
             return;
         }
@@ -1321,7 +1321,7 @@ public class PlayerProps : MonoBehaviour
     public void FoundItem(MissionFindables gotitem)
     {
         {
-            if (gm.Slot1Mission.d && gm.Slot1Mission.mty == MissionType.Find)
+            if (gm.Slot1Mission.d && !gm.Slot1Mission.a && gm.Slot1Mission.mty == MissionType.Find)
             {
                 for (int i = 0; i < gm.Slot1Mission.fi.Length; i++)
                 {
@@ -1472,8 +1472,7 @@ public class PlayerProps : MonoBehaviour
                         }
                     }
                 }
-                // The completion check runs on every call, even when the item matched nothing, and
-                // unlike eat missions it does not check the slot's a flag.
+                // The completion check runs on every call, even when the item matched nothing.
                 if (gm.Slot1Mission.rc >= gm.Slot1Mission.c)
                 {
                     gm.Slot1Mission.a = true;
@@ -1482,7 +1481,7 @@ public class PlayerProps : MonoBehaviour
                     gm.Mission1Achieved();
                 }
             }
-            if (gm.Slot2Mission.d && gm.Slot2Mission.mty == MissionType.Find)
+            if (gm.Slot2Mission.d && !gm.Slot2Mission.a && gm.Slot2Mission.mty == MissionType.Find)
             {
                 for (int i = 0; i < gm.Slot2Mission.fi.Length; i++)
                 {
@@ -1637,7 +1636,7 @@ public class PlayerProps : MonoBehaviour
                     gm.Mission2Achieved();
                 }
             }
-            if (gm.Slot3Mission.d && gm.Slot3Mission.mty == MissionType.Find)
+            if (gm.Slot3Mission.d && !gm.Slot3Mission.a && gm.Slot3Mission.mty == MissionType.Find)
             {
                 for (int i = 0; i < gm.Slot3Mission.fi.Length; i++)
                 {

@@ -15,9 +15,9 @@ public class SetManager : MonoBehaviour {
 		plane1.AddComponent<MeshFilter> ();
 		plane1.AddComponent<MeshRenderer> ();
 		CreateGrid	(5,100);
-		// Grid vertices lie in the local YZ plane; rotating by 90 on x lays the grid out in world
-		// space.
-		plane1.transform.eulerAngles = new Vector3 (90, 0, 0);
+		// Grid vertices lie in the local YZ plane; turning it by 90 on z and then on y lays it flat,
+		// facing up, with its columns along world x.
+		plane1.transform.eulerAngles = new Vector3 (0, 90, 90);
 		plane1.transform.position = cub.transform.position;
 		plane1.AddComponent<RippleAnimator> ();
 		plane1.AddComponent<BoxCollider> ();
@@ -54,9 +54,8 @@ public class SetManager : MonoBehaviour {
 			}}
 		for (int i = 0 ; i < vertices.Length ; i++) {
 			
-			// Integer division is applied before the float cast, so these values are whole
-			// numbers.
-			uvs [i] = new Vector2( (float)(i/rows) , (float)(i/cols)  );
+			// U runs along the columns and V along the rows, each from 0 to 1.
+			uvs [i] = new Vector2( (float)(i%cols)/(cols-1) , (float)(i/cols)/(rows-1)  );
 		}
 		Mesh mesh = new Mesh ();
 		mesh.vertices = vertices;

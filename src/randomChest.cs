@@ -11,7 +11,7 @@ public class randomChest : MonoBehaviour
 	/// share them.
 	/// </summary>
 	public static int randomDiamondNum = 100;
-	public static int randomChestNum;
+	public static int randomChestNum = 100;
 	// Use this for initialization
 	void Start () 
 	{

@@ -1099,9 +1099,10 @@ public class sharkSwallowController : MonoBehaviour {
         
         }
 
-        // Scoring is checked by Enemy component on every offline contact. It does not check that a
-        // branch above actually ate the object, so a blocked bite can still score.
-        addScoreNow(col);
+        // Scoring is checked by Enemy component on an offline contact that a branch above ate,
+        // which turned its collider off; a blocked bite does not score.
+        if (!col.enabled)
+            addScoreNow(col);
     }
     /// <summary>
     /// Reports the kill to PlayerProps and shows floating score text. Enemy types not listed, or

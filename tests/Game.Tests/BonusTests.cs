@@ -140,6 +140,11 @@ namespace Game.Tests
 			Assert.Equal(1f, Time.timeScale);
 			Assert.True(Player.Instance.GetComponent<PlayerProps>().Prop_KingCrown1.activeSelf);
 			Assert.Contains("KingCrown", SavedData(play).allsharkdata[0]._assignedprops);
+
+			// A crown found again pays the achieved mission no more.
+			gold = GameDataHandler.Instance.GetGold();
+			PlayerProps.instance.FoundItem(MissionFindables.kingcrown);
+			Assert.Equal(gold, GameDataHandler.Instance.GetGold());
 			Assert.Empty(EngineLoop.Errors);
 		}
 

@@ -140,6 +140,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APreyTouchedWhileTheSharkStillBitesScoresOnlyOnceEaten()
+		{
+			// The shark eats the five crabs (70 each), the last one near the swimmer (80), and
+			// touches the swimmer while that bite still plays.
+			Play play = StartLevel().Do("wait 10");
+			AI_Manager crab = GameObject.Find("SmallCrab5AI").GetComponent<AI_Manager>(), swimmer = GameObject.Find("SwimmerAI").GetComponent<AI_Manager>();
+			Steer(play, () => crab.transform, () => crab.eatenByShark, 10f);
+			Steer(play, () => swimmer.transform, () => swimmer.eatenByShark, 10f);
+			Assert.True(swimmer.eatenByShark);
+			Assert.Equal(5 * 70 + 80, PlayerProps.sessionscoreearned);
+			Assert.Empty(EngineLoop.Errors);
+		}
+
+		[Fact]
 		public void LifeDrainsUntilTheSharkDiesAndTheSaveMeAdBringsItBack()
 		{
 			Play play = StartLevel().Do("wait 10");
