@@ -292,10 +292,10 @@ public class AI_Manager : MonoBehaviour
 			jetSkiMainPatent.transform.localScale = initialScale_Child;
 			JetSkiMesh.transform.localScale = Vector3.one;
 			JetSkiMesh.transform.gameObject.SetActive(true);
-			if (iAmOnTube)
-			{
-				changeCharacterAnim("tubesit");
-			}
+		}
+		if (iAmOnTube)
+		{
+			changeCharacterAnim("tubesit");
 		}
 		if (iAmOnJetski && !iAmOnTube)
 		{
@@ -467,7 +467,7 @@ public class AI_Manager : MonoBehaviour
 				changeCharacterAnim("shoot");
 				return;
 			}
-			if (characterCurrentAnim == "Running" || characterCurrentAnim == "shooting")
+			if (characterCurrentAnim == "running" || characterCurrentAnim == "shooting")
 			{
 				changeCharacterAnim("walk");
 			}

@@ -114,6 +114,8 @@ public class BgFishGenerator : MonoBehaviour {
 	}
 	void AIUpdater()
 	{
+		// Destroyed fish leave the list before the flock moves, so no index shifts mid-loop.
+		AI.RemoveAll(cp => !cp.fish);
 		for (int i = 0; i < AI.Count; i++) 
 		{
 			if(AI[i].fish)
@@ -130,8 +132,7 @@ public class BgFishGenerator : MonoBehaviour {
 				}else
 				{
 					tmpvaluReference.steering += NeighbouringForces(ref tmpvaluReference);
-					// Reads AI[0] without checking it still exists; NeighbouringForces may have
-					// just removed a destroyed entry, shifting the leader.
+					// AI[0] is the live leader; destroyed fish were removed before the loop.
 					tmpvaluReference.steering += FollowLeader(AI[0].fish.transform.position, tmpvaluReference);
 				}
 				tmpvaluReference.velocity += tmpvaluReference.steering;

@@ -893,6 +893,7 @@ public class Player : Photon.PunBehaviour
         iTween.ValueTo(gameObject, iTween.Hash(
                         "from", Shark_Redcolor, "to", initcolor,
                         "time", 0.3f,
+                        "delay", 0.3f,
                         "easetype", "Linear",
                         "onUpdate", "UpdateColor",
                         "looptype", iTween.LoopType.pingPong));
@@ -1375,8 +1376,8 @@ public class Player : Photon.PunBehaviour
 
         RaycastHit hit;
         if (Physics.Raycast(transform.position, fwd, out hit, fishRaycastLength) ||
-           Physics.Raycast(transform.position, fwd1, out hit, fishRaycastLength) ||
-           Physics.Raycast(transform.position, fwd2, out hit, fishRaycastLength))
+           Physics.Raycast(transform.position, fwd1, out hit, fwd1.magnitude) ||
+           Physics.Raycast(transform.position, fwd2, out hit, fwd2.magnitude))
         {
             if (hit.transform.tag != "waterTag")
             {
