@@ -136,7 +136,10 @@ public class DummyZoom : MonoBehaviour
         {
 
             // Reached with no touches, or with one finger left over from a pinch. zoomIsTrue
-            // clears when a tracked finger ends or is cancelled.
+            // clears when a tracked finger ends or is cancelled, or when no finger is down, as
+            // fingers lifted in the same frame end while still in the zoom branch.
+            if (Input.touchCount == 0)
+                zoomIsTrue = false;
             foreach (var t in Input.touches)
             {
 

@@ -101,15 +101,14 @@ public class FacebookHandler_CaltaVo : MonoBehaviour {
             else
             {
 
-                // When already logged in, Authenticattion is not routed here, so the
-                // authentication handler is not told of success on this path.
-                if (signIn == SignIn.SHARE || signIn == SignIn.SHAREPOPUP || signIn == SignIn.UNLOCKSHARK)
+                // Already logged in, so this does what AuthCallback would after a login.
+                if (signIn == SignIn.SHARE || signIn == SignIn.SHAREPOPUP || signIn == SignIn.UNLOCKSHARK || signIn == SignIn.Authenticattion)
                 {
                     Share();
                 }
                 else if (signIn == SignIn.SCREENSHOTSHARE)
                 {
-                    ShareScreenShot(screenShot);
+                    ShareScreenShot(ScreenShot);
                 }
             }
         }

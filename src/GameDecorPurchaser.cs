@@ -70,7 +70,7 @@ public class GameDecorPurchaser : MonoBehaviour {
     {
         GameDataHandler.Instance.coinsupdated += coinsupdate;
     }
-    void OnDisble()
+    void OnDisable()
     {
         GameDataHandler.Instance.coinsupdated -= coinsupdate;
     }

@@ -97,7 +97,10 @@ public class Menu : MonoBehaviour
         {
             PlayerPrefs.SetString("SwardWeaponReadyToUse", "false");
         }
-        AnalyticsHandler_CaltaVo.Instance.SetReachedPage("Reached Menu Page");
+        if (AnalyticsHandler_CaltaVo.Instance)
+        {
+            AnalyticsHandler_CaltaVo.Instance.SetReachedPage("Reached Menu Page");
+        }
 
         DailyBonus.CheckToShowPopup();
     }
@@ -376,7 +379,7 @@ public class Menu : MonoBehaviour
         GameDataHandler.Instance.coinsupdated += UpdateHandler;
         GooglePlayGamesHandler.PlayGamesSignInEvent += CheckSignIn;
         FacebookHandler_CaltaVo.LoginEvent += LoginEventHandler;
-        if (GooglePlayGamesHandler.Instance.isSignIn)
+        if (GooglePlayGamesHandler.Instance && GooglePlayGamesHandler.Instance.isSignIn)
         {
             GSignText.text = LanguageHandler.GetCurrentLanguageText("signout");
         }

@@ -310,6 +310,8 @@ public class Player : Photon.PunBehaviour
             string ss = MultiplayerTask.singleton.GenerateWordAndLetters ();
             photonView.RPC ("SetCharacterMarks", PhotonTargets.AllBuffered, ss);
             word_SaveHear = ss;
+        } else {
+            word_SaveHear = RPhotonController.singleton.FindableWord;
         }
 
         if (word_SaveHear.Length>1)
@@ -360,7 +362,8 @@ public class Player : Photon.PunBehaviour
         string[] propsArr=props.Split('*');
         pp = GetComponent<PlayerProps> ();
 		for (int i =0; i<propsArr.Length; i++) {
-			if (!string.IsNullOrEmpty(propsArr[i]))
+			// Only the owner sends them: every client, late joiners too, runs this buffered RPC.
+			if (photonView.isMine && !string.IsNullOrEmpty(propsArr[i]))
 			photonView.RPC("ShowPlayerProps",PhotonTargets.AllBuffered,propsArr[i]);
 		}
     }
@@ -451,13 +454,15 @@ public class Player : Photon.PunBehaviour
             }
             DeadAnim();
             PhotonView vi = PhotonView.Find(vid);
-            if (vi.gameObject)
+            // An attacker that has left the room has no view any more; this shark dies all the same.
+            if (vi == null || vi.gameObject)
             {
-                killername = vi.photonView.owner.NickName;
+                killername = vi ? vi.photonView.owner.NickName : string.Empty;
                 if (photonView.isMine)
                 {
                     ClearAndSendMyLetters();
-                    photonView.RPC("GetOtherChars", vi.photonView.owner, mystring, myids);
+                    if (vi)
+                        photonView.RPC("GetOtherChars", vi.photonView.owner, mystring, myids);
                     photonView.RPC("RpcBiteSharkDead", PhotonTargets.Others);
                     _GameManager.UpdateCollectedLetters();
                     Invoke("SaveMeCall", 2f);
@@ -536,7 +541,13 @@ public class Player : Photon.PunBehaviour
             mapPointer.gameObject.SetActive(false);
         }
         PhotonView vi = PhotonView.Find(vid);
-        if (vi.gameObject)
+        // An eater that has left the room has no view any more; this shark ends as if eaten.
+        if (vi == null)
+        {
+            killername = string.Empty;
+            Invoke("eatingDone", 2f);
+        }
+        else if (vi.gameObject)
         {
             killername = vi.photonView.owner.NickName;
 

@@ -129,8 +129,7 @@ public class SingleSharkUpgrade : MonoBehaviour
 
 
         // At or above the cap, the hint, the cost and the buy button are hidden, the "full" marker
-        // is shown, and the stored value is clamped to the cap. The labels above were already
-        // written before this clamp runs.
+        // is shown, and the stored value is clamped to the cap.
         if (selected.FinalSurvivalTime >= selected.MaxSurvTime)
         {
             SurvTimePurchHint.text = string.Empty;
@@ -274,9 +273,8 @@ public class SingleSharkUpgrade : MonoBehaviour
         if (GameDataHandler.Instance.GetGold() >= val)
         {
             GameDataHandler.Instance.DeductGold(val);
-            // The stat can pass MaxSurvTime by part of a unit. UpdateAllValues then clamps it back
-            // to the cap.
-            selected.FinalSurvivalTime += selected.UnitSurvTime;
+            // The last unit may be cut short so the stat stops at MaxSurvTime.
+            selected.FinalSurvivalTime = Mathf.Min(selected.FinalSurvivalTime + selected.UnitSurvTime, selected.MaxSurvTime);
             // UpdateAllValues runs only after a purchase, and it hides the buy button once the cap
             // is reached. ShowUpgradeSet below still runs on both paths so the shown price always
             // follows the current level.
@@ -298,9 +296,8 @@ public class SingleSharkUpgrade : MonoBehaviour
         if (GameDataHandler.Instance.GetGold() >= val)
         {
             GameDataHandler.Instance.DeductGold(val);
-            // The stat can pass MaxBitePower by part of a unit. UpdateAllValues then clamps it
-            // back to the cap.
-            selected.FinalBitePower += selected.UnitBitePower;
+            // The last unit may be cut short so the stat stops at MaxBitePower.
+            selected.FinalBitePower = Mathf.Min(selected.FinalBitePower + selected.UnitBitePower, selected.MaxBitePower);
             UpdateAllValues();
         }
         else
@@ -319,9 +316,8 @@ public class SingleSharkUpgrade : MonoBehaviour
         if (GameDataHandler.Instance.GetGold() >= val)
         {
             GameDataHandler.Instance.DeductGold(val);
-            // The stat can pass MaxSpeed by part of a unit. UpdateAllValues then clamps it back to
-            // the cap.
-            selected.FinalSharkSpeed += selected.UnitSpeed;
+            // The last unit may be cut short so the stat stops at MaxSpeed.
+            selected.FinalSharkSpeed = Mathf.Min(selected.FinalSharkSpeed + selected.UnitSpeed, selected.MaxSpeed);
             UpdateAllValues();
         }
         else

@@ -83,13 +83,12 @@ public class TrilerClipScript : MonoBehaviour {
 		girl2.transform.SetParent (sharkPos2.transform);
 		
 
-		// Runs once, and Lerp clamps t to 1. At 60 fps, deltaTime*70 is about 1.17, so this snaps;
-		// at 140 fps it is 0.5 and stops halfway.
-		girl1.transform.localPosition = Vector3.Lerp (girl1.transform.localPosition,Vector3.zero,Time.deltaTime*70f);
-		girl1.transform.localEulerAngles= Vector3.Lerp (girl1.transform.localEulerAngles,Vector3.zero,Time.deltaTime*70f);
+		// Runs once, so the girls snap onto the attach points at any frame rate.
+		girl1.transform.localPosition = Vector3.zero;
+		girl1.transform.localEulerAngles= Vector3.zero;
 
-		girl2.transform.localPosition = Vector3.Lerp (girl2.transform.localPosition,Vector3.zero,Time.deltaTime*70f);
-		girl2.transform.localEulerAngles= Vector3.Lerp (girl2.transform.localEulerAngles,Vector3.zero,Time.deltaTime*70f);
+		girl2.transform.localPosition = Vector3.zero;
+		girl2.transform.localEulerAngles= Vector3.zero;
 	
 	}
 

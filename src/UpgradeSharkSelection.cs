@@ -252,10 +252,10 @@ public class UpgradeSharkSelection : MonoBehaviour
         // Scaling the shark row to zero hides the 3D models behind the popup. Close and a
         // successful purchase set the scale back to one.
         sharks[0].transform.parent.localScale = Vector3.zero;
-        // Progress toward the free unlock of this shark, played missions / (28 × (index + 1)).
-        // Example: 42 played on index 1 gives 42/56 = 0.75. It is not clamped, so it can go above
-        // 1.
-        var percent = ((float)GameManagers.GetPlayedMissions() / (unlocksharkmissioncount * (currentsharkindex + 1)));
+        // Progress toward the free unlock of this shark, played missions / (28 × index), as
+        // CheckForLocks frees it. Example: 14 played on index 1 gives 14/28 = 0.5. It is not
+        // clamped, so it can go above 1.
+        var percent = ((float)GameManagers.GetPlayedMissions() / (unlocksharkmissioncount * currentsharkindex));
         sharkunlockbar.fillAmount = percent;
         SharkNamenPopup.text = LanguageHandler.GetCurrentLanguageText(currentshark.SharkName);
         UIManager.instance.ShowPage(PageType.GetSharkpopup, ShowType.Alone);
@@ -530,7 +530,6 @@ public class UpgradeSharkSelection : MonoBehaviour
     /// </summary>
     void sharkPos(int index)
     {
-        // tempShark is what OnSelectFishClick saves as lastUsedShark.
         tempShark = index;
         if (index == 0)
         {
@@ -780,9 +779,7 @@ public class UpgradeSharkSelection : MonoBehaviour
 
     public void OnSelectFishClick()
     {
-        // tempShark holds the index from the last sharkPos call, which is normally the current
-        // shark.
-        PlayerPrefs.SetInt("lastUsedShark", tempShark);
+        PlayerPrefs.SetInt("lastUsedShark", currentsharkindex);
         smallSound.playButtonSound();
         currentshark.sharkindex = currentsharkindex;
         SharkSelection.SelectedShark = currentshark;

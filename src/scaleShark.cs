@@ -6,7 +6,8 @@ public class scaleShark : MonoBehaviour
 	void OnEnable () 
 	{
 		// Scale goes to 20 after 2 seconds, then alternates between 60 and 20 every 4 seconds.
-		// Each change takes 0.3 seconds.
+		// Each change takes 0.3 seconds. A chain left from an earlier enable is stopped first.
+		CancelInvoke();
 		Invoke("scaleSmall",2);
 	}
 

@@ -236,10 +236,9 @@ public class sharkSwallowController : MonoBehaviour {
                 if (enemyShark > parentObj.GetComponent<Player>().GetSharkVal())
                 {
                     PhotonView PV = col.transform.root.GetComponent<PhotonView>();
-                    // Both size values are ints, so the division truncates before the float
-                    // conversion. Example: 5 / 2 gives 2, so health = (100 / 2) * 0.35 = 17.5. If
-                    // the local shark's value is 0 this throws before the RPC is sent.
-                    float multiply = (enemyShark / parentObj.GetComponent<Player>().GetSharkVal());
+                    // The ratio of the two size values. Example: 5 / 2 gives 2.5, so health =
+                    // (100 / 2.5) * 0.35 = 14.
+                    float multiply = ((float)enemyShark / parentObj.GetComponent<Player>().GetSharkVal());
                     float health = ((100.0f / multiply) * 0.35f);
                     // The damage RPC goes only to the bigger shark's owner, because that client
                     // applies the bite to its own health; the local view ID identifies who was

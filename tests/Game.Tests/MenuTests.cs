@@ -299,6 +299,41 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheLoginPagesFacebookButtonSignsInWhenFacebookIsAlreadyLoggedIn()
+		{
+			Play play = StartInMenu();
+			FB.TestLoginSucceeds = true;
+			try
+			{
+				play.Do("click Menu.OnFConnectClick", "click FbBtn/Button.OnPointerClick", "wait 2");
+				Assert.Equal((int)LoginHandler.LoginType.FACEBOOK, PlayerPrefs.GetInt("LoginType"));
+			}
+			finally
+			{
+				FB.TestLoginSucceeds = false;
+				FB.LogOut();
+			}
+		}
+
+		[Fact]
+		public void AScreenshotShareWhileLoggedInWithoutATexturePostsTheStoredScreenshot()
+		{
+			StartInMenu();
+			FB.TestLoginSucceeds = true;
+			try
+			{
+				FacebookHandler_CaltaVo.Instance.Login(FacebookHandler_CaltaVo.SignIn.SCREENSHOTSHARE, new Texture2D(4, 4));
+				Assert.True(FB.IsLoggedIn);
+				Assert.Null(Record.Exception(() => FacebookHandler_CaltaVo.Instance.Login(FacebookHandler_CaltaVo.SignIn.SCREENSHOTSHARE)));
+			}
+			finally
+			{
+				FB.TestLoginSucceeds = false;
+				FB.LogOut();
+			}
+		}
+
+		[Fact]
 		public void LeaderboardAndAchievementsAskForSignInFirst()
 		{
 			Play play = StartInMenu();

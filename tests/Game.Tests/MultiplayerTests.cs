@@ -150,5 +150,19 @@ namespace Game.Tests
 			Assert.Equal(gold + 10, GameDataHandler.Instance.GetGold());
 			Assert.Equal("*" + word[1] + new string('*', word.Length - 2), RPhotonController.singleton.LocalWordString);
 		}
+
+		[Fact]
+		public void ADeadlyBiteFromASharkThatHasLeftTheRoomStillEndsTheShark()
+		{
+			StartMatch();
+			Player shark = GameManagers.Instance.mainShark_Player;
+			string word = RPhotonController.singleton.FindableWord;
+			Assert.True(shark.AddFindLetter(word[0], RPhotonController.singleton.FindableWordID[0]));
+			RPhotonController.singleton.PlayerHealth = 10;
+			// No view has this ID any more: the biter has left.
+			shark.RpcBiteBySmallShark(20f, 999999);
+			Assert.False(shark.IsSharkAlive);
+			Assert.Equal(new string('*', word.Length), RPhotonController.singleton.LocalWordString);
+		}
 	}
 }
