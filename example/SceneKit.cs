@@ -56,5 +56,13 @@ namespace Example
 		{
 			return Resources.Load<T>(name);
 		}
+
+		/// <summary>The mission slots hold the blank missions the editor serializes until missions load.</summary>
+		public static void BlankMissions(GameManagers gm)
+		{
+			gm.Slot1Mission = (Mission)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(Mission));
+			gm.Slot2Mission = (Mission)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(Mission));
+			gm.Slot3Mission = (Mission)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(Mission));
+		}
 	}
 }

@@ -57,6 +57,7 @@ namespace Example
 				gm.gameObject.AddComponent<AudioSource>();
 				gm.spawnNew = Obj("SpawnPoint", world).transform;
 				gm.spawnNew.eulerAngles = new Vector3(0f, 90f, 0f);
+				BlankMissions(gm);
 
 				Missions();
 				PlayScreen(gm);

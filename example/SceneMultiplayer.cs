@@ -79,10 +79,8 @@ namespace Example
 			gm.audio_Coin = MpSound("CoinSound");
 			gm.audio_Letter = MpSound("LetterSound");
 			gm.audio_WordComp = MpSound("WordSound");
-			// No missions in multiplayer: the slots hold the blank missions the editor serializes.
-			gm.Slot1Mission = (Mission)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(Mission));
-			gm.Slot2Mission = (Mission)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(Mission));
-			gm.Slot3Mission = (Mission)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(Mission));
+			// No missions in multiplayer: the slots keep the blank missions the editor serializes.
+			BlankMissions(gm);
 
 			Transform board = UI("ScoreBoard", c).transform;
 			gm.MpLeaderboard = new Text[10];

@@ -235,6 +235,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APauseBeforeTheMissionsLoadPausesAndKeepsTheVolume()
+		{
+			Play play = StartLevel().Do("wait 2", "click GameManagers.OnPauseClick");
+			Assert.True(GameManagers.GamePaused);
+			play.Do("click GameManagers.OnPauseCloseClick", "wait 1");
+			Assert.Equal(1f, PlayerPrefs.GetFloat("gameVolume"));
+			Assert.Empty(EngineLoop.Errors);
+		}
+
+		[Fact]
 		public void ClosingTheSaveMePopupShowsAndSavesTheResultsTheRateButtonPaysAndNextGoesToTheUpgrades()
 		{
 			Play play = StartLevel().Do("wait 10", "click UIJoystick.Drag 100 0", "wait 80");
