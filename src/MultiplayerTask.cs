@@ -12,7 +12,7 @@ public class MultiplayerTask : PunBehaviour
 
 	private int[] RandomIndexes;
 
-	private int tmp;
+	private int slotToFill;
 
 	public PhotonView PhotonView
 	{
@@ -40,7 +40,7 @@ public class MultiplayerTask : PunBehaviour
 
 	public static string GenerateFindableString()
 	{
-		string[] array = new string[]
+		string[] words = new string[]
 		{
 			"cat",
 			"mud",
@@ -343,12 +343,11 @@ public class MultiplayerTask : PunBehaviour
 			"spider",
 			"squad"
 		};
-		// The integer Random.Range excludes its upper bound, so num is between 0 and Length-1.
-		int num = UnityEngine.Random.Range(0, array.Length);
-		// Clamps num to the last index so the lookup always stays in range.
-		num = ((num <= array.Length - 1) ? num : (array.Length - 1));
-		string result = array[num];
-		return result;
+		// The integer Random.Range excludes its upper bound, so index is between 0 and Length-1.
+		int index = UnityEngine.Random.Range(0, words.Length);
+		// Clamps index to the last one so the lookup always stays in range.
+		index = ((index <= words.Length - 1) ? index : (words.Length - 1));
+		return words[index];
 	}
 
 	/// <summary>
@@ -358,20 +357,20 @@ public class MultiplayerTask : PunBehaviour
 	/// </summary>
 	private void GetRandomIDs()
 	{
-		int num = UnityEngine.Random.Range(0, base.transform.GetChild(0).childCount);
-		for (int i = 0; i < tmp; i++)
+		int spawnIndex = UnityEngine.Random.Range(0, transform.GetChild(0).childCount);
+		for (int i = 0; i < slotToFill; i++)
 		{
-			if (num == RandomIndexes[i])
+			if (spawnIndex == RandomIndexes[i])
 			{
 				GetRandomIDs();
 				return;
 			}
 		}
-		// tmp is the next slot to fill and stops at the last slot.
-		RandomIndexes[tmp] = num;
-		if (tmp < RandomIndexes.Length - 1)
+		// slotToFill stops at the last slot.
+		RandomIndexes[slotToFill] = spawnIndex;
+		if (slotToFill < RandomIndexes.Length - 1)
 		{
-			tmp++;
+			slotToFill++;
 			GetRandomIDs();
 		}
 	}
@@ -382,13 +381,13 @@ public class MultiplayerTask : PunBehaviour
 	/// </summary>
 	public void ResetLocalStringData()
 	{
-		string text = string.Empty;
+		string mask = string.Empty;
 		for (int i = 0; i < RPhotonController.singleton.FindableWord.Length; i++)
 		{
-			text += "*";
+			mask += "*";
 		}
-		RPhotonController.singleton.LocalWordString = text;
-		RPhotonController.singleton.LocalWordID = new int[text.Length];
+		RPhotonController.singleton.LocalWordString = mask;
+		RPhotonController.singleton.LocalWordID = new int[mask.Length];
 	}
 
 	/// <summary>
@@ -397,27 +396,27 @@ public class MultiplayerTask : PunBehaviour
 	/// </summary>
 	public string GenerateWordAndLetters()
 	{
-		string text = GenerateFindableString();
+		string word = GenerateFindableString();
 		// Uppercasing makes each character match the letter prefab it is spawned from by name.
-		text = text.ToUpper();
-		tmp = 0;
-		RandomIndexes = new int[text.Length];
+		word = word.ToUpper();
+		slotToFill = 0;
+		RandomIndexes = new int[word.Length];
 		// Spawn indices must be chosen before the loop reads RandomIndexes[i].
 		GetRandomIDs();
-		int[] array = new int[text.Length];
-		for (int i = 0; i < text.Length; i++)
+		int[] letterViewIds = new int[word.Length];
+		for (int i = 0; i < word.Length; i++)
 		{
-			Vector3 position = base.transform.GetChild(0).GetChild(RandomIndexes[i]).position;
+			Vector3 position = transform.GetChild(0).GetChild(RandomIndexes[i]).position;
 			// InstantiateSceneObject ties the letters to the room instead of this player, so they
 			// stay when a player leaves.
-			GameObject gameObject = PhotonNetwork.InstantiateSceneObject(text[i].ToString(), position, Quaternion.identity, 0, null);
-			// array[i] holds the view ID of the letter at text[i], so the two stay parallel.
-			array[i] = gameObject.GetComponent<PhotonView>().viewID;
-			gameObject.name = text[i].ToString();
+			GameObject letter = PhotonNetwork.InstantiateSceneObject(word[i].ToString(), position, Quaternion.identity, 0, null);
+			// letterViewIds[i] holds the view ID of the letter at word[i], so the two stay parallel.
+			letterViewIds[i] = letter.GetComponent<PhotonView>().viewID;
+			letter.name = word[i].ToString();
 		}
-		RPhotonController.singleton.FindableWord = text;
-		RPhotonController.singleton.FindableWordID = array;
-		return text;
+		RPhotonController.singleton.FindableWord = word;
+		RPhotonController.singleton.FindableWordID = letterViewIds;
+		return word;
 	}
 
 	public void DestroyNetworkLetters()
@@ -460,9 +459,9 @@ public class MultiplayerTask : PunBehaviour
 	public void RemoveLetters()
 	{
 		// Child 1 holds the spawned letters.
-		for (int i = 0; i < base.transform.GetChild(1).childCount; i++)
+		for (int i = 0; i < transform.GetChild(1).childCount; i++)
 		{
-			PhotonNetwork.Destroy(base.transform.GetChild(1).GetChild(i).gameObject);
+			PhotonNetwork.Destroy(transform.GetChild(1).GetChild(i).gameObject);
 		}
 	}
 
@@ -472,9 +471,9 @@ public class MultiplayerTask : PunBehaviour
 	public bool FindLetterInScene(int viewid)
 	{
 		bool result = false;
-		for (int i = 0; i < base.transform.GetChild(1).childCount; i++)
+		for (int i = 0; i < transform.GetChild(1).childCount; i++)
 		{
-			if (base.transform.GetChild(1).GetChild(i).GetComponent<PhotonView>().viewID == viewid)
+			if (transform.GetChild(1).GetChild(i).GetComponent<PhotonView>().viewID == viewid)
 			{
 				result = true;
 				break;
