@@ -22,9 +22,9 @@ public class RPhotonController : Photon.PunBehaviour
 
     private RoomInfo[] roomlist;
     private bool _joined;
-    private RoomOptions ro;
+    private RoomOptions roomOptions;
 	public static bool _ismultiplayermode;
-	Hashtable myhash = new Hashtable();
+	Hashtable propertiesToSet = new Hashtable();
 
 	string findword=string.Empty;
 	string localword=string.Empty;
@@ -107,9 +107,9 @@ public class RPhotonController : Photon.PunBehaviour
 		base.OnPhotonRandomJoinFailed(codeAndMsg);
 		// No open room to join, so create one. A null name lets the server pick a unique name, and
 		// the room holds six players at most.
-		ro=new RoomOptions();
-        ro.MaxPlayers=6;
-    	PhotonNetwork.CreateRoom(null,ro, null);
+		roomOptions=new RoomOptions();
+        roomOptions.MaxPlayers=6;
+    	PhotonNetwork.CreateRoom(null,roomOptions, null);
 	}
 
         
@@ -132,11 +132,11 @@ public class RPhotonController : Photon.PunBehaviour
 		}
 		set
 		{
-			// myhash is a shared buffer. Clearing it first ensures only this one key is sent.
+			// propertiesToSet is a shared buffer. Clearing it first ensures only this one key is sent.
 			// There are no expected values, so the write is not conditional.
-			myhash.Clear ();
-			myhash.Add ("FindRoomKey", value);
-			PhotonNetwork.room.SetCustomProperties (myhash,null,false);
+			propertiesToSet.Clear ();
+			propertiesToSet.Add ("FindRoomKey", value);
+			PhotonNetwork.room.SetCustomProperties (propertiesToSet,null,false);
 		}
 	}
 	public int[] FindableWordID
@@ -148,9 +148,9 @@ public class RPhotonController : Photon.PunBehaviour
 		}
 		set
 		{
-			myhash.Clear ();
-			myhash.Add ("FindRoomKeyID", value);
-			PhotonNetwork.room.SetCustomProperties (myhash,null,false);
+			propertiesToSet.Clear ();
+			propertiesToSet.Add ("FindRoomKeyID", value);
+			PhotonNetwork.room.SetCustomProperties (propertiesToSet,null,false);
 		}
 	}
 	public string LocalWordString
@@ -166,9 +166,9 @@ public class RPhotonController : Photon.PunBehaviour
 		}
 		set
 		{
-			myhash.Clear ();
-			myhash.Add ("FindableLocalKey", value);
-			PhotonNetwork.player.SetCustomProperties (myhash,null,false);
+			propertiesToSet.Clear ();
+			propertiesToSet.Add ("FindableLocalKey", value);
+			PhotonNetwork.player.SetCustomProperties (propertiesToSet,null,false);
 		}
 	}
     public int PlayerHealth
@@ -176,19 +176,19 @@ public class RPhotonController : Photon.PunBehaviour
         get
         {
             // -1 means no health has been published for this player.
-            int tempint = -1;
+            int health = -1;
             object obj;
             if (PhotonNetwork.player.CustomProperties.TryGetValue("DoubleHSharkHealth", out obj))
             {
-                tempint = (int)obj;
+                health = (int)obj;
             }
-            return tempint;
+            return health;
         }
         set
         {
-            myhash.Clear();
-            myhash.Add("DoubleHSharkHealth", value);
-            PhotonNetwork.player.SetCustomProperties(myhash, null, false);
+            propertiesToSet.Clear();
+            propertiesToSet.Add("DoubleHSharkHealth", value);
+            PhotonNetwork.player.SetCustomProperties(propertiesToSet, null, false);
         }
     }
 	public int[] LocalWordID
@@ -198,9 +198,9 @@ public class RPhotonController : Photon.PunBehaviour
 			return localwordids; 
 		}
 		set { 
-			myhash.Clear ();
-			myhash.Add ("FindableLocalKeyID", value);
-			PhotonNetwork.player.SetCustomProperties (myhash,null,false);
+			propertiesToSet.Clear ();
+			propertiesToSet.Add ("FindableLocalKeyID", value);
+			PhotonNetwork.player.SetCustomProperties (propertiesToSet,null,false);
 		}
 	}
 
@@ -292,9 +292,9 @@ public class RPhotonController : Photon.PunBehaviour
 	{
 		base.OnPhotonPlayerDisconnected (otherPlayer);
 		// Reads the leaving player's word data before handing it on.
-		string name=(string)otherPlayer.CustomProperties["FindableLocalKey"];
-		int[] charactersid=(int[])otherPlayer.CustomProperties["FindableLocalKeyID"];
-		MultiplayerTask.singleton.ResetExitedPlayerCharacter(name,charactersid,otherPlayer);
+		string collectedLetters=(string)otherPlayer.CustomProperties["FindableLocalKey"];
+		int[] letterIds=(int[])otherPlayer.CustomProperties["FindableLocalKeyID"];
+		MultiplayerTask.singleton.ResetExitedPlayerCharacter(collectedLetters,letterIds,otherPlayer);
         if (GameManagers.Instance)
         {
             GameManagers.Instance.playersconnected.text = "Players connected : " + PhotonNetwork.playerList.Length.ToString();
