@@ -10,7 +10,7 @@ public class PauseMultiplayer : MonoBehaviour {
 	public Text GoldAvl;
 	public Text DiamondsAvl;
 
-    PlayerProps pp;
+    PlayerProps playerProps;
 
     public UnityEngine.UI.Slider mainSlider;
 
@@ -24,12 +24,12 @@ public class PauseMultiplayer : MonoBehaviour {
 	{
 		if (GameManagers.Instance)
 		{
-            pp = GameManagers.Instance.mainShark_Player.GetComponent<PlayerProps>();
+            playerProps = GameManagers.Instance.mainShark_Player.GetComponent<PlayerProps>();
         }
 		
 		// Retries every 0.05 s until the player's props are found, since the player may spawn
 		// after this panel wakes.
-		if (pp == null)
+		if (playerProps == null)
 		{
 			Invoke("GetPlayerProps", .05f);
 		}
@@ -37,7 +37,7 @@ public class PauseMultiplayer : MonoBehaviour {
 
     private void OnEnable()
     {
-        iTween.ScaleFrom(transform.gameObject, iTween.Hash("x", 0.5f, "y", 0.5f,
+        iTween.ScaleFrom(gameObject, iTween.Hash("x", 0.5f, "y", 0.5f,
             "easetype", iTween.EaseType.easeOutBack, "time", 0.5f));
 
         GameManagers.setMapPos = true;
@@ -49,7 +49,7 @@ public class PauseMultiplayer : MonoBehaviour {
 
         GameManagers.GamePaused = true;
 
-        mainSlider.GetComponent<UnityEngine.UI.Slider>().value = 
+        mainSlider.value = 
 			PlayerPrefs.GetFloat("gameVolume");
 		
 		// Adds the session score each time the panel opens.
@@ -60,7 +60,7 @@ public class PauseMultiplayer : MonoBehaviour {
     {
         GameDataHandler.Instance.coinsupdated -= UpdateCoins;
 
-        PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<UnityEngine.UI.Slider>().value);
+        PlayerPrefs.SetFloat("gameVolume", mainSlider.value);
     }
     
     void UpdateCoins()
@@ -76,9 +76,9 @@ public class PauseMultiplayer : MonoBehaviour {
 
     private void Update()
     {
-        if(AudioListener.volume != mainSlider.GetComponent<UnityEngine.UI.Slider>().value)
+        if(AudioListener.volume != mainSlider.value)
         {
-            AudioListener.volume = mainSlider.GetComponent<UnityEngine.UI.Slider>().value;
+            AudioListener.volume = mainSlider.value;
         }
     }
 }
