@@ -1,9 +1,5 @@
-using Facebook.Unity;
-using System.Text;
 using UnityEngine;
-using System.IO;
 using UnityEngine.UI;
-using UnityEngine.Networking;
 
 public class UserProfileMultiplayer : MonoBehaviour
 {
@@ -19,7 +15,7 @@ public class UserProfileMultiplayer : MonoBehaviour
 		}
 		else
 		{
-			playername.text = ("" + PlayerPrefs.GetString ("playerName"));
+			playername.text = PlayerPrefs.GetString ("playerName");
 		}
 		// These fields are refreshed on every enable, so the screen picks up changes made since it
 		// was last shown.
@@ -28,9 +24,9 @@ public class UserProfileMultiplayer : MonoBehaviour
 		// below only while those lists stay in step with them.
 		totalAccUnlocked.text = totalpropsunlocked() + " / 26";
 		totalSharksUnlocked.text = totalsharksunlocked() + " / 10";
-		totalSharksAchieved.text = ("" + PlayerPrefs.GetInt("SharksEaten"));
-		totalWordsAchieved.text = ("" + PlayerPrefs.GetInt("WordsEaten"));
-		totalLettersAchieved.text = ("" + PlayerPrefs.GetInt("LettersEaten"));
+		totalSharksAchieved.text = PlayerPrefs.GetInt("SharksEaten").ToString();
+		totalWordsAchieved.text = PlayerPrefs.GetInt("WordsEaten").ToString();
+		totalLettersAchieved.text = PlayerPrefs.GetInt("LettersEaten").ToString();
 		// The photo is applied only once a texture has arrived; until then the image keeps
 		// whatever sprite it had before.
 		if (FacebookHandler_CaltaVo.Instance.PlayerProfilePic != null)
