@@ -1,6 +1,3 @@
-using ExitGames.Client.Photon;
-using System;
-using UnityEngine;
 
 
 /// <summary>

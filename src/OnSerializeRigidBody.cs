@@ -1,4 +1,3 @@
-using UnityEngine;
 
 /// <summary>
 /// Options to Serialize Rigidbodies (synced by PhotonRigidbodyView).

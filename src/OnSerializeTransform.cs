@@ -1,5 +1,3 @@
-using ExitGames.Client.Photon;
-using UnityEngine;
 
 /// <summary>
 /// Serialization option.

@@ -1,14 +1,6 @@
 using ExitGames.Client.Photon;
 using System;
-using System.Collections;
-using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using Debug = UnityEngine.Debug;
-using Hashtable = ExitGames.Client.Photon.Hashtable;
-using Object = UnityEngine.Object;
-using Random = UnityEngine.Random;
 
 /// <summary>
 /// State of the connection to the Photon servers.
@@ -57,7 +49,7 @@ public enum JoinMode : byte
 }
 
 /// <summary>
-/// Internal, so only code in this assembly can use these join kinds; JoinMode below is the public
+/// Internal, so only code in this assembly can use these join kinds; JoinMode above is the public
 /// one.
 /// </summary>
 internal enum JoinType
