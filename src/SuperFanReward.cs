@@ -4,7 +4,7 @@ public class SuperFanReward : MonoBehaviour
 {
 
     public smallSounds smallSound;
-    GameObject thisObj;
+    GameObject claimPage;
 
 	void OnEnable()
 	{
@@ -37,9 +37,9 @@ public class SuperFanReward : MonoBehaviour
 
         // The claim page is taken from the top of the stack. The name checks below move the blast
         // effect only when that page really is the claim popup.
-        thisObj = UIManager.instance.GetCurrentPage();
+        claimPage = UIManager.instance.GetCurrentPage();
 
-        if (thisObj.name == "SuperFanRewardClaim")
+        if (claimPage.name == "SuperFanRewardClaim")
         {
             UIManager.instance.blastEffect.transform.position = new Vector3(UIManager.instance.blastEffect.transform.position.x, 368.8f, UIManager.instance.blastEffect.transform.position.z);
         }
@@ -47,9 +47,9 @@ public class SuperFanReward : MonoBehaviour
 
    public void CloseOnClaimPop()
     {
-        if (thisObj.name == "SuperFanRewardClaim")
+        if (claimPage.name == "SuperFanRewardClaim")
         {
-            iTween.ScaleTo(thisObj, iTween.Hash("x", 0.5f, "y", 0.5f, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "OnComplete", "tweenComplete1", "onCompleteTarget", thisObj));
+            iTween.ScaleTo(claimPage, iTween.Hash("x", 0.5f, "y", 0.5f, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "OnComplete", "tweenComplete1", "onCompleteTarget", claimPage));
             // Puts the blast effect back to the mirrored height below, undoing the move made in
             // showClaimed.
             UIManager.instance.blastEffect.transform.position = new Vector3(UIManager.instance.blastEffect.transform.position.x, -368.8f, UIManager.instance.blastEffect.transform.position.z);
