@@ -9,7 +9,7 @@ public class DummyZoom : MonoBehaviour
 {
     private int fingerId1 = -1;
     private int fingerId2 = -1;
-    private float tdiff;
+    private float pinchDistance;
     public float perspectiveZoomSpeed = 0.005f;
     public float orthoZoomSpeed = 0.06f;
     public Camera LevelsCamera;
@@ -40,7 +40,7 @@ public class DummyZoom : MonoBehaviour
             {
                 this.fingerId1 = touch0.fingerId;
                 this.fingerId2 = touch1.fingerId;
-                this.tdiff = Vector2.Distance(touch0.position, touch1.position);
+                this.pinchDistance = Vector2.Distance(touch0.position, touch1.position);
                 zoomIsTrue = true;
             }
 
@@ -76,7 +76,7 @@ public class DummyZoom : MonoBehaviour
             }
         }
         //Drag
-        else if (Input.touchCount == 1 && zoomIsTrue == false)
+        else if (Input.touchCount == 1 && !zoomIsTrue)
         {
             Touch touch0 = Input.touches[0];
 
@@ -93,18 +93,18 @@ public class DummyZoom : MonoBehaviour
             dir = -dir * .01f;
 
 
-            Vector3 temp = LevelsCamera.transform.localPosition;
+            Vector3 targetPosition = LevelsCamera.transform.localPosition;
 
 
             dir.x = Mathf.Clamp(dir.x, -MinMax_X, MinMax_X);
             dir.y = Mathf.Clamp(dir.y, -MinMax_X, MinMax_X);
 
             // Screen y maps to local z, so the camera pans in its local x-z plane.
-            temp += new Vector3(dir.x, 0, dir.y);
+            targetPosition += new Vector3(dir.x, 0, dir.y);
 
 
             // Movement per frame is capped at 500 units per second.
-            LevelsCamera.transform.localPosition = Vector3.MoveTowards(LevelsCamera.transform.localPosition, temp, Time.deltaTime * 500);
+            LevelsCamera.transform.localPosition = Vector3.MoveTowards(LevelsCamera.transform.localPosition, targetPosition, Time.deltaTime * 500);
 
 
 
