@@ -14,8 +14,7 @@ public class AudioManager : MonoBehaviour
 	public void randomSound()
 	{
 		// Needs a non-empty array. Range with an exclusive top keeps the index in bounds.
-		int num = Random.Range(0, MySoundArr.Length);
-		MySound = MySoundArr[num];
+		MySound = MySoundArr[Random.Range(0, MySoundArr.Length)];
 	}
 
 	public void playMySound()
