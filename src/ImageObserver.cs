@@ -9,7 +9,7 @@ public class ImageObserver:Observer
 	/// <summary>
 	/// sourceSprites needs an entry for every language index, and the text value is ignored.
 	/// </summary>
-	public override void OnLanguageChanged(string val){
+	public override void OnLanguageChanged(string value){
 		targetImg.sprite = sourceSprites[LanguageHandler.currentLanguageIndex];
 	}
 

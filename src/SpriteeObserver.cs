@@ -8,7 +8,7 @@ public class SpriteeObserver : Observer {
 	/// <summary>
 	/// Needs one sprite per language index, and the text value goes unused.
 	/// </summary>
-	public override void OnLanguageChanged (string val)
+	public override void OnLanguageChanged (string value)
 	{
 		targetImg.sprite = sourceSprites [LanguageHandler.currentLanguageIndex];
 	}
