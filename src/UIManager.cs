@@ -33,12 +33,12 @@ public class UIManager : MonoBehaviour
         PluginManager.Instance.NativeShare(NativeShare.COMMON);
     }
 
-    void CreatePage(PageType cp)
+    void CreatePage(PageType page)
     {
         foreach (DisplayPages dp in Pages)
         {
 
-            if (dp.Page == cp)
+            if (dp.Page == page)
             {
                 dp.DisplayCanvas.gameObject.SetActive(true);
                 // "direct" pages reuse the assigned object itself and stop the search at the first
