@@ -80,23 +80,17 @@ public struct SHARK {
 	/// </summary>
 	public int GetSurvivalBonus (int percentage)
 	{
-		int tempBonus;
-		tempBonus = (SurvivalTime) * percentage / 100;
-		return tempBonus;
+		return SurvivalTime * percentage / 100;
 	}
 
 	public int GetBoosterBonus (int percentage)
 	{
-		int tempBonus;
-		tempBonus = (BoostTime) * percentage / 100;
-		return tempBonus;
+		return BoostTime * percentage / 100;
 	}
 
 	public int GetSharkSpeedBonus (int percentage)
 	{
-		int tempBonus;
-		tempBonus = (SharkSpeed) * percentage / 100;
-		return tempBonus;
+		return SharkSpeed * percentage / 100;
 	}
 	#endregion
 }

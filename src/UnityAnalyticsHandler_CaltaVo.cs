@@ -33,16 +33,16 @@ public class UnityAnalyticsHandler_CaltaVo : MonoBehaviour {
 	/// </summary>
 	public void TrackEvent(AnalyticsHandler_CaltaVo.Page page, int levelNo)
 	{
-		Dictionary<string,object> temp = new Dictionary<string, object>();
-		temp.Add (page.ToString(), levelNo);
-		Analytics.CustomEvent (page.ToString(), temp);
+		Dictionary<string,object> parameters = new Dictionary<string, object>();
+		parameters.Add (page.ToString(), levelNo);
+		Analytics.CustomEvent (page.ToString(), parameters);
 	}
 
 	public void TrackEvent(string page, int levelNo)
 	{
-		Dictionary<string,object> temp = new Dictionary<string, object>();
-		temp.Add (page.ToString(), levelNo);
-		Analytics.CustomEvent (page, temp);
+		Dictionary<string,object> parameters = new Dictionary<string, object>();
+		parameters.Add (page.ToString(), levelNo);
+		Analytics.CustomEvent (page, parameters);
 	}
 	#endregion
 
