@@ -49,19 +49,19 @@ public class PreMenuChecker : MonoBehaviour {
     /// </summary>
     public static bool CanILoadPreMenu()
     {
-        bool returnval = false;
+        bool canLoad = false;
 
         if (!PlayerPrefs.HasKey("TwoHeadSharkSuperFanRewKey"))
         {
-            returnval = true;
+            canLoad = true;
         }
 
         if (DailyBonus.CheckToShowPopup())
         {
-            returnval = true;
+            canLoad = true;
         }
 
-        return returnval;
+        return canLoad;
     }
 
     void DisplaySuperFanPage()
