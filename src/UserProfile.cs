@@ -25,7 +25,7 @@ public class UserProfile : MonoBehaviour {
 		// The sign-out button is toggled only in the Menu scene; elsewhere it is left as it was.
 		if (Application.loadedLevelName == "Menu")
 		{
-			if (GooglePlayGamesHandler.Instance.isSignIn == false)
+			if (!GooglePlayGamesHandler.Instance.isSignIn)
 			{
 				SignOutButton.gameObject.SetActive(false);
 			}
@@ -39,7 +39,7 @@ public class UserProfile : MonoBehaviour {
 		{
 			playername.gameObject.transform.GetComponent<UITextObserver>().enabled = false;
 
-			playername.text ="" + PlayerPrefs.GetString("playerName");
+			playername.text =PlayerPrefs.GetString("playerName");
 		}
 		userlevel.text=GameDataHandler.Instance.GetUserPlayLevel().ToString();
 		totalmissionsachieved.text=GameDataHandler.Instance.GameData.missionscompleted.ToString();
