@@ -39,7 +39,7 @@ public class levelsel_SharkRoot : MonoBehaviour
             currentPoint = nextPoint;
 			// With startFromFirstPoint set, reaching the last waypoint snaps the shark to waypoint
 			// 0 instead of swimming back.
-			if(nextPoint == 0 && startFromFirstPoint == true)
+			if(nextPoint == 0 && startFromFirstPoint)
 			transform.position = Waypoint[0].transform.position;
 
           if (nextPoint < Waypoint.Length)
