@@ -12,14 +12,14 @@ public class randonTexts : MonoBehaviour
 	void OnEnable ()
 	{
 	// Shows exactly one random text on each enable. An empty array throws on the lookup.
-	int randomFish = Random.Range(0 ,awesomeTexts.Length);
+	int randomText = Random.Range(0 ,awesomeTexts.Length);
 
 		for(int i=0;i<awesomeTexts.Length;i++)
 		{
 		awesomeTexts[i].gameObject.SetActive(false);
 		}
 
-		awesomeTexts[randomFish].gameObject.SetActive (true);
+		awesomeTexts[randomText].gameObject.SetActive (true);
 	}
 
 	// Update is called once per frame
