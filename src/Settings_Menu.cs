@@ -45,13 +45,13 @@ public class Settings_Menu : MonoBehaviour
 		if (PlayerPrefs.GetInt("soundBtn") == 0)
 		{
 			AudioListener.volume = 0f;
-			this.soundBtn.transform.GetChild(0).GetComponent<Text>().text = "Sound On";
+			soundBtn.transform.GetChild(0).GetComponent<Text>().text = "Sound On";
 			PlayerPrefs.SetInt("soundBtn", 0);
 		}
 		else
 		{
 			AudioListener.volume = 1f;
-			this.soundBtn.transform.GetChild(0).GetComponent<Text>().text = "Sound Off";
+			soundBtn.transform.GetChild(0).GetComponent<Text>().text = "Sound Off";
 			PlayerPrefs.SetInt("soundBtn", 1);
 		}
 		LoginHandler.LoginType loginType = LoginHandler.Instance.getAuthenticatedType();
@@ -105,7 +105,7 @@ public class Settings_Menu : MonoBehaviour
 		OnProfileTabClick();
 		// This subscription is paired with the removal in OnDisable. Adding it without removing it
 		// would stack a handler on each reopen.
-		FacebookHandler_CaltaVo.LoginEvent += this.LoginEventHandler;
+		FacebookHandler_CaltaVo.LoginEvent += LoginEventHandler;
 		if (FB.IsLoggedIn)
 		{
 			fbLoginText.text = LanguageHandler.GetCurrentLanguageText("logout");
@@ -128,7 +128,7 @@ public class Settings_Menu : MonoBehaviour
 		}
 		else
 		{
-			playerNametext.text = string.Empty + PlayerPrefs.GetString("playerName");
+			playerNametext.text = PlayerPrefs.GetString("playerName");
 		}
 		// Update copies the slider into the listener.
 		mainSlider.GetComponent<UnityEngine.UI.Slider>().value = PlayerPrefs.GetFloat("gameVolume");
@@ -136,7 +136,7 @@ public class Settings_Menu : MonoBehaviour
 		diamavail.text = GameDataHandler.Instance.GetDiamond().ToString();
 		// This must be paired with the removal in OnDisable, or a disabled screen keeps receiving
 		// balance updates.
-		GameDataHandler.Instance.coinsupdated += new GameDataHandler.CoinsUpdate(this.CoinsUpdate);
+		GameDataHandler.Instance.coinsupdated += CoinsUpdate;
 	}
 
 	private void CoinsUpdate()
@@ -151,16 +151,16 @@ public class Settings_Menu : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		if (AudioListener.volume != this.mainSlider.GetComponent<UnityEngine.UI.Slider>().value)
+		if (AudioListener.volume != mainSlider.GetComponent<UnityEngine.UI.Slider>().value)
 		{
-			AudioListener.volume = this.mainSlider.GetComponent<UnityEngine.UI.Slider>().value;
+			AudioListener.volume = mainSlider.GetComponent<UnityEngine.UI.Slider>().value;
 		}
 	}
 
 	private void OnDisable()
 	{
-		FacebookHandler_CaltaVo.LoginEvent -= new FacebookHandler_CaltaVo.LoginDelegate(LoginEventHandler);
-		GameDataHandler.Instance.coinsupdated -= new GameDataHandler.CoinsUpdate(CoinsUpdate);
+		FacebookHandler_CaltaVo.LoginEvent -= LoginEventHandler;
+		GameDataHandler.Instance.coinsupdated -= CoinsUpdate;
         // Volume is saved only on disable, so a crash while the screen is open loses the change.
         PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<UnityEngine.UI.Slider>().value);
 	}
@@ -285,13 +285,13 @@ public class Settings_Menu : MonoBehaviour
 		if (AudioListener.volume == 0f)
 		{
 			AudioListener.volume = 1f;
-			this.soundBtn.transform.GetChild(0).GetComponent<Text>().text = "Sound Off";
+			soundBtn.transform.GetChild(0).GetComponent<Text>().text = "Sound Off";
 			PlayerPrefs.SetInt("soundBtn", 1);
 		}
 		else
 		{
 			AudioListener.volume = 0f;
-			this.soundBtn.transform.GetChild(0).GetComponent<Text>().text = "Sound On";
+			soundBtn.transform.GetChild(0).GetComponent<Text>().text = "Sound On";
 			PlayerPrefs.SetInt("soundBtn", 0);
 		}
 	}
