@@ -157,7 +157,7 @@ public class SelectLevel : MonoBehaviour
                 // The time of day is cut to midnight, so the countdown always ends at the start of
                 // a calendar day, five days after the first visit.
                 unlockDate = new DateTime(unlockDate.Year, unlockDate.Month, unlockDate.Day, 0, 0, 0);
-                // The date is stored as JSON through GameData.JsonDateTime, and line 141 reads it
+                // The date is stored as JSON through GameData.JsonDateTime, and the span below reads it
                 // back the same way. Both lines must keep the same format.
                 GameDataHandler.Instance.GameData.DayToUnlockSet = ( JsonUtility.ToJson(( GameData.JsonDateTime )unlockDate) );
             }
@@ -453,11 +453,11 @@ public class SelectLevel : MonoBehaviour
         UIManager.instance.ShowPage(PageType.Shop, ShowType.Alone);
         smallSound.playButtonSound();
     }
-    IEnumerator showThemeTitle(int num)
+    IEnumerator showThemeTitle(int themeIndex)
     {
         yield return new WaitForSeconds(0.25f);
-        BeachImages.transform.GetChild(num).gameObject.SetActive(true);
-        iTween.MoveTo(BeachImages.transform.GetChild(num).transform.gameObject, iTween.Hash("y", 64f, "islocal", false, "easetype", iTween.EaseType.linear, "time", 0.25f, "delay", 0f));
+        BeachImages.transform.GetChild(themeIndex).gameObject.SetActive(true);
+        iTween.MoveTo(BeachImages.transform.GetChild(themeIndex).transform.gameObject, iTween.Hash("y", 64f, "islocal", false, "easetype", iTween.EaseType.linear, "time", 0.25f, "delay", 0f));
     }
     void IconClick(int no)
     {
