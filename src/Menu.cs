@@ -54,8 +54,7 @@ public class Menu : MonoBehaviour
 
         AudioListener.volume = PlayerPrefs.GetFloat("gameVolume");
 
-        SHARK selectedShark = ss.GetShark(0);
-        SharkSelection.SelectedShark = selectedShark;
+        SharkSelection.SelectedShark = ss.GetShark(0);
         if (PlayerPrefs.GetString("bloodMode") == "true")
         {
             GameManagers.Blood_Mode = true;
@@ -75,8 +74,8 @@ public class Menu : MonoBehaviour
         else
         {
             UserNameSaved.transform.GetComponent<UITextObserver>().enabled = false;
-            UserNameSaved.text = string.Empty + PlayerPrefs.GetString("playerName");
-            playerNametext.text = string.Empty + PlayerPrefs.GetString("playerName");
+            UserNameSaved.text = PlayerPrefs.GetString("playerName");
+            playerNametext.text = PlayerPrefs.GetString("playerName");
         }
 
         if (!PluginManager.Instance.isInternetAvailable)
@@ -449,9 +448,9 @@ public class Menu : MonoBehaviour
         UpdateHandler();
     }
 
-    void CheckSignIn(bool sign)
+    void CheckSignIn(bool signedIn)
     {
-        if (sign)
+        if (signedIn)
         {
             GSignText.text = LanguageHandler.GetCurrentLanguageText("signout");
         }
@@ -502,8 +501,8 @@ public class Menu : MonoBehaviour
             else
             {
                 UserNameSaved.transform.GetComponent<UITextObserver>().enabled = false;
-                UserNameSaved.text = string.Empty + PlayerPrefs.GetString("playerName");
-                playerNametext.text = string.Empty + PlayerPrefs.GetString("playerName");
+                UserNameSaved.text = PlayerPrefs.GetString("playerName");
+                playerNametext.text = PlayerPrefs.GetString("playerName");
             }
             AnalyticsHandler_CaltaVo.Instance.SetReachedPage("Multiplayer Button Clicked");
         }
@@ -514,7 +513,7 @@ public class Menu : MonoBehaviour
     public void MultiplayerButtonClicked()
     {
         handSymbol.showHelpHand = true;
-        internetstatus.text = string.Empty + "";
+        internetstatus.text = "";
         multiplayerModeSaved = true;
         RPhotonController.singleton.Connect();
         smallSound.playButtonSound();
@@ -527,7 +526,7 @@ public class Menu : MonoBehaviour
         if (playerNameSettingsTxt.text.Length > 0)
         {
             PlayerPrefs.SetString("playerName", playerNameSettingsTxt.text);
-            playerNametext.text = string.Empty + PlayerPrefs.GetString("playerName");
+            playerNametext.text = PlayerPrefs.GetString("playerName");
             smallSound.playButtonSound();
             UIManager.instance.HideCurrentPage();
         }
@@ -563,7 +562,7 @@ public class Menu : MonoBehaviour
                 if (UserName.text.Length > 0)
                 {
                     PlayerPrefs.SetString("playerName", UserName.text);
-                    internetstatus.text = string.Empty + "";
+                    internetstatus.text = "";
                     multiplayerModeSaved = true;
                     smallSound.playButtonSound();
                     Player.iAmInHelpGame = true;
@@ -586,7 +585,7 @@ public class Menu : MonoBehaviour
                     if (UserName.text.Length > 0)
                     {
                         PlayerPrefs.SetString("playerName", UserName.text);
-                        internetstatus.text = string.Empty + "";
+                        internetstatus.text = "";
                         multiplayerModeSaved = true;
                         smallSound.playButtonSound();
                         RPhotonController.singleton.Connect();
@@ -605,7 +604,7 @@ public class Menu : MonoBehaviour
                     if (UserName.text.Length > 0)
                     {
                         PlayerPrefs.SetString("playerName", UserName.text);
-                        internetstatus.text = string.Empty + "";
+                        internetstatus.text = "";
                         multiplayerModeSaved = true;
                         smallSound.playButtonSound();
                         RPhotonController.singleton.Connect();
@@ -613,7 +612,7 @@ public class Menu : MonoBehaviour
                     }
                     else
                     {
-                        internetstatus.text = string.Empty + "";
+                        internetstatus.text = "";
                         multiplayerModeSaved = true;
                         smallSound.playButtonSound();
                         RPhotonController.singleton.Connect();
