@@ -67,11 +67,11 @@ public class UpgradeSharkSelection : MonoBehaviour
         }
     }
 
-    void ShowShark(int indx)
+    void ShowShark(int index)
     {
         for (int i = 0; i < sharks.Length; i++)
         {
-            if (indx == i)
+            if (index == i)
             {
                 sharks[i].SetActive(true);
             }
@@ -523,14 +523,14 @@ public class UpgradeSharkSelection : MonoBehaviour
         antsharkDesc.gameObject.SetActive(status);
     }
     private int SharkDiscountSeconds;
-    int tempShark;
+    int positionedSharkIndex;
     /// <summary>
     /// Each index slides the row to a fixed local x. Spacing is 600 up to index 5, and the gaps
     /// widen after that. Indexes outside 0–9 leave the row where it is.
     /// </summary>
     void sharkPos(int index)
     {
-        tempShark = index;
+        positionedSharkIndex = index;
         if (index == 0)
         {
             iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", 0,
@@ -926,10 +926,10 @@ public class UpgradeSharkSelection : MonoBehaviour
     void ahowBtns()
     {
         AllButtons.gameObject.SetActive(true);
-        if (Menu.ratePopUpPlacement == 0)
+        if (Menu.ratePopUpPlacement == RatePopUpPlacement.Tutorial)
         {
             if (ServerDataHandler.Instance && ServerDataHandler.Instance.BaseData != null &&
-                 ServerDataHandler.Instance.BaseData.RatePopUp.ratePopUpPlacement == 0)
+                 ServerDataHandler.Instance.BaseData.RatePopUp.ratePopUpPlacement == RatePopUpPlacement.Tutorial)
             {
                 if (GameDataHandler.Instance && GameDataHandler.Instance.GameData != null &&
                                                 !GameDataHandler.Instance.GameData.isRated &&
