@@ -36,8 +36,8 @@ public class SharkSelection : MonoBehaviour
 		}
 	}
 
-	public SHARK GetShark (int indx)
+	public SHARK GetShark (int index)
 	{
-		return SharkUpgrades [indx];
+		return SharkUpgrades [index];
 	}
 }
