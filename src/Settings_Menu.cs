@@ -204,15 +204,15 @@ public class Settings_Menu : MonoBehaviour
 		AboutTab.SetActive(true);
 		ControlsTab.SetActive(false);
 		ProfileTab.SetActive(false);
-		Color aboutHiImg = AboutHiImg.color;
-		aboutHiImg.a = 1f;
-		AboutHiImg.color = aboutHiImg;
-		aboutHiImg = ControlsHiImg.color;
-		aboutHiImg.a = 0f;
-		ControlsHiImg.color = aboutHiImg;
-		aboutHiImg = ProfileHiImg.color;
-		aboutHiImg.a = 0f;
-		ProfileHiImg.color = aboutHiImg;
+		Color tabColor = AboutHiImg.color;
+		tabColor.a = 1f;
+		AboutHiImg.color = tabColor;
+		tabColor = ControlsHiImg.color;
+		tabColor.a = 0f;
+		ControlsHiImg.color = tabColor;
+		tabColor = ProfileHiImg.color;
+		tabColor.a = 0f;
+		ProfileHiImg.color = tabColor;
 	}
 
 	public void OnControlsTabClick()
@@ -220,15 +220,15 @@ public class Settings_Menu : MonoBehaviour
 		AboutTab.SetActive(false);
 		ControlsTab.SetActive(true);
 		ProfileTab.SetActive(false);
-		Color aboutHiImg = AboutHiImg.color;
-		aboutHiImg.a = 0f;
-		AboutHiImg.color = aboutHiImg;
-		aboutHiImg = ControlsHiImg.color;
-		aboutHiImg.a = 1f;
-		ControlsHiImg.color = aboutHiImg;
-		aboutHiImg = ProfileHiImg.color;
-		aboutHiImg.a = 0f;
-		ProfileHiImg.color = aboutHiImg;
+		Color tabColor = AboutHiImg.color;
+		tabColor.a = 0f;
+		AboutHiImg.color = tabColor;
+		tabColor = ControlsHiImg.color;
+		tabColor.a = 1f;
+		ControlsHiImg.color = tabColor;
+		tabColor = ProfileHiImg.color;
+		tabColor.a = 0f;
+		ProfileHiImg.color = tabColor;
 	}
 
 	public void OnProfileTabClick()
@@ -236,15 +236,15 @@ public class Settings_Menu : MonoBehaviour
 		AboutTab.SetActive(false);
 		ControlsTab.SetActive(false);
 		ProfileTab.SetActive(true);
-		Color aboutHiImg = AboutHiImg.color;
-		aboutHiImg.a = 0f;
-		AboutHiImg.color = aboutHiImg;
-		aboutHiImg = ControlsHiImg.color;
-		aboutHiImg.a = 0f;
-		ControlsHiImg.color = aboutHiImg;
-		aboutHiImg = ProfileHiImg.color;
-		aboutHiImg.a = 1f;
-		ProfileHiImg.color = aboutHiImg;
+		Color tabColor = AboutHiImg.color;
+		tabColor.a = 0f;
+		AboutHiImg.color = tabColor;
+		tabColor = ControlsHiImg.color;
+		tabColor.a = 0f;
+		ControlsHiImg.color = tabColor;
+		tabColor = ProfileHiImg.color;
+		tabColor.a = 1f;
+		ProfileHiImg.color = tabColor;
 	}
 
 	public void OnFConnectClick()

@@ -63,90 +63,90 @@ public class UserProfile : MonoBehaviour {
 	/// </summary>
 	private int totalpropsunlocked()
 	{
-		int tempint = 0;
+		int count = 0;
 		if (GameDataHandler.Instance.GetHeadPropLockStatus(HeadDecors.HeadPhones) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHeadPropLockStatus(HeadDecors.KingCrown) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHeadPropLockStatus(HeadDecors.LeafCrown) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHeadPropLockStatus(HeadDecors.PirateHat) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHeadPropLockStatus(HeadDecors.TribleCrown) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHeadPropLockStatus(HeadDecors.WitchHat) <= 0)
-			tempint++;
+			count++;
 
 		if (GameDataHandler.Instance.GetTailPropLockStatus(TailDecors.Belt) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetTailPropLockStatus(TailDecors.Boost) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetTailPropLockStatus(TailDecors.Fan) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetTailPropLockStatus(TailDecors.Joker) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetTailPropLockStatus(TailDecors.Ornament) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetTailPropLockStatus(TailDecors.Ring) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetTailPropLockStatus(TailDecors.Shield) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetTailPropLockStatus(TailDecors.SwardBelt) <= 0)
-			tempint++;
+			count++;
 		
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.WoodWeapon) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.ThorHammer) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.TapeRecorder) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.Sward) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.Spoon) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.SkateBoard) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.RugbiBall) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.MagicStick) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.Digger) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.BaseBallStick) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.Axe) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetHandPropLockStatus(HandDecors.AquaWeapon) <= 0)
-			tempint++;
+			count++;
 
-		return tempint;
+		return count;
 	}
 	/// <summary>
 	/// Same rule as accessories: a status of zero or less counts, for up to 10 sharks.
 	/// </summary>
 	private int totalsharksunlocked()
 	{
-		int tempint = 0;
+		int count = 0;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK1) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK2) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK3) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK4) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK5) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK6) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK7) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK8) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK9) <= 0)
-			tempint++;
+			count++;
 		if (GameDataHandler.Instance.GetSharkLock(SharkType.SHARK10) <= 0)
-			tempint++;
-		return tempint;
+			count++;
+		return count;
 	}
 }
