@@ -143,7 +143,7 @@ public class Player : Photon.PunBehaviour
             setPlayerDefaultHealth();
         }
 
-        mySharkSize = this.transform.localScale;
+        mySharkSize = transform.localScale;
 
         initcolor = mySkinColor.material.color;
 
@@ -283,7 +283,7 @@ public class Player : Photon.PunBehaviour
             GameManagers.tempCoinsMP += 200;
 
             _GameManager.ShowMultiplayerWordSucess(ft, RPhotonController.playername, true);
-            this.photonView .RPC ("WordCompleteMessage",PhotonTargets.Others,RPhotonController.playername,ft);
+            photonView .RPC ("WordCompleteMessage",PhotonTargets.Others,RPhotonController.playername,ft);
 
             RPhotonController.singleton.ClearFindableWord ();
             RPhotonController.singleton.ClearLocalString ();
@@ -326,8 +326,7 @@ public class Player : Photon.PunBehaviour
                     if (_GameManager && _GameManager.LettersDisplay [i].gameObject)
                     {
                         _GameManager.LettersDisplay [i].gameObject.SetActive(true);
-                        Sprite ss = _GameManager.LetterImagesDullRefs [(_GameManager.GetNumericValue(word_SaveHear [i]) - 1)].sprite;
-                        _GameManager.LettersDisplay [i].sprite = ss;
+                        _GameManager.LettersDisplay [i].sprite = _GameManager.LetterImagesDullRefs [(_GameManager.GetNumericValue(word_SaveHear [i]) - 1)].sprite;
                     }
                 }
             }
@@ -763,7 +762,7 @@ public class Player : Photon.PunBehaviour
             }
 			photonView.RPC("RpcSetInitData",PhotonTargets.AllBuffered,mpsharkval,finalval);
             _GameManager.playersconnected.text="Players connected : "+PhotonNetwork.playerList.Length;
-            finalpos = this.transform.position;
+            finalpos = transform.position;
 
 
             _GameManager.mainShark_Player = this;
@@ -775,8 +774,7 @@ public class Player : Photon.PunBehaviour
 
             if (PhotonNetwork.isMasterClient) {
                 MultiplayerTask.singleton.GenerateWordAndLetters ();
-                string ss = RPhotonController.singleton.FindableWord;
-                photonView.RPC ("SetCharacterMarks", PhotonTargets.AllBuffered, ss);
+                photonView.RPC ("SetCharacterMarks", PhotonTargets.AllBuffered, RPhotonController.singleton.FindableWord);
 
             }
                 
@@ -804,8 +802,7 @@ public class Player : Photon.PunBehaviour
         showHideParticleEffect(electricShock, false);
 
 
-        SHARK s = SharkSelection.SelectedShark;
-        shark_Value = (int)s.sharktype + 1;
+        shark_Value = (int)SharkSelection.SelectedShark.sharktype + 1;
     }
     private void CheckIsAssignedChar()
     {
@@ -1648,7 +1645,6 @@ public class Player : Photon.PunBehaviour
 
     float GetDistance(Vector3 d1, Vector3 d2)
     {
-        float dist = Mathf.Sqrt((d2.y - d1.y) * (d2.y - d1.y) + (d2.x - d1.x) * (d2.x - d1.x));
-        return (dist);
+        return Mathf.Sqrt((d2.y - d1.y) * (d2.y - d1.y) + (d2.x - d1.x) * (d2.x - d1.x));
     }
 }
