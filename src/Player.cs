@@ -102,7 +102,7 @@ public class Player : Photon.PunBehaviour
     public Transform HealthScale;
 
     public List<UnityEngine.UI.Image> healthImages;
-    private string mystring;
+    private string myletters;
     private int[] myids;
 
     private GameObject eatedshark;
@@ -223,16 +223,16 @@ public class Player : Photon.PunBehaviour
     }
 
     [PunRPC]
-    void GetOtherChars(string st, int[] allids)
+    void GetOtherChars(string letters, int[] allids)
     {
         collectedletters = RPhotonController.singleton.LocalWordString;
         myids = RPhotonController.singleton.LocalWordID;
 
 
         char[] chars=collectedletters.ToCharArray();
-        for (int i = 0; i < st.Length; i++) {
-            if (st [i] != '*') {
-                chars [i] = st [i];
+        for (int i = 0; i < letters.Length; i++) {
+            if (letters [i] != '*') {
+                chars [i] = letters [i];
                 myids [i] = allids [i];
             }
         }
@@ -269,9 +269,9 @@ public class Player : Photon.PunBehaviour
     }
     void CheckForComplete()
     {
-        string ft = RPhotonController.singleton.FindableWord;
+        string word = RPhotonController.singleton.FindableWord;
 
-        if (collectedletters == ft && collectedletters[0] != '*') {
+        if (collectedletters == word && collectedletters[0] != '*') {
             if (PhotonNetwork.isMasterClient)
                 MultiplayerTask.singleton.DestroyNetworkLetters();
 
@@ -282,8 +282,8 @@ public class Player : Photon.PunBehaviour
             iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 200, "time", 1f, "easetype", "Linear", "onUpdate", "UpdateMPbonusGold"));
             GameManagers.tempCoinsMP += 200;
 
-            _GameManager.ShowMultiplayerWordSucess(ft, RPhotonController.playername, true);
-            photonView .RPC ("WordCompleteMessage",PhotonTargets.Others,RPhotonController.playername,ft);
+            _GameManager.ShowMultiplayerWordSucess(word, RPhotonController.playername, true);
+            photonView .RPC ("WordCompleteMessage",PhotonTargets.Others,RPhotonController.playername,word);
 
             RPhotonController.singleton.ClearFindableWord ();
             RPhotonController.singleton.ClearLocalString ();
@@ -307,9 +307,9 @@ public class Player : Photon.PunBehaviour
     private void GenerateNewWord()
     {
         if (PhotonNetwork.isMasterClient) {
-            string ss = MultiplayerTask.singleton.GenerateWordAndLetters ();
-            photonView.RPC ("SetCharacterMarks", PhotonTargets.AllBuffered, ss);
-            word_SaveHear = ss;
+            string word = MultiplayerTask.singleton.GenerateWordAndLetters ();
+            photonView.RPC ("SetCharacterMarks", PhotonTargets.AllBuffered, word);
+            word_SaveHear = word;
         } else {
             word_SaveHear = RPhotonController.singleton.FindableWord;
         }
@@ -351,11 +351,11 @@ public class Player : Photon.PunBehaviour
     }
 
     [PunRPC]
-	private void RpcSetInitData(int val,string props)
+	private void RpcSetInitData(int sharkVal,string props)
     {
         if (!photonView.isMine)
         {
-			mpsharkval=val;
+			mpsharkval=sharkVal;
         }
 
         string[] propsArr=props.Split('*');
@@ -461,7 +461,7 @@ public class Player : Photon.PunBehaviour
                 {
                     ClearAndSendMyLetters();
                     if (vi)
-                        photonView.RPC("GetOtherChars", vi.photonView.owner, mystring, myids);
+                        photonView.RPC("GetOtherChars", vi.photonView.owner, myletters, myids);
                     photonView.RPC("RpcBiteSharkDead", PhotonTargets.Others);
                     _GameManager.UpdateCollectedLetters();
                     Invoke("SaveMeCall", 2f);
@@ -566,7 +566,7 @@ public class Player : Photon.PunBehaviour
             if (photonView.isMine)
             {	
                 ClearAndSendMyLetters ();
-                photonView.RPC("GetOtherChars", vi.photonView.owner,mystring,myids );
+                photonView.RPC("GetOtherChars", vi.photonView.owner,myletters,myids );
             }
         }
     }
@@ -580,9 +580,9 @@ public class Player : Photon.PunBehaviour
     {
         collectedletters =  RPhotonController.singleton.LocalWordString;
         myids = RPhotonController.singleton.LocalWordID;
-        mystring = collectedletters;
+        myletters = collectedletters;
         collectedletters = string.Empty;
-        for (int i = 0; i < mystring.Length; i++)
+        for (int i = 0; i < myletters.Length; i++)
             collectedletters+='*';
         
         RPhotonController.singleton.LocalWordString = collectedletters;
@@ -755,12 +755,12 @@ public class Player : Photon.PunBehaviour
 
             RPhotonController._isloaded = true;
 
-            string finalval = string.Empty;
-            for (int allsetattri = 0; allsetattri < GameDataHandler.Instance.GameData.allsharkdata[SharkSelection.SelectedShark.sharkindex]._assignedprops.Count; allsetattri++)
+            string props = string.Empty;
+            for (int i = 0; i < GameDataHandler.Instance.GameData.allsharkdata[SharkSelection.SelectedShark.sharkindex]._assignedprops.Count; i++)
             {
-                finalval += GameDataHandler.Instance.GameData.allsharkdata[SharkSelection.SelectedShark.sharkindex]._assignedprops[allsetattri] + "*";
+                props += GameDataHandler.Instance.GameData.allsharkdata[SharkSelection.SelectedShark.sharkindex]._assignedprops[i] + "*";
             }
-			photonView.RPC("RpcSetInitData",PhotonTargets.AllBuffered,mpsharkval,finalval);
+			photonView.RPC("RpcSetInitData",PhotonTargets.AllBuffered,mpsharkval,props);
             _GameManager.playersconnected.text="Players connected : "+PhotonNetwork.playerList.Length;
             finalpos = transform.position;
 
@@ -1137,9 +1137,9 @@ public class Player : Photon.PunBehaviour
         sharkSpeedAdjustment = 0f;
     }
 
-    void MobileVal(Vector2 val)
+    void MobileVal(Vector2 direction)
     {
-        moveDir = val;
+        moveDir = direction;
     }
 
     public void stopPlayerAndStart()
@@ -1574,21 +1574,21 @@ public class Player : Photon.PunBehaviour
                 }
             }
 
-			float nextangle ;
+			float turnSpeed ;
 			if (SharkInAir) {
-				nextangle=2f;
+				turnSpeed=2f;
 
 			} 
 			else {
-				nextangle = 10f;
+				turnSpeed = 10f;
 			}
 			if (!sharkDirectionUP) {
 				targetRotation = Quaternion.LookRotation (new Vector3 (direction.x, direction.y, direction.y / 2.0f));
-				transform.rotation = Quaternion.Lerp (transform.rotation, targetRotation, Time.deltaTime * nextangle);
+				transform.rotation = Quaternion.Lerp (transform.rotation, targetRotation, Time.deltaTime * turnSpeed);
 			}
 			else {
 				targetRotation = Quaternion.LookRotation (new Vector3 (direction.x, direction.y, -direction.y /2.0f));
-				transform.rotation = Quaternion.Lerp (transform.rotation, targetRotation, Time.deltaTime * nextangle);
+				transform.rotation = Quaternion.Lerp (transform.rotation, targetRotation, Time.deltaTime * turnSpeed);
 			}
         }
 
