@@ -494,24 +494,24 @@ public class Player : Photon.PunBehaviour
     {
         if (!HealthScale)
             return;
-        Vector3 _player_v3_Health;
+        Vector3 _healthScale;
         int _playerHealth;
 
         foreach (PhotonPlayer _player in PhotonNetwork.playerList)
         {
             if (photonView.owner == _player)
             {
-                _player_v3_Health = HealthScale.localScale;
+                _healthScale = HealthScale.localScale;
 
                 _playerHealth = (int)_player.CustomProperties["DoubleHSharkHealth"];
 
                 if (_playerHealth >= 0)
                 {
-                    _player_v3_Health.x = (float)_playerHealth / 100;
+                    _healthScale.x = (float)_playerHealth / 100;
 
                 }
 
-                HealthScale.localScale = _player_v3_Health;
+                HealthScale.localScale = _healthScale;
                 UpdateHealthColor();
 
 
