@@ -68,14 +68,14 @@ public class createSharkHear : MonoBehaviour {
         {
             if (GameManagers.Instance)
             {
-                Transform tt = GameManagers.Instance.spawnNew;
-                if (tt != null)
+                Transform spawnPoint = GameManagers.Instance.spawnNew;
+                if (spawnPoint != null)
                 {
                     SharkFish = Instantiate(fishPrefabs[sharkValue - 1]);
                     sharkScale_Normal = false;
                     SharkFish.gameObject.GetComponent<Player>().enabled = true;
-                    SharkFish.transform.position = tt.position;
-                    SharkFish.transform.rotation = tt.rotation;
+                    SharkFish.transform.position = spawnPoint.position;
+                    SharkFish.transform.rotation = spawnPoint.rotation;
                     sharkInitialScale = SharkFish.transform.localScale;
                     // Only the offline spawn hides the rotating model; sharkOriginalScale shows it
                     // again.
