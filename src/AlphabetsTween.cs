@@ -18,7 +18,7 @@ public class AlphabetsTween : MonoBehaviour
 	{
 		iTween.Stop (gameObject);
 		transform.position = new Vector3 (transform.position.x, restY, transform.position.z);
-		iTween.MoveTo (this.gameObject, iTween.Hash ("y", restY + 1f, "time", 0.5f, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (gameObject, iTween.Hash ("y", restY + 1f, "time", 0.5f, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear));
 	}
 
 	void OnDisable ()

@@ -15,7 +15,7 @@ public class MoveCamera : MonoBehaviour
 	private void Awake()
 	{
 		// The Rigidbody is added at runtime with gravity off so the camera can float freely.
-		base.gameObject.AddComponent<Rigidbody>();
+		gameObject.AddComponent<Rigidbody>();
 		GetComponent<Rigidbody>().useGravity = false;
 	}
 
