@@ -63,7 +63,7 @@ public class CameraFollowTarget : MonoBehaviour {
 	}
 
 	
-	// Update is called once per frame
+	// FixedUpdate is called once per physics step
 	void FixedUpdate (){
 
 		if(!target)
