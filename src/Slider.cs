@@ -1,10 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
-using LorvaVex;
 public class Slider : MonoBehaviour {
 	bool mouseholded;
-	Vector2 stpt;
-	Vector2 diff;
+	Vector2 lastmousepos;
+	Vector2 mousepos;
 	Vector3 offset;
 	public float TopLimit;
 	public float BottomLimit;
@@ -107,19 +106,19 @@ public class Slider : MonoBehaviour {
     /// </summary>
     int GetLowIndVal()
     {
-        int lo = 0;
+        int nearest = 0;
         for (int i = 0; i < childs.Length; i++)
         {
             float pdist = childs[i].position.x - CenterRef.position.x;
             if (pdist < 0) pdist *= -1;
-            float ldist = childs[lo].position.x - CenterRef.position.x;
+            float ldist = childs[nearest].position.x - CenterRef.position.x;
             if (ldist < 0) ldist *= -1;
-            if (pdist < ldist) lo = i;                
+            if (pdist < ldist) nearest = i;                
         }
-         return lo;
+         return nearest;
     }
 
-    int csl;
+    int lockstatus;
     int currentval;
     Vector3 targetval;
 
@@ -135,11 +134,11 @@ public class Slider : MonoBehaviour {
         if (PropPurchaser.isopened) return;
 		if(mouseholded)
 		{
-			diff = Input.mousePosition;
+			mousepos = Input.mousePosition;
 			// Drag speed is a tenth of the pointer motion: a 50 px mouse move slides the carousel
 			// 5 units.
-			offset.x = (diff.x - stpt.x)*0.1f;
-			stpt = diff;
+			offset.x = (mousepos.x - lastmousepos.x)*0.1f;
+			lastmousepos = mousepos;
 			transform.position+=offset;
 		}
 		else
@@ -169,12 +168,12 @@ public class Slider : MonoBehaviour {
             // Scale shrinks with world distance from x = 0: 1.2 - min(|x| / 80, 1.2). At x = 0 it
             // is 1.2, at x = 40 it is 0.7, and from |x| = 96 outward it is 0, so the item
             // disappears.
-            float scaledval = (childs[i].transform.position.x) / 80f;
+            float scaledval = (childs[i].position.x) / 80f;
             if (scaledval < 0) scaledval *= -1;
             if (scaledval > 1.2f) scaledval = 1.2f;
             scaledval = 1.2f-scaledval;
             scaleval.x = scaleval.y = scaleval.z = scaledval;
-            childs[i].transform.localScale = scaleval;
+            childs[i].localScale = scaleval;
         }
 	}
 
@@ -184,13 +183,12 @@ public class Slider : MonoBehaviour {
         currentval = GetLowIndVal();
         // Picks a target x that puts the nearest child at world x = 0, which is where the scaling
         // above peaks, rather than at CenterRef.
-        float val = transform.position.x - childs[currentval].transform.position.x;
-        targetval.x = val;
+        targetval.x = transform.position.x - childs[currentval].position.x;
         if (itemtype == "head")
         {
             // A lock status of 0 means owned, since gold purchases unlock with 0. The status also
             // picks which lock panel CheckStatus shows.
-            csl = GameDataHandler.Instance.GetHeadPropLockStatus(headitems[currentval]);
+            lockstatus = GameDataHandler.Instance.GetHeadPropLockStatus(headitems[currentval]);
             currentitemcost = SharkDecors.GetCost(headitems[currentval]);
             ItemName.text = GetNames(itemtype, currentval);
             ItemCostDisplay.text = currentitemcost.ToString();
@@ -201,7 +199,7 @@ public class Slider : MonoBehaviour {
         }
         else if (itemtype == "tail")
         {
-            csl = GameDataHandler.Instance.GetTailPropLockStatus(taildecors[currentval]);
+            lockstatus = GameDataHandler.Instance.GetTailPropLockStatus(taildecors[currentval]);
             currentitemcost = SharkDecors.GetCost(taildecors[currentval]);
             ItemName.text = GetNames(itemtype, currentval);
             ItemCostDisplay.text = currentitemcost.ToString();
@@ -210,7 +208,7 @@ public class Slider : MonoBehaviour {
         }
         else if (itemtype == "wing")
         {
-            csl = GameDataHandler.Instance.GetHandPropLockStatus(handdecors[currentval]);
+            lockstatus = GameDataHandler.Instance.GetHandPropLockStatus(handdecors[currentval]);
             currentitemcost = SharkDecors.GetCost(handdecors[currentval]);
             ItemName.text = GetNames(itemtype, currentval);
             ItemCostDisplay.text = currentitemcost.ToString();
@@ -223,16 +221,16 @@ public class Slider : MonoBehaviour {
     /// <param name="propname">Seleted decor type</param>
    private void CheckStatus(string propname)
     { 
-      // Only the child of MainHierchyLocks whose index equals csl stays active. Its first two
-      // children are the equip and unequip buttons, and they are toggled only when csl is 0.
+      // Only the child of MainHierchyLocks whose index equals lockstatus stays active. Its first two
+      // children are the equip and unequip buttons, and they are toggled only when lockstatus is 0.
       GameObject equalizerObj=null;
         for (int i = 0; i < MainHierchyLocks.transform.childCount; i++)
         {
-            if (i == csl)
+            if (i == lockstatus)
             { 
                 equalizerObj = MainHierchyLocks.transform.GetChild(i).gameObject;
                 equalizerObj.SetActive(true);             
-                if (csl == 0)
+                if (lockstatus == 0)
                 {
                     if (GameDataHandler.Instance.CheckPropOnShark(SharkSelection.SelectedShark.sharkindex, propname))
                     {
@@ -461,6 +459,6 @@ public class Slider : MonoBehaviour {
 	void OnMouseDown()
 	{
 		mouseholded = true;
-		stpt = Input.mousePosition;
+		lastmousepos = Input.mousePosition;
 	}
 }
