@@ -61,7 +61,7 @@ public class Shop : MonoBehaviour
 
 	private void OnDisable()
 	{
-		GameDataHandler.Instance.coinsupdated -= new GameDataHandler.CoinsUpdate(UpdateCoins);
+		GameDataHandler.Instance.coinsupdated -= UpdateCoins;
 	}
 
 	private void OnEnable()
@@ -71,10 +71,10 @@ public class Shop : MonoBehaviour
         {
             WelcomeVIP.SetActive(true);
         }
-        Shop.shopIAP_popupCount++;
+        shopIAP_popupCount++;
 		// Any value other than "gold" opens the diamond tab. Set opentab before enabling to pick
 		// the tab.
-		if (Shop.opentab == "gold")
+		if (opentab == "gold")
 		{
 			ActivateGold();
 		}
@@ -82,12 +82,12 @@ public class Shop : MonoBehaviour
 		{
 			ActivateDiam();
 		}
-		GameDataHandler.Instance.coinsupdated += new GameDataHandler.CoinsUpdate(this.UpdateCoins);
+		GameDataHandler.Instance.coinsupdated += UpdateCoins;
         // The scale-in animation is skipped in these in-game and multiplayer scenes. A renamed
         // scene would start animating again.
         if (SceneManager.GetActiveScene().name != "InGame_BrazilBeach" && SceneManager.GetActiveScene().name != "InGame_AntarticOcean" && SceneManager.GetActiveScene().name != "InGame_CityPortBeach" && SceneManager.GetActiveScene().name != "MultiplayerSet" && SceneManager.GetActiveScene().name != "MultiplayerSet_Ice")
 		{
-			iTween.ScaleFrom(base.transform.gameObject, iTween.Hash(new object[]
+			iTween.ScaleFrom(gameObject, iTween.Hash(new object[]
 			{
 				"x",
 				0.5f,
@@ -117,12 +117,12 @@ public class Shop : MonoBehaviour
 			PluginManager.Instance.SetProductText(10, DiamondCosts[4], PluginManager.InAppPriceType.Normal);
 			PluginManager.Instance.SetProductText(11, DiamondCosts[5], PluginManager.InAppPriceType.Normal);
 		}
-		this.UpdateCoins();
+		UpdateCoins();
 		// The promo shows on the 2nd, 4th, 6th and later openings, 0.8 seconds after enable. It is
 		// not cancelled if the shop closes first.
-		if (Shop.shopIAP_popupCount % 2 == 0)
+		if (shopIAP_popupCount % 2 == 0)
 		{
-			base.Invoke("showIAPpromoPopup", 0.8f);
+			Invoke("showIAPpromoPopup", 0.8f);
 		}
 	}
 
@@ -233,14 +233,14 @@ public class Shop : MonoBehaviour
             this.result.text = LanguageHandler.GetCurrentLanguageText("convertgoldtodiamond");
 			// Each call queues another clear. An earlier pending clear can wipe a newer message
 			// before its 3 seconds are up.
-			base.Invoke("hideResultsTxt", 3f);
+			Invoke("hideResultsTxt", 3f);
 			this.goldavailable.text = GameDataHandler.Instance.GetGold().ToString();
 			this.diamavailable.text = GameDataHandler.Instance.GetDiamond().ToString();
 		}
 		else
 		{
 			this.result.text = LanguageHandler.GetCurrentLanguageText("notenoughgold");
-			base.Invoke("hideResultsTxt", 3f);
+			Invoke("hideResultsTxt", 3f);
 		}
 	}
 
@@ -262,14 +262,14 @@ public class Shop : MonoBehaviour
 			GameDataHandler.Instance.DeductDiamonds(1);
 			GameDataHandler.Instance.AddGold(500);
 			this.result.text = LanguageHandler.GetCurrentLanguageText("converteddiamtogold");
-			base.Invoke("hideResultsTxt", 3f);
+			Invoke("hideResultsTxt", 3f);
 			this.goldavailable.text = GameDataHandler.Instance.GetGold().ToString();
 			this.diamavailable.text = GameDataHandler.Instance.GetDiamond().ToString();
 		}
 		else
 		{
 			this.result.text = LanguageHandler.GetCurrentLanguageText("notenoughdiamonds");
-			base.Invoke("hideResultsTxt", 3f);
+			Invoke("hideResultsTxt", 3f);
 		}
 	}
 
