@@ -122,8 +122,7 @@ public class SingleSharkUpgrade : MonoBehaviour
 
         // The progress bars take a percentage. The cast to float keeps the ratio from being cut to
         // 0 by integer division, so 45 of 90 gives 50.
-        float vv = (float)selected.FinalSurvivalTime / selected.MaxSurvTime * 100f;
-        SurvTimeProgress.ShowProgress(vv);
+        SurvTimeProgress.ShowProgress((float)selected.FinalSurvivalTime / selected.MaxSurvTime * 100f);
         BitePwrProgress.ShowProgress((float)selected.FinalBitePower / selected.MaxBitePower * 100f);
         SpeedProgress.ShowProgress((float)selected.FinalSharkSpeed / selected.MaxSpeed * 100f);
 
@@ -219,8 +218,8 @@ public class SingleSharkUpgrade : MonoBehaviour
 
         // Both backgrounds slide back to local x 0 over 0.6 seconds when returning to shark
         // selection.
-        iTween.MoveTo(UIManager.instance.background_Upgrade.transform.gameObject, iTween.Hash("x", 0.0f, "easetype", iTween.EaseType.linear, "time", .6f, "islocal", true));
-        iTween.MoveTo(UIManager.instance.screenShot_popup.transform.gameObject, iTween.Hash("x", 0.0f, "easetype", iTween.EaseType.linear, "time", .6f, "islocal", true));
+        iTween.MoveTo(UIManager.instance.background_Upgrade, iTween.Hash("x", 0.0f, "easetype", iTween.EaseType.linear, "time", .6f, "islocal", true));
+        iTween.MoveTo(UIManager.instance.screenShot_popup, iTween.Hash("x", 0.0f, "easetype", iTween.EaseType.linear, "time", .6f, "islocal", true));
 
         smallSound.playButtonSound();
     }
@@ -355,17 +354,17 @@ public class SingleSharkUpgrade : MonoBehaviour
         {
             if (index != i)
             {
-                iTween.ScaleTo(iconsAnimate[i].transform.gameObject,
+                iTween.ScaleTo(iconsAnimate[i],
                     iTween.Hash("x", 1f, "y", 1f,
                     "easetype", iTween.EaseType.easeInBack, "delay", 0, "time", .2f));
             }
-            iconsAnimate[i].transform.GetChild(0).gameObject.transform.GetComponent<rotateMe>().enabled = false;
+            iconsAnimate[i].transform.GetChild(0).GetComponent<rotateMe>().enabled = false;
         }
 
-        iTween.ScaleTo(iconsAnimate[index].transform.gameObject,
+        iTween.ScaleTo(iconsAnimate[index],
              iTween.Hash("x", 1.2f, "y", 1.2f,
              "easetype", iTween.EaseType.easeOutBack, "delay", 0, "time", .2f));
-        iconsAnimate[index].transform.GetChild(0).gameObject.transform.GetComponent<rotateMe>().enabled = true;
+        iconsAnimate[index].transform.GetChild(0).GetComponent<rotateMe>().enabled = true;
     }
     public void OnPowersMainIconClick()
     {
