@@ -209,7 +209,7 @@ public class FacebookHandler_CaltaVo : MonoBehaviour {
             //Deserialize link url.
             var url = DeserializePictureUrl(result.RawResult);
             //Download Facebook Profile Picture
-            StartCoroutine(DownloadPicture(url, new PictureCallback(MyPictureCallback)));
+            StartCoroutine(DownloadPicture(url, MyPictureCallback));
 
         });
     }
@@ -253,8 +253,8 @@ public class FacebookHandler_CaltaVo : MonoBehaviour {
     {
         if (FB.IsInitialized)
         {
-            Dictionary<string, object> tutorial_params = new Dictionary<string, object>();
-            FB.LogAppEvent(page.ToString(), 1, tutorial_params);
+            Dictionary<string, object> eventParams = new Dictionary<string, object>();
+            FB.LogAppEvent(page.ToString(), 1, eventParams);
         }
     }
 
@@ -263,8 +263,8 @@ public class FacebookHandler_CaltaVo : MonoBehaviour {
     {
         if (FB.IsInitialized)
         {
-            Dictionary<string, object> tutorial_params = new Dictionary<string, object>();
-            FB.LogAppEvent(page, 1, tutorial_params);
+            Dictionary<string, object> eventParams = new Dictionary<string, object>();
+            FB.LogAppEvent(page, 1, eventParams);
         }
     }
 
@@ -274,11 +274,11 @@ public class FacebookHandler_CaltaVo : MonoBehaviour {
     {
         if (FB.IsInitialized)
         {
-            Dictionary<string, object> tutorial_params = new Dictionary<string, object>();
+            Dictionary<string, object> eventParams = new Dictionary<string, object>();
             // The level number is sent as a parameter whose key is the event name itself. For
             // example, page "Level", levelNo 3 logs event "Level" with {"Level": 3}.
-            tutorial_params.Add(page.ToString(), levelNo);
-            FB.LogAppEvent(page.ToString(), 1, tutorial_params);
+            eventParams.Add(page.ToString(), levelNo);
+            FB.LogAppEvent(page.ToString(), 1, eventParams);
         }
     }
 
@@ -287,9 +287,9 @@ public class FacebookHandler_CaltaVo : MonoBehaviour {
     {
         if (FB.IsInitialized)
         {
-            Dictionary<string, object> tutorial_params = new Dictionary<string, object>();
-            tutorial_params.Add(page, levelNo);
-            FB.LogAppEvent(page.ToString(), 1, tutorial_params);
+            Dictionary<string, object> eventParams = new Dictionary<string, object>();
+            eventParams.Add(page, levelNo);
+            FB.LogAppEvent(page, 1, eventParams);
         }
     }
 
