@@ -53,7 +53,7 @@ public class CardsStore : MonoBehaviour
 
 			// Cards beyond the end of the sprite list keep their current sprite.
 			if (index < CardsData.Instance.singlePlayerCardsData.Count)
-				card.GetChild (0).GetChild (0).GetComponent<Image> ().sprite = CardsData.Instance.singlePlayerCardsData [card.GetSiblingIndex ()];
+				card.GetChild (0).GetChild (0).GetComponent<Image> ().sprite = CardsData.Instance.singlePlayerCardsData [index];
 		}
 	}
 
@@ -100,7 +100,7 @@ public class CardsStore : MonoBehaviour
 				card.GetChild (1).GetComponent<Text> ().text = "Claimed";
 
 			if (index < CardsData.Instance.multiplayerCardsData.Count)
-				card.GetChild (0).GetChild (0).GetComponent<Image> ().sprite = CardsData.Instance.multiplayerCardsData [card.GetSiblingIndex ()];
+				card.GetChild (0).GetChild (0).GetComponent<Image> ().sprite = CardsData.Instance.multiplayerCardsData [index];
 		}
 	}
 }
