@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using GameController;
-using Polyperfect.People;
 using UnityEngine.Purchasing;
 using System;
 
