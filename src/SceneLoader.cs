@@ -9,7 +9,7 @@ public class SceneLoader : MonoBehaviour
     public static SceneLoader sceneloader;
     public GameObject loadingImg;
     public UnityEngine.UI.Slider myslider;
-    float progg;
+    float progress;
     // Use this for initialization
     void Start()
     {
@@ -30,23 +30,23 @@ public class SceneLoader : MonoBehaviour
 
     IEnumerator LoadScene(string scenename)
     {
-        AsyncOperation asy = SceneManager.LoadSceneAsync(scenename);
+        AsyncOperation operation = SceneManager.LoadSceneAsync(scenename);
         // Unity holds progress at 0.9 until activation is allowed.
-        asy.allowSceneActivation = false;
+        operation.allowSceneActivation = false;
 
-        while (!asy.isDone)
+        while (!operation.isDone)
         {
 
             // Rescales so that 0.9 reads as full. For example, progress 0.45 shows 50 %.
-            progg = Mathf.Clamp01(asy.progress / 0.9f);
+            progress = Mathf.Clamp01(operation.progress / 0.9f);
 
-            if (asy.progress >= 0.9f)
+            if (operation.progress >= 0.9f)
             {
-                asy.allowSceneActivation = true;
+                operation.allowSceneActivation = true;
             }
 
-            LoadingText.text = Mathf.RoundToInt(progg * 100) + " %";
-            myslider.value = progg;
+            LoadingText.text = Mathf.RoundToInt(progress * 100) + " %";
+            myslider.value = progress;
             yield return new WaitForSeconds(.001f);
         }
 

@@ -247,15 +247,15 @@ public class SingleSharkUpgrade : MonoBehaviour
     }
     IEnumerator LoadScene(string scenename)
     {
-        AsyncOperation asy = SceneManager.LoadSceneAsync(scenename);
-        asy.allowSceneActivation = false;
+        AsyncOperation operation = SceneManager.LoadSceneAsync(scenename);
+        operation.allowSceneActivation = false;
         // Activation is held back until loading reaches 0.9, which is where Unity pauses while
         // allowSceneActivation is false. Only then is the scene switched in.
-        while (!asy.isDone)
+        while (!operation.isDone)
         {
-            if (asy.progress >= 0.9f)
+            if (operation.progress >= 0.9f)
             {
-                asy.allowSceneActivation = true;
+                operation.allowSceneActivation = true;
             }
             yield return new WaitForSeconds(0.001f);
         }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class showDetails : MonoBehaviour 
 {
-	int number;
+	int callCount;
 	// Use this for initialization
 	void Start ()
 	{
@@ -13,11 +13,11 @@ public class showDetails : MonoBehaviour
 	/// </summary>
 	public void ShowMe()
 	{
-        number++;
-		if(number >= 40)
+        callCount++;
+		if(callCount >= 40)
 		{
 		    UIManager.instance.ShowPage(PageType.gameDetails, ShowType.Alone);
-             number = 0;
+             callCount = 0;
 		}
 	}
 
