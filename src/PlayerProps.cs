@@ -183,9 +183,9 @@ public class PlayerProps : MonoBehaviour
         gm.ScoreUpdate(sessionscoreearned.ToString());
         gm.GoldCoinsUpdate(sessiongoldearned.ToString());
     }
-    public void AddMultiplayergold(int no)
+    public void AddMultiplayergold(int gold)
     {
-        _goldearned = _goldearned + no;
+        _goldearned = _goldearned + gold;
     }
     public int GetMultiplygold()
     {
@@ -214,17 +214,17 @@ public class PlayerProps : MonoBehaviour
     /// <summary>
     /// Values other than 1, 2 or 3 change nothing.
     /// </summary>
-    public void ResetMiss(int no)
+    public void ResetMiss(int missionno)
     {
-        if (no == 1)
+        if (missionno == 1)
         {
             M1Progress = 0;
         }
-        if (no == 2)
+        if (missionno == 2)
         {
             M2Progress = 0;
         }
-        if (no == 3)
+        if (missionno == 3)
         {
             M3Progress = 0;
         }
@@ -789,9 +789,9 @@ public class PlayerProps : MonoBehaviour
     /// Adds life capped at FinalSurvivalTime. For example, 50 left plus 30 with a maximum of 60
     /// gives 60. A negative argument is not clamped at zero.
     /// </summary>
-    public void AddLife(int no)
+    public void AddLife(int life)
     {
-        currentShark._survtime += no;
+        currentShark._survtime += life;
 
         if (currentShark._survtime > currentShark.FinalSurvivalTime)
             currentShark._survtime = currentShark.FinalSurvivalTime;
@@ -800,9 +800,9 @@ public class PlayerProps : MonoBehaviour
     /// Removes life, floored at zero. The death sequence still waits for LifeRunner's next
     /// one-second check.
     /// </summary>
-    public void DeductLife(int no)
+    public void DeductLife(int life)
     {
-        currentShark._survtime -= no;
+        currentShark._survtime -= life;
         if (currentShark._survtime < 0)
             currentShark._survtime = 0;
     }
@@ -811,9 +811,9 @@ public class PlayerProps : MonoBehaviour
     /// Life starts full, except in the help game, where it is set to 20 seconds whatever the
     /// shark's maximum.
     /// </summary>
-    public void SetCurrentShark(SHARK stype)
+    public void SetCurrentShark(SHARK shark)
     {
-        currentShark = stype;
+        currentShark = shark;
 
         currentShark._survtime = currentShark.FinalSurvivalTime;
 
@@ -1992,9 +1992,9 @@ public class PlayerProps : MonoBehaviour
     /// props. A name that matches none of them changes nothing.
     /// </summary>
     [PunRPC]
-    public void ShowPlayerProps(string hditem)
+    public void ShowPlayerProps(string propname)
     {
-        if (hditem == HeadDecors.KingCrown.ToString())
+        if (propname == HeadDecors.KingCrown.ToString())
         {
             if (Prop_KingCrown1)
                 Prop_KingCrown1.SetActive(true);
@@ -2003,7 +2003,7 @@ public class PlayerProps : MonoBehaviour
                 Prop_KingCrown2.SetActive(true);
         }
 
-        if (hditem == HeadDecors.TribleCrown.ToString())
+        if (propname == HeadDecors.TribleCrown.ToString())
         {
             if (Prop_TribleCrown1)
                 Prop_TribleCrown1.SetActive(true);
@@ -2012,7 +2012,7 @@ public class PlayerProps : MonoBehaviour
                 Prop_TribleCrown2.SetActive(true);
         }
 
-        if (hditem == HeadDecors.PirateHat.ToString())
+        if (propname == HeadDecors.PirateHat.ToString())
         {
             if (Prop_PiretHat1)
                 Prop_PiretHat1.SetActive(true);
@@ -2021,7 +2021,7 @@ public class PlayerProps : MonoBehaviour
                 Prop_PiretHat2.SetActive(true);
         }
 
-        if (hditem == HeadDecors.WitchHat.ToString())
+        if (propname == HeadDecors.WitchHat.ToString())
         {
             if (Prop_WitchHat1)
                 Prop_WitchHat1.SetActive(true);
@@ -2030,7 +2030,7 @@ public class PlayerProps : MonoBehaviour
                 Prop_WitchHat2.SetActive(true);
         }
 
-        if (hditem == HeadDecors.HeadPhones.ToString())
+        if (propname == HeadDecors.HeadPhones.ToString())
         {
             if (Prop_HeadPhones1)
                 Prop_HeadPhones1.SetActive(true);
@@ -2038,7 +2038,7 @@ public class PlayerProps : MonoBehaviour
             if (Prop_HeadPhones2)
                 Prop_HeadPhones2.SetActive(true);
         }
-        if (hditem == HeadDecors.LeafCrown.ToString())
+        if (propname == HeadDecors.LeafCrown.ToString())
         {
             if (Prop_LeafCrown1)
                 Prop_LeafCrown1.SetActive(true);
@@ -2051,41 +2051,41 @@ public class PlayerProps : MonoBehaviour
 
 
         //Tail Props
-        if (hditem == TailDecors.Shield.ToString() && Prop_Shield)
+        if (propname == TailDecors.Shield.ToString() && Prop_Shield)
         {
             Prop_Shield.SetActive(true);
         }
 
-        if (hditem == TailDecors.Fan.ToString() && Prop_FanBlade)
+        if (propname == TailDecors.Fan.ToString() && Prop_FanBlade)
         {
             Prop_FanBlade.SetActive(true);
         }
 
-        if (hditem == TailDecors.SwardBelt.ToString() && Prop_SwordBelt)
+        if (propname == TailDecors.SwardBelt.ToString() && Prop_SwordBelt)
         {
             Prop_SwordBelt.SetActive(true);
         }
 
-        if (hditem == TailDecors.Boost.ToString() && Prop_Boost)
+        if (propname == TailDecors.Boost.ToString() && Prop_Boost)
         {
             Prop_Boost.SetActive(true);
         }
 
-        if (hditem == TailDecors.Ornament.ToString() && Prop_Ornament)
+        if (propname == TailDecors.Ornament.ToString() && Prop_Ornament)
         {
             Prop_Ornament.SetActive(true);
         }
-        if (hditem == TailDecors.Joker.ToString() && Prop_Joker)
+        if (propname == TailDecors.Joker.ToString() && Prop_Joker)
         {
             Prop_Joker.SetActive(true);
         }
 
-        if (hditem == TailDecors.Belt.ToString() && Prop_Belt)
+        if (propname == TailDecors.Belt.ToString() && Prop_Belt)
         {
             Prop_Belt.SetActive(true);
         }
 
-        if (hditem == TailDecors.Ring.ToString() && Prop_Ring)
+        if (propname == TailDecors.Ring.ToString() && Prop_Ring)
         {
             Prop_Ring.SetActive(true);
         }
@@ -2094,63 +2094,63 @@ public class PlayerProps : MonoBehaviour
 
         // Weapon-like hand props also try to enable attacking. SkateBoard, TapeRecorder and
         // RugbiBall are shown without it.
-        if (hditem == HandDecors.ThorHammer.ToString() && Prop_ThorHammer)
+        if (propname == HandDecors.ThorHammer.ToString() && Prop_ThorHammer)
         {
             Prop_ThorHammer.SetActive(true);
             canAttackTrue();
         }
-        if (hditem == HandDecors.Spoon.ToString() && Prop_Spoon)
+        if (propname == HandDecors.Spoon.ToString() && Prop_Spoon)
         {
             Prop_Spoon.SetActive(true);
             canAttackTrue();
         }
-        if (hditem == HandDecors.SkateBoard.ToString() && Prop_SkateBoard)
+        if (propname == HandDecors.SkateBoard.ToString() && Prop_SkateBoard)
         {
             Prop_SkateBoard.SetActive(true);
         }
-        if (hditem == HandDecors.MagicStick.ToString() && Prop_MagicStick)
+        if (propname == HandDecors.MagicStick.ToString() && Prop_MagicStick)
         {
             Prop_MagicStick.SetActive(true);
             canAttackTrue();
         }
-        if (hditem == HandDecors.BaseBallStick.ToString() && Prop_BaseBallstick)
+        if (propname == HandDecors.BaseBallStick.ToString() && Prop_BaseBallstick)
         {
             Prop_BaseBallstick.SetActive(true);
             canAttackTrue();
         }
-        if (hditem == HandDecors.AquaWeapon.ToString() && Prop_AquaWepon)
+        if (propname == HandDecors.AquaWeapon.ToString() && Prop_AquaWepon)
         {
             Prop_AquaWepon.SetActive(true);
             canAttackTrue();
         }
-        if (hditem == HandDecors.Sward.ToString() && Prop_Sword)
+        if (propname == HandDecors.Sward.ToString() && Prop_Sword)
         {
             Prop_Sword.SetActive(true);
             canAttackTrue();
         }
 
-        if (hditem == HandDecors.WoodWeapon.ToString() && Prop_WoodWeapon)
+        if (propname == HandDecors.WoodWeapon.ToString() && Prop_WoodWeapon)
         {
             Prop_WoodWeapon.SetActive(true);
             canAttackTrue();
         }
 
-        if (hditem == HandDecors.TapeRecorder.ToString() && Prop_TapeRecorder)
+        if (propname == HandDecors.TapeRecorder.ToString() && Prop_TapeRecorder)
         {
             Prop_TapeRecorder.SetActive(true);
         }
 
-        if (hditem == HandDecors.RugbiBall.ToString() && Prop_RubbyBall)
+        if (propname == HandDecors.RugbiBall.ToString() && Prop_RubbyBall)
         {
             Prop_RubbyBall.SetActive(true);
         }
 
-        if (hditem == HandDecors.Digger.ToString() && Prop_Digger)
+        if (propname == HandDecors.Digger.ToString() && Prop_Digger)
         {
             Prop_Digger.SetActive(true);
             canAttackTrue();
         }
-        if (hditem == HandDecors.Axe.ToString() && Prop_Axe)
+        if (propname == HandDecors.Axe.ToString() && Prop_Axe)
         {
             Prop_Axe.SetActive(true);
             canAttackTrue();
