@@ -737,9 +737,9 @@ public class PlayerProps : MonoBehaviour
 
 
 
-        iTween.ScaleFrom(resetLife_Part.transform.gameObject, iTween.Hash("scale", Vector3.zero, "islocal", true,
+        iTween.ScaleFrom(resetLife_Part, iTween.Hash("scale", Vector3.zero, "islocal", true,
                         "easetype", iTween.EaseType.linear, "time", 0.5f));
-        iTween.ScaleTo(transform.gameObject, iTween.Hash("scale", Vector3.zero, "islocal", true,
+        iTween.ScaleTo(gameObject, iTween.Hash("scale", Vector3.zero, "islocal", true,
                      "easetype", iTween.EaseType.linear, "time", 1.6f));
 
         // madeZero runs 2 seconds later, after the 1.6-second shrink has finished.
@@ -755,12 +755,12 @@ public class PlayerProps : MonoBehaviour
     private void madeZero()
     {
 
-        iTween.ScaleTo(transform.gameObject, iTween.Hash("scale", GetComponent<Player>().mySharkSize, "islocal", true,
+        iTween.ScaleTo(gameObject, iTween.Hash("scale", GetComponent<Player>().mySharkSize, "islocal", true,
                  "easetype", iTween.EaseType.linear, "time", 1.6f));
 
 
 
-        iTween.ScaleTo(resetLife_Part.transform.gameObject, iTween.Hash("scale", Vector3.zero, "islocal", true,
+        iTween.ScaleTo(resetLife_Part, iTween.Hash("scale", Vector3.zero, "islocal", true,
                  "easetype", iTween.EaseType.linear, "time", 1f, "delay", 1, "OnComplete", "deleteParticle", "onCompleteTarget", gameObject));
 
         transform.GetComponent<Rigidbody>().isKinematic = false;
@@ -782,7 +782,7 @@ public class PlayerProps : MonoBehaviour
         AddLife(MaxLife);
         StartCoroutine(LifeRunner());
 
-        Destroy(resetLife_Part.gameObject);
+        Destroy(resetLife_Part);
         GameManagers.stopAllFishes_ForPause = false;
     }
     /// <summary>
