@@ -126,9 +126,9 @@ public class PlayerProps : MonoBehaviour
             return;
         }
 
-        // Without a GameManagers instance, gm and the shark stay unset. Update, OnDisable and
-        // GetMissionStatus check for gm and do nothing, while the other methods use gm
-        // directly.
+        // Without a GameManagers instance, gm and the shark stay unset. Update, OnDisable,
+        // GetMissionStatus and SetLastSavedMissionStatus check for gm and do nothing, while the
+        // other methods use gm directly.
         if (!GameManagers.Instance)
         {
             return;
