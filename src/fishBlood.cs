@@ -7,13 +7,13 @@ public class fishBlood : MonoBehaviour
 
 	void OnEnable ()
 	{
-		var a = bloodEnission.emission;
-		a.enabled = false;
+		var emission = bloodEnission.emission;
+		emission.enabled = false;
 	}
 
 	public void showBlood () 
 	{
-		var a = bloodEnission.emission;
-		a.enabled = true;
+		var emission = bloodEnission.emission;
+		emission.enabled = true;
 	}
 }
