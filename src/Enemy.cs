@@ -1,5 +1,4 @@
 using UnityEngine;
-using Facebook.Unity;
 
 public class Enemy : MonoBehaviour {
 	public bool goldCharacter;
@@ -33,8 +32,8 @@ public class Enemy : MonoBehaviour {
 			
 			goldCharacter = false;
 			// MyMaterial needs at least one entry.
-			int rand2 = UnityEngine.Random.Range (0, MyMaterial.Length);
-			GoldGameObject.GetComponent<SkinnedMeshRenderer> ().material = MyMaterial [rand2];
+			int materialIndex = UnityEngine.Random.Range (0, MyMaterial.Length);
+			GoldGameObject.GetComponent<SkinnedMeshRenderer> ().material = MyMaterial [materialIndex];
 		}
 	}
 
