@@ -28,24 +28,24 @@ public class HideBubbleParticle : MonoBehaviour
 			counterVal = 0;
 		}
 		else return;
-		foreach (var obj in Children) {
+		foreach (var child in Children) {
 			if(Player.Instance != null)
-				diff = obj.transform.position - Player.Instance.transform.position;
+				diff = child.transform.position - Player.Instance.transform.position;
 			if(IsInRadius(visibleDistance))
 			{
 				
-				if(obj.gameObject.activeInHierarchy)
+				if(child.gameObject.activeInHierarchy)
 				{
 					continue;
 				}
 				else
 				{
-					obj.gameObject.SetActive(true);
+					child.gameObject.SetActive(true);
 				}
 			} else {
-				if(obj.gameObject.activeInHierarchy)
+				if(child.gameObject.activeInHierarchy)
 				{
-					obj.gameObject.SetActive(false);
+					child.gameObject.SetActive(false);
 				}
 			}	
 		}
