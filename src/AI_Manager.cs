@@ -149,7 +149,7 @@ public class AI_Manager : MonoBehaviour
 		}
 		// Accessing .gameObject throws if bloodEffectHuman is unassigned, so the field must always
 		// be set.
-		if ((bool)bloodEffectHuman.gameObject)
+		if (bloodEffectHuman.gameObject)
 		{
 			ParticleSystem.EmissionModule emission = bloodEffectHuman.emission;
 			emission.enabled = false;
@@ -228,7 +228,7 @@ public class AI_Manager : MonoBehaviour
 	/// </summary>
 	public void iAmUnderDyingState(float time)
 	{
-		if (GameManagers.Blood_Mode && (bool)bloodEffectHuman.gameObject)
+		if (GameManagers.Blood_Mode && bloodEffectHuman.gameObject)
 		{
 			ParticleSystem.EmissionModule emission = bloodEffectHuman.emission;
 			emission.enabled = true;
@@ -248,7 +248,7 @@ public class AI_Manager : MonoBehaviour
 
 	private void eatingDone()
 	{
-		if ((bool)bloodEffectHuman.gameObject)
+		if (bloodEffectHuman.gameObject)
 		{
 			ParticleSystem.EmissionModule emission = bloodEffectHuman.emission;
 			emission.enabled = false;
@@ -331,7 +331,7 @@ public class AI_Manager : MonoBehaviour
 	{
 		// Box test on the offset from the shark, not a sphere. Each axis is checked separately, so
 		// a point 30 units off on x and y still counts as inside radius 30.
-		if (diff.x > dist || diff.x < (0f - dist) || diff.y > dist || diff.y < (0f - dist) || diff.z > dist || diff.z < (0f - dist))
+		if (diff.x > dist || diff.x < -dist || diff.y > dist || diff.y < -dist || diff.z > dist || diff.z < -dist)
 		{
 			return false;
 		}
@@ -340,7 +340,7 @@ public class AI_Manager : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		if ((bool)Player.Instance)
+		if (Player.Instance)
 		{
 			// diff keeps its last value when there is no Player. All the IsInRadius checks below
 			// then use that stale offset.
@@ -373,7 +373,7 @@ public class AI_Manager : MonoBehaviour
 		// runs this frame.
 		if (!IsInRadius(VisibleRadius))
 		{
-			if ((bool)characterController.transform)
+			if (characterController.transform)
 			{
 				if (iAmHuman)
 				{
@@ -384,7 +384,7 @@ public class AI_Manager : MonoBehaviour
 				}
 				else if (characterController.transform.gameObject.activeInHierarchy)
 				{
-					characterController.transform.gameObject.SetActive(value: false);
+					characterController.transform.gameObject.SetActive(false);
 				}
 			}
 			return;
@@ -420,11 +420,11 @@ public class AI_Manager : MonoBehaviour
 				myCollider.enabled = false;
 			}
 		}
-		if ((bool)characterController.transform)
+		if (characterController.transform)
 		{
 			if (!characterController.transform.gameObject.activeInHierarchy)
 			{
-				characterController.transform.gameObject.SetActive(value: true);
+				characterController.transform.gameObject.SetActive(true);
 			}
 			if (iAmHuman)
 			{
@@ -490,7 +490,7 @@ public class AI_Manager : MonoBehaviour
 			{
 				Waypoint[currentPoint].transform.forward = Waypoint[currentPoint].transform.forward * -1f;
 			}
-			if ((bool)characterController)
+			if (characterController)
 			{
 				// The animation lists hold 1-based point numbers, matching touchedPoint.
 				if (walkingPoints.Contains(currentPoint + 1))
@@ -609,7 +609,7 @@ public class AI_Manager : MonoBehaviour
 			}
 			else
 			{
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Waypoint[currentPoint].transform.rotation, Time.deltaTime * (float)rotationTime);
+				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Waypoint[currentPoint].transform.rotation, Time.deltaTime * rotationTime);
 			}
 		}
 		if (canAttackPlayer && !IsInRadius(60f))
@@ -715,8 +715,7 @@ public class AI_Manager : MonoBehaviour
 
 	private float GetDistance(Vector3 d1, Vector3 d2)
 	{
-		float num = Mathf.Sqrt((d2.y - d1.y) * (d2.y - d1.y) + (d2.x - d1.x) * (d2.x - d1.x));
-		return num;
+		return Mathf.Sqrt((d2.y - d1.y) * (d2.y - d1.y) + (d2.x - d1.x) * (d2.x - d1.x));
 	}
 
 	/// <summary>
@@ -843,7 +842,7 @@ public class AI_Manager : MonoBehaviour
 		sharkIsNear = false;
 		followSharkNow = false;
 		Player.Instance.sharkDamageState = false;
-		Player.Instance.showHideBloodEffect(status: false);
+		Player.Instance.showHideBloodEffect(false);
 		// After a bite, the character cannot attack again for 2 s.
 		Invoke("youcantEat", 2f);
 	}
