@@ -128,7 +128,7 @@ public class AI_Manager : MonoBehaviour
 
 	private float actualSpeed;
 
-	private Vector3 angle;
+	private Vector3 lookDirection;
 
 	private Vector3 diff;
 
@@ -176,15 +176,15 @@ public class AI_Manager : MonoBehaviour
 	{
 		if (Sound_FearShout.Length != 0 && canShout)
 		{
-			int num = Random.Range(0, Sound_FearShout.Length);
+			int clipIndex = Random.Range(0, Sound_FearShout.Length);
 			// Characters swimming underwater never shout. canShout is set again only when the next
 			// waypoint is reached.
 			if (characterCurrentAnim != "swimingIn")
 			{
 				canShout = false;
-				AudioSource component = GetComponent<AudioSource>();
-				component.clip = Sound_FearShout[num];
-				component.Play();
+				AudioSource audioSource = GetComponent<AudioSource>();
+				audioSource.clip = Sound_FearShout[clipIndex];
+				audioSource.Play();
 			}
 		}
 	}
@@ -446,12 +446,12 @@ public class AI_Manager : MonoBehaviour
 		if (allowToAttackPlayer && canAttackPlayer)
 		{
 			Vector3 forward = base.transform.TransformDirection(Vector3.forward) * 30f;
-			Vector3 direction = base.transform.TransformDirection(Vector3.down) * 30f;
-			Vector3 direction2 = base.transform.TransformDirection(Vector3.up) * 30f;
+			Vector3 down = base.transform.TransformDirection(Vector3.down) * 30f;
+			Vector3 up = base.transform.TransformDirection(Vector3.up) * 30f;
 			RaycastHit hit;
 			// hit holds only the result of the last raycast that ran. The || stops at the first
 			// hit, so the tag check applies to that ray.
-			if ((Physics.Raycast(base.transform.position, forward, out hit, 30f) || Physics.Raycast(base.transform.position, direction, out hit, 30f) || Physics.Raycast(base.transform.position, direction2, out hit, 30f)) && hit.transform.tag == "MainShark")
+			if ((Physics.Raycast(base.transform.position, forward, out hit, 30f) || Physics.Raycast(base.transform.position, down, out hit, 30f) || Physics.Raycast(base.transform.position, up, out hit, 30f)) && hit.transform.tag == "MainShark")
 			{
 				youCantEatMe = true;
 				followSharkNow = true;
@@ -568,11 +568,11 @@ public class AI_Manager : MonoBehaviour
 		}
 		if (canAttackPlayer && followSharkNow)
 		{
-			angle = Player.Instance.transform.position - base.transform.position;
-			angle.Normalize();
-			base.transform.forward = angle;
-			Vector3 forward2 = base.transform.TransformDirection(Vector3.forward) * 10f;
-			if (Physics.Raycast(base.transform.position, forward2, out var hitInfo, 7f))
+			lookDirection = Player.Instance.transform.position - base.transform.position;
+			lookDirection.Normalize();
+			base.transform.forward = lookDirection;
+			Vector3 ahead = base.transform.TransformDirection(Vector3.forward) * 10f;
+			if (Physics.Raycast(base.transform.position, ahead, out var hitInfo, 7f))
 			{
 				if (hitInfo.transform.tag == "MainShark" && !aiStartedBiting)
 				{
@@ -603,9 +603,9 @@ public class AI_Manager : MonoBehaviour
 		{
 			if (canAttackPlayer)
 			{
-				angle = Waypoint[currentPoint].transform.position - base.transform.position;
-				angle.Normalize();
-				base.transform.forward = Vector3.Slerp(base.transform.forward, angle, Time.deltaTime * 5f);
+				lookDirection = Waypoint[currentPoint].transform.position - base.transform.position;
+				lookDirection.Normalize();
+				base.transform.forward = Vector3.Slerp(base.transform.forward, lookDirection, Time.deltaTime * 5f);
 			}
 			else
 			{
@@ -774,59 +774,59 @@ public class AI_Manager : MonoBehaviour
 	/// characterCurrentAnim stores the state names the rest of the class compares against
 	/// ("walking", "shooting", "swimingIn"). These differ from the command strings passed in.
 	/// </summary>
-	private void changeCharacterAnim(string str)
+	private void changeCharacterAnim(string anim)
 	{
 		makeAllAnimsFalse();
 		if (iAmBird)
 		{
 			return;
 		}
-		if (str == "walk")
+		if (anim == "walk")
 		{
 			characterController.SetBool("charWalking", true);
 			characterCurrentAnim = "walking";
 		}
-		else if (str == "run")
+		else if (anim == "run")
 		{
 			characterController.SetBool("Running", true);
 			characterCurrentAnim = "running";
 		}
-		else if (str == "swimIn")
+		else if (anim == "swimIn")
 		{
 			characterController.SetBool("SwimmingInside", true);
 			characterCurrentAnim = "swimingIn";
 		}
-		else if (str == "swimTop")
+		else if (anim == "swimTop")
 		{
 			characterController.SetBool("SwimmingTop", true);
 			characterCurrentAnim = "swimingTop";
 		}
-		else if (str == "die")
+		else if (anim == "die")
 		{
 			characterController.SetBool("deathAnim", true);
 			characterCurrentAnim = "death";
 		}
-		else if (str == "shoot")
+		else if (anim == "shoot")
 		{
 			characterController.SetBool("Shooting", true);
 			characterCurrentAnim = "shooting";
 		}
-		else if (str == "jetski")
+		else if (anim == "jetski")
 		{
 			characterController.SetBool("JetSki", true);
 			characterCurrentAnim = "jetski";
 		}
-		else if (str == "tubesit")
+		else if (anim == "tubesit")
 		{
 			characterController.SetBool("TubeSitting", true);
 			characterCurrentAnim = "TubeSit";
 		}
-		else if (str == "tubeswim")
+		else if (anim == "tubeswim")
 		{
 			characterController.SetBool("TubeSwimming", true);
 			characterCurrentAnim = "TubeSwim";
 		}
-		else if (str == "swimin")
+		else if (anim == "swimin")
 		{
 			characterController.SetBool("SwimmingInside", true);
 			characterCurrentAnim = "swimingIn";
