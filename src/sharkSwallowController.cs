@@ -78,7 +78,7 @@ public class sharkSwallowController : MonoBehaviour {
     {
         if (col.tag == "IceFloating")
         {
-            // stop the shark here
+            // let the shark move again
             sharkParent.stopTheSharkNow = false;
             sharkParent.sharkTouchedFloating = false;
         }
