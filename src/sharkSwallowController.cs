@@ -459,7 +459,7 @@ public class sharkSwallowController : MonoBehaviour {
             }
             if (col.tag == "VideoTrigger")
             {
-                (col.GetComponent<VideoBoxScript>()).ShowVideoNowNow();
+                col.GetComponent<VideoBoxScript>().ShowVideoNowNow();
 
                 sharkParent.sharkEatingState = true;
                 sharkParent.sharkEatingSpeed();
@@ -533,7 +533,7 @@ public class sharkSwallowController : MonoBehaviour {
                 Invoke("setAttackFalse", 2.0f);
                 // A rider on a jetski is a separate object, so that object is moved into the mouth
                 // instead of the main prey.
-                if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+                if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
                     iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -560,7 +560,7 @@ public class sharkSwallowController : MonoBehaviour {
                 sharkParent.sharkEatingSpeed();
                 CancelInvoke("setAttackFalse");
                 Invoke("setAttackFalse", 2.0f);
-                if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+                if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
                     iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -583,7 +583,7 @@ public class sharkSwallowController : MonoBehaviour {
                 sharkParent.sharkEatingSpeed();
                 CancelInvoke("setAttackFalse");
                 Invoke("setAttackFalse", 2.0f);
-                if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+                if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
                     iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -606,7 +606,7 @@ public class sharkSwallowController : MonoBehaviour {
                 sharkParent.sharkEatingSpeed();
                 CancelInvoke("setAttackFalse");
                 Invoke("setAttackFalse", 2.0f);
-                if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+                if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
                     iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -687,7 +687,7 @@ public class sharkSwallowController : MonoBehaviour {
 			{
 				// An AI shark that has started biting, or is marked uneatable, cannot be eaten;
 				// the contact then does nothing here.
-				if (col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting == false && col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting && !col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe)
 				{
 					// Eating
 					sharkParent.sharkEatingState = true;
@@ -739,7 +739,7 @@ public class sharkSwallowController : MonoBehaviour {
 
 			if (col.tag == "Enemy_Shark2" && !sharkParent.sharkEatingState && !sharkUnderMidAnim)
 			{
-				if (col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting == false && col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting && !col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe)
 				{
 	                if (sharkval >= 2)
 	                {
@@ -821,7 +821,7 @@ public class sharkSwallowController : MonoBehaviour {
 
 			if (col.tag == "Enemy_Shark3" && !sharkParent.sharkEatingState && !sharkUnderMidAnim)
 			{
-				if (col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting == false && col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting && !col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe)
 				{
 					if (sharkval >= 3)
 					{
@@ -985,7 +985,7 @@ public class sharkSwallowController : MonoBehaviour {
 				CancelInvoke("setAttackFalse");
 				Invoke("setAttackFalse", 2.0f);
 
-				if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
 				{
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
 					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -1022,7 +1022,7 @@ public class sharkSwallowController : MonoBehaviour {
 				CancelInvoke("setAttackFalse");
 				Invoke("setAttackFalse", 2.0f);
 
-				if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
 				{
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
 					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -1214,7 +1214,7 @@ public class sharkSwallowController : MonoBehaviour {
 
         if (fish.GetComponent<Flocker>())
         {
-            if (GameManagers.Blood_Mode == true)
+            if (GameManagers.Blood_Mode)
             {
                 fish.GetComponent<Flocker>().showBlood();
             }
