@@ -38,12 +38,12 @@ public class sharkSwallowController : MonoBehaviour {
 	public AudioClip rebirth_Sound;
 	public AudioClip Sound_WeaponHit;
 
-	AudioSource AudioSou;
+	AudioSource audioSource;
 
     public Vector3 mpspawnpoint;
 
     void Awake () {
-		AudioSou = GetComponent <AudioSource>();
+		audioSource = GetComponent <AudioSource>();
 	}
 
 	// Use this for initialization
@@ -238,8 +238,8 @@ public class sharkSwallowController : MonoBehaviour {
                     PhotonView PV = col.transform.root.GetComponent<PhotonView>();
                     // The ratio of the two size values. Example: 5 / 2 gives 2.5, so health =
                     // (100 / 2.5) * 0.35 = 14.
-                    float multiply = ((float)enemyShark / parentObj.GetComponent<Player>().GetSharkVal());
-                    float health = ((100.0f / multiply) * 0.35f);
+                    float sizeRatio = ((float)enemyShark / parentObj.GetComponent<Player>().GetSharkVal());
+                    float health = ((100.0f / sizeRatio) * 0.35f);
                     // The damage RPC goes only to the bigger shark's owner, because that client
                     // applies the bite to its own health; the local view ID identifies who was
                     // bitten.
@@ -1114,92 +1114,92 @@ public class sharkSwallowController : MonoBehaviour {
             return;
 
         sharkParent.GetComponent<PlayerProps>().Killed(col.GetComponent<Enemy>(), col.GetComponent<Enemy>().PlayerLifeInc);
-        int SharkVal = 0;
+        int points = 0;
         switch (col.GetComponent<Enemy>().enemytype)
         {
             
             case EnemyType.SmallFish:
-                SharkVal = 50;
+                points = 50;
                 break;
             case EnemyType.MediumFish:
-                SharkVal = 75;
+                points = 75;
                 break;
             case EnemyType.LargeFish:
-                SharkVal = 100;
+                points = 100;
                 break;
             case EnemyType.PiranhaFish:
-                SharkVal = 120;
+                points = 120;
                 break;
             case EnemyType.Duck:
-                SharkVal = 100;
+                points = 100;
                 break;
 
             case EnemyType.SmallCrab:
-                SharkVal = 120;
+                points = 120;
                 break;
             case EnemyType.MediumCrab:
-                SharkVal = 150;
+                points = 150;
                 break;
             case EnemyType.LargeCrab:
-                SharkVal = 150;
+                points = 150;
                 break;
             case EnemyType.ExtraLargeCrab:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.Swimmers:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.seal:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.Penguin:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.SmallJelly:
                 // currentsharkindex counts from 0, so "> 4" is the same size as sharkval >= 6
                 // above, not the >= 5 edibility gate for small jellies.
                 if (sharkParent.gameObject.GetComponent<PlayerProps>().currentsharkindex > 4)
                 {
-                    SharkVal = 100;
+                    points = 100;
                 }
                 break;
             case EnemyType.MediumJelly:
                 if (sharkParent.gameObject.GetComponent<PlayerProps>().currentsharkindex > 4)
                 {
-                    SharkVal = 110;
+                    points = 110;
                 }
                 break;
             case EnemyType.LargeJelly:
                 if (sharkParent.gameObject.GetComponent<PlayerProps>().currentsharkindex > 4)
                 {
-                    SharkVal = 180;
+                    points = 180;
                 }
                 break;
             case EnemyType.SmallOctopus:
-                SharkVal = 100;
+                points = 100;
                 break;
             case EnemyType.MediumOctopus:
-                SharkVal = 120;
+                points = 120;
                 break;
             case EnemyType.LargeOctopus:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.SmallTurtle:
-                SharkVal = 80;
+                points = 80;
                 break;
             case EnemyType.MediumTurtle:
-                SharkVal = 100;
+                points = 100;
                 break;
             case EnemyType.LargeTurtle:
-                SharkVal = 200;
+                points = 200;
                 break;
         }
 
-        if (SharkVal == 0)
+        if (points == 0)
             return;
 
         sharkParent.showExcallentText();
-        sharkParent.showScoreText(eatingPosition.transform.position, SharkVal);
+        sharkParent.showScoreText(eatingPosition.transform.position, points);
     }
     public List<GameObject> flockingFishParent;
     /// <summary>
