@@ -128,7 +128,7 @@ public class AI_Manager : MonoBehaviour
 
 	private float actualSpeed;
 
-	private Vector3 angle;
+	private Vector3 lookDirection;
 
 	private Vector3 diff;
 
@@ -149,7 +149,7 @@ public class AI_Manager : MonoBehaviour
 		}
 		// Accessing .gameObject throws if bloodEffectHuman is unassigned, so the field must always
 		// be set.
-		if ((bool)bloodEffectHuman.gameObject)
+		if (bloodEffectHuman.gameObject)
 		{
 			ParticleSystem.EmissionModule emission = bloodEffectHuman.emission;
 			emission.enabled = false;
@@ -176,15 +176,15 @@ public class AI_Manager : MonoBehaviour
 	{
 		if (Sound_FearShout.Length != 0 && canShout)
 		{
-			int num = Random.Range(0, Sound_FearShout.Length);
+			int clipIndex = Random.Range(0, Sound_FearShout.Length);
 			// Characters swimming underwater never shout. canShout is set again only when the next
 			// waypoint is reached.
 			if (characterCurrentAnim != "swimingIn")
 			{
 				canShout = false;
-				AudioSource component = GetComponent<AudioSource>();
-				component.clip = Sound_FearShout[num];
-				component.Play();
+				AudioSource audioSource = GetComponent<AudioSource>();
+				audioSource.clip = Sound_FearShout[clipIndex];
+				audioSource.Play();
 			}
 		}
 	}
@@ -228,7 +228,7 @@ public class AI_Manager : MonoBehaviour
 	/// </summary>
 	public void iAmUnderDyingState(float time)
 	{
-		if (GameManagers.Blood_Mode && (bool)bloodEffectHuman.gameObject)
+		if (GameManagers.Blood_Mode && bloodEffectHuman.gameObject)
 		{
 			ParticleSystem.EmissionModule emission = bloodEffectHuman.emission;
 			emission.enabled = true;
@@ -248,7 +248,7 @@ public class AI_Manager : MonoBehaviour
 
 	private void eatingDone()
 	{
-		if ((bool)bloodEffectHuman.gameObject)
+		if (bloodEffectHuman.gameObject)
 		{
 			ParticleSystem.EmissionModule emission = bloodEffectHuman.emission;
 			emission.enabled = false;
@@ -331,7 +331,7 @@ public class AI_Manager : MonoBehaviour
 	{
 		// Box test on the offset from the shark, not a sphere. Each axis is checked separately, so
 		// a point 30 units off on x and y still counts as inside radius 30.
-		if (diff.x > dist || diff.x < (0f - dist) || diff.y > dist || diff.y < (0f - dist) || diff.z > dist || diff.z < (0f - dist))
+		if (diff.x > dist || diff.x < -dist || diff.y > dist || diff.y < -dist || diff.z > dist || diff.z < -dist)
 		{
 			return false;
 		}
@@ -340,7 +340,7 @@ public class AI_Manager : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		if ((bool)Player.Instance)
+		if (Player.Instance)
 		{
 			// diff keeps its last value when there is no Player. All the IsInRadius checks below
 			// then use that stale offset.
@@ -373,7 +373,7 @@ public class AI_Manager : MonoBehaviour
 		// runs this frame.
 		if (!IsInRadius(VisibleRadius))
 		{
-			if ((bool)characterController.transform)
+			if (characterController.transform)
 			{
 				if (iAmHuman)
 				{
@@ -384,7 +384,7 @@ public class AI_Manager : MonoBehaviour
 				}
 				else if (characterController.transform.gameObject.activeInHierarchy)
 				{
-					characterController.transform.gameObject.SetActive(value: false);
+					characterController.transform.gameObject.SetActive(false);
 				}
 			}
 			return;
@@ -420,11 +420,11 @@ public class AI_Manager : MonoBehaviour
 				myCollider.enabled = false;
 			}
 		}
-		if ((bool)characterController.transform)
+		if (characterController.transform)
 		{
 			if (!characterController.transform.gameObject.activeInHierarchy)
 			{
-				characterController.transform.gameObject.SetActive(value: true);
+				characterController.transform.gameObject.SetActive(true);
 			}
 			if (iAmHuman)
 			{
@@ -446,12 +446,12 @@ public class AI_Manager : MonoBehaviour
 		if (allowToAttackPlayer && canAttackPlayer)
 		{
 			Vector3 forward = base.transform.TransformDirection(Vector3.forward) * 30f;
-			Vector3 direction = base.transform.TransformDirection(Vector3.down) * 30f;
-			Vector3 direction2 = base.transform.TransformDirection(Vector3.up) * 30f;
+			Vector3 down = base.transform.TransformDirection(Vector3.down) * 30f;
+			Vector3 up = base.transform.TransformDirection(Vector3.up) * 30f;
 			RaycastHit hit;
 			// hit holds only the result of the last raycast that ran. The || stops at the first
 			// hit, so the tag check applies to that ray.
-			if ((Physics.Raycast(base.transform.position, forward, out hit, 30f) || Physics.Raycast(base.transform.position, direction, out hit, 30f) || Physics.Raycast(base.transform.position, direction2, out hit, 30f)) && hit.transform.tag == "MainShark")
+			if ((Physics.Raycast(base.transform.position, forward, out hit, 30f) || Physics.Raycast(base.transform.position, down, out hit, 30f) || Physics.Raycast(base.transform.position, up, out hit, 30f)) && hit.transform.tag == "MainShark")
 			{
 				youCantEatMe = true;
 				followSharkNow = true;
@@ -490,7 +490,7 @@ public class AI_Manager : MonoBehaviour
 			{
 				Waypoint[currentPoint].transform.forward = Waypoint[currentPoint].transform.forward * -1f;
 			}
-			if ((bool)characterController)
+			if (characterController)
 			{
 				// The animation lists hold 1-based point numbers, matching touchedPoint.
 				if (walkingPoints.Contains(currentPoint + 1))
@@ -568,11 +568,11 @@ public class AI_Manager : MonoBehaviour
 		}
 		if (canAttackPlayer && followSharkNow)
 		{
-			angle = Player.Instance.transform.position - base.transform.position;
-			angle.Normalize();
-			base.transform.forward = angle;
-			Vector3 forward2 = base.transform.TransformDirection(Vector3.forward) * 10f;
-			if (Physics.Raycast(base.transform.position, forward2, out var hitInfo, 7f))
+			lookDirection = Player.Instance.transform.position - base.transform.position;
+			lookDirection.Normalize();
+			base.transform.forward = lookDirection;
+			Vector3 ahead = base.transform.TransformDirection(Vector3.forward) * 10f;
+			if (Physics.Raycast(base.transform.position, ahead, out var hitInfo, 7f))
 			{
 				if (hitInfo.transform.tag == "MainShark" && !aiStartedBiting)
 				{
@@ -603,13 +603,13 @@ public class AI_Manager : MonoBehaviour
 		{
 			if (canAttackPlayer)
 			{
-				angle = Waypoint[currentPoint].transform.position - base.transform.position;
-				angle.Normalize();
-				base.transform.forward = Vector3.Slerp(base.transform.forward, angle, Time.deltaTime * 5f);
+				lookDirection = Waypoint[currentPoint].transform.position - base.transform.position;
+				lookDirection.Normalize();
+				base.transform.forward = Vector3.Slerp(base.transform.forward, lookDirection, Time.deltaTime * 5f);
 			}
 			else
 			{
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Waypoint[currentPoint].transform.rotation, Time.deltaTime * (float)rotationTime);
+				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Waypoint[currentPoint].transform.rotation, Time.deltaTime * rotationTime);
 			}
 		}
 		if (canAttackPlayer && !IsInRadius(60f))
@@ -715,8 +715,7 @@ public class AI_Manager : MonoBehaviour
 
 	private float GetDistance(Vector3 d1, Vector3 d2)
 	{
-		float num = Mathf.Sqrt((d2.y - d1.y) * (d2.y - d1.y) + (d2.x - d1.x) * (d2.x - d1.x));
-		return num;
+		return Mathf.Sqrt((d2.y - d1.y) * (d2.y - d1.y) + (d2.x - d1.x) * (d2.x - d1.x));
 	}
 
 	/// <summary>
@@ -775,59 +774,59 @@ public class AI_Manager : MonoBehaviour
 	/// characterCurrentAnim stores the state names the rest of the class compares against
 	/// ("walking", "shooting", "swimingIn"). These differ from the command strings passed in.
 	/// </summary>
-	private void changeCharacterAnim(string str)
+	private void changeCharacterAnim(string anim)
 	{
 		makeAllAnimsFalse();
 		if (iAmBird)
 		{
 			return;
 		}
-		if (str == "walk")
+		if (anim == "walk")
 		{
 			characterController.SetBool("charWalking", true);
 			characterCurrentAnim = "walking";
 		}
-		else if (str == "run")
+		else if (anim == "run")
 		{
 			characterController.SetBool("Running", true);
 			characterCurrentAnim = "running";
 		}
-		else if (str == "swimIn")
+		else if (anim == "swimIn")
 		{
 			characterController.SetBool("SwimmingInside", true);
 			characterCurrentAnim = "swimingIn";
 		}
-		else if (str == "swimTop")
+		else if (anim == "swimTop")
 		{
 			characterController.SetBool("SwimmingTop", true);
 			characterCurrentAnim = "swimingTop";
 		}
-		else if (str == "die")
+		else if (anim == "die")
 		{
 			characterController.SetBool("deathAnim", true);
 			characterCurrentAnim = "death";
 		}
-		else if (str == "shoot")
+		else if (anim == "shoot")
 		{
 			characterController.SetBool("Shooting", true);
 			characterCurrentAnim = "shooting";
 		}
-		else if (str == "jetski")
+		else if (anim == "jetski")
 		{
 			characterController.SetBool("JetSki", true);
 			characterCurrentAnim = "jetski";
 		}
-		else if (str == "tubesit")
+		else if (anim == "tubesit")
 		{
 			characterController.SetBool("TubeSitting", true);
 			characterCurrentAnim = "TubeSit";
 		}
-		else if (str == "tubeswim")
+		else if (anim == "tubeswim")
 		{
 			characterController.SetBool("TubeSwimming", true);
 			characterCurrentAnim = "TubeSwim";
 		}
-		else if (str == "swimin")
+		else if (anim == "swimin")
 		{
 			characterController.SetBool("SwimmingInside", true);
 			characterCurrentAnim = "swimingIn";
@@ -843,7 +842,7 @@ public class AI_Manager : MonoBehaviour
 		sharkIsNear = false;
 		followSharkNow = false;
 		Player.Instance.sharkDamageState = false;
-		Player.Instance.showHideBloodEffect(status: false);
+		Player.Instance.showHideBloodEffect(false);
 		// After a bite, the character cannot attack again for 2 s.
 		Invoke("youcantEat", 2f);
 	}

@@ -38,12 +38,12 @@ public class sharkSwallowController : MonoBehaviour {
 	public AudioClip rebirth_Sound;
 	public AudioClip Sound_WeaponHit;
 
-	AudioSource AudioSou;
+	AudioSource audioSource;
 
     public Vector3 mpspawnpoint;
 
     void Awake () {
-		AudioSou = GetComponent <AudioSource>();
+		audioSource = GetComponent <AudioSource>();
 	}
 
 	// Use this for initialization
@@ -78,7 +78,7 @@ public class sharkSwallowController : MonoBehaviour {
     {
         if (col.tag == "IceFloating")
         {
-            // stop the shark here
+            // let the shark move again
             sharkParent.stopTheSharkNow = false;
             sharkParent.sharkTouchedFloating = false;
         }
@@ -238,8 +238,8 @@ public class sharkSwallowController : MonoBehaviour {
                     PhotonView PV = col.transform.root.GetComponent<PhotonView>();
                     // The ratio of the two size values. Example: 5 / 2 gives 2.5, so health =
                     // (100 / 2.5) * 0.35 = 14.
-                    float multiply = ((float)enemyShark / parentObj.GetComponent<Player>().GetSharkVal());
-                    float health = ((100.0f / multiply) * 0.35f);
+                    float sizeRatio = ((float)enemyShark / parentObj.GetComponent<Player>().GetSharkVal());
+                    float health = ((100.0f / sizeRatio) * 0.35f);
                     // The damage RPC goes only to the bigger shark's owner, because that client
                     // applies the bite to its own health; the local view ID identifies who was
                     // bitten.
@@ -459,7 +459,7 @@ public class sharkSwallowController : MonoBehaviour {
             }
             if (col.tag == "VideoTrigger")
             {
-                (col.GetComponent<VideoBoxScript>()).ShowVideoNowNow();
+                col.GetComponent<VideoBoxScript>().ShowVideoNowNow();
 
                 sharkParent.sharkEatingState = true;
                 sharkParent.sharkEatingSpeed();
@@ -533,7 +533,7 @@ public class sharkSwallowController : MonoBehaviour {
                 Invoke("setAttackFalse", 2.0f);
                 // A rider on a jetski is a separate object, so that object is moved into the mouth
                 // instead of the main prey.
-                if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+                if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
                     iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -560,7 +560,7 @@ public class sharkSwallowController : MonoBehaviour {
                 sharkParent.sharkEatingSpeed();
                 CancelInvoke("setAttackFalse");
                 Invoke("setAttackFalse", 2.0f);
-                if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+                if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
                     iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -583,7 +583,7 @@ public class sharkSwallowController : MonoBehaviour {
                 sharkParent.sharkEatingSpeed();
                 CancelInvoke("setAttackFalse");
                 Invoke("setAttackFalse", 2.0f);
-                if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+                if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
                     iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -606,7 +606,7 @@ public class sharkSwallowController : MonoBehaviour {
                 sharkParent.sharkEatingSpeed();
                 CancelInvoke("setAttackFalse");
                 Invoke("setAttackFalse", 2.0f);
-                if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+                if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
                     iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -687,7 +687,7 @@ public class sharkSwallowController : MonoBehaviour {
 			{
 				// An AI shark that has started biting, or is marked uneatable, cannot be eaten;
 				// the contact then does nothing here.
-				if (col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting == false && col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting && !col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe)
 				{
 					// Eating
 					sharkParent.sharkEatingState = true;
@@ -739,7 +739,7 @@ public class sharkSwallowController : MonoBehaviour {
 
 			if (col.tag == "Enemy_Shark2" && !sharkParent.sharkEatingState && !sharkUnderMidAnim)
 			{
-				if (col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting == false && col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting && !col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe)
 				{
 	                if (sharkval >= 2)
 	                {
@@ -821,7 +821,7 @@ public class sharkSwallowController : MonoBehaviour {
 
 			if (col.tag == "Enemy_Shark3" && !sharkParent.sharkEatingState && !sharkUnderMidAnim)
 			{
-				if (col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting == false && col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.aiStartedBiting && !col.GetComponent<GetParentRef>().mainParentScript.youCantEatMe)
 				{
 					if (sharkval >= 3)
 					{
@@ -985,7 +985,7 @@ public class sharkSwallowController : MonoBehaviour {
 				CancelInvoke("setAttackFalse");
 				Invoke("setAttackFalse", 2.0f);
 
-				if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
 				{
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
 					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -1022,7 +1022,7 @@ public class sharkSwallowController : MonoBehaviour {
 				CancelInvoke("setAttackFalse");
 				Invoke("setAttackFalse", 2.0f);
 
-				if (col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski == false)
+				if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
 				{
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
 					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
@@ -1114,92 +1114,92 @@ public class sharkSwallowController : MonoBehaviour {
             return;
 
         sharkParent.GetComponent<PlayerProps>().Killed(col.GetComponent<Enemy>(), col.GetComponent<Enemy>().PlayerLifeInc);
-        int SharkVal = 0;
+        int points = 0;
         switch (col.GetComponent<Enemy>().enemytype)
         {
             
             case EnemyType.SmallFish:
-                SharkVal = 50;
+                points = 50;
                 break;
             case EnemyType.MediumFish:
-                SharkVal = 75;
+                points = 75;
                 break;
             case EnemyType.LargeFish:
-                SharkVal = 100;
+                points = 100;
                 break;
             case EnemyType.PiranhaFish:
-                SharkVal = 120;
+                points = 120;
                 break;
             case EnemyType.Duck:
-                SharkVal = 100;
+                points = 100;
                 break;
 
             case EnemyType.SmallCrab:
-                SharkVal = 120;
+                points = 120;
                 break;
             case EnemyType.MediumCrab:
-                SharkVal = 150;
+                points = 150;
                 break;
             case EnemyType.LargeCrab:
-                SharkVal = 150;
+                points = 150;
                 break;
             case EnemyType.ExtraLargeCrab:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.Swimmers:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.seal:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.Penguin:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.SmallJelly:
                 // currentsharkindex counts from 0, so "> 4" is the same size as sharkval >= 6
                 // above, not the >= 5 edibility gate for small jellies.
                 if (sharkParent.gameObject.GetComponent<PlayerProps>().currentsharkindex > 4)
                 {
-                    SharkVal = 100;
+                    points = 100;
                 }
                 break;
             case EnemyType.MediumJelly:
                 if (sharkParent.gameObject.GetComponent<PlayerProps>().currentsharkindex > 4)
                 {
-                    SharkVal = 110;
+                    points = 110;
                 }
                 break;
             case EnemyType.LargeJelly:
                 if (sharkParent.gameObject.GetComponent<PlayerProps>().currentsharkindex > 4)
                 {
-                    SharkVal = 180;
+                    points = 180;
                 }
                 break;
             case EnemyType.SmallOctopus:
-                SharkVal = 100;
+                points = 100;
                 break;
             case EnemyType.MediumOctopus:
-                SharkVal = 120;
+                points = 120;
                 break;
             case EnemyType.LargeOctopus:
-                SharkVal = 200;
+                points = 200;
                 break;
             case EnemyType.SmallTurtle:
-                SharkVal = 80;
+                points = 80;
                 break;
             case EnemyType.MediumTurtle:
-                SharkVal = 100;
+                points = 100;
                 break;
             case EnemyType.LargeTurtle:
-                SharkVal = 200;
+                points = 200;
                 break;
         }
 
-        if (SharkVal == 0)
+        if (points == 0)
             return;
 
         sharkParent.showExcallentText();
-        sharkParent.showScoreText(eatingPosition.transform.position, SharkVal);
+        sharkParent.showScoreText(eatingPosition.transform.position, points);
     }
     public List<GameObject> flockingFishParent;
     /// <summary>
@@ -1214,7 +1214,7 @@ public class sharkSwallowController : MonoBehaviour {
 
         if (fish.GetComponent<Flocker>())
         {
-            if (GameManagers.Blood_Mode == true)
+            if (GameManagers.Blood_Mode)
             {
                 fish.GetComponent<Flocker>().showBlood();
             }
