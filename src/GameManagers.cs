@@ -242,7 +242,7 @@ public class GameManagers : MonoBehaviour
 		}
 		// Scale-in chain: after 0.1 s the popup grows over 0.5 s, then hidePopup runs. That waits
 		// 2.5 s and shrinks over 0.5 s, then hidePopupNow deactivates it. About 3.6 s in total.
-		iTween.ScaleTo (missionCompletedPopup, iTween.Hash ("x", 1f, "y", 1f, "easetype", iTween.EaseType.easeOutBack, "delay", 0.1f, "time", 0.5f, "OnComplete", "hidePopup", "onCompleteTarget", this.gameObject, "islocal", true));
+		iTween.ScaleTo (missionCompletedPopup, iTween.Hash ("x", 1f, "y", 1f, "easetype", iTween.EaseType.easeOutBack, "delay", 0.1f, "time", 0.5f, "OnComplete", "hidePopup", "onCompleteTarget", gameObject, "islocal", true));
 		StartCoroutine (showMissionComp_Particals ());
 	}
 	/// <summary>
@@ -269,7 +269,7 @@ public class GameManagers : MonoBehaviour
 	}
 	void hidePopup ()
 	{
-		iTween.ScaleTo (missionCompletedPopup, iTween.Hash ("x", 0.5f, "y", 0.5f, "easetype", iTween.EaseType.easeInBack, "delay", 2.5f, "time", 0.5f, "OnComplete", "hidePopupNow", "onCompleteTarget", this.gameObject, "islocal", true));
+		iTween.ScaleTo (missionCompletedPopup, iTween.Hash ("x", 0.5f, "y", 0.5f, "easetype", iTween.EaseType.easeInBack, "delay", 2.5f, "time", 0.5f, "OnComplete", "hidePopupNow", "onCompleteTarget", gameObject, "islocal", true));
 	}
 	void hidePopupNow ()
 	{
@@ -333,10 +333,10 @@ public class GameManagers : MonoBehaviour
 		ingameHeader.gameObject.SetActive (true);
 		// The shark grows back from zero scale after 0.8 s, over 0.6 s. Its mouth trigger is reset
 		// only once that tween ends.
-		iTween.ScaleFrom (mainShark_Player.transform.transform.gameObject, iTween.Hash ("scale", Vector3.zero, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.6f, "delay", 0.8f, "OnComplete", "teleportCompleted_New", "onCompleteTarget", this.gameObject));
+		iTween.ScaleFrom (mainShark_Player.transform.gameObject, iTween.Hash ("scale", Vector3.zero, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.6f, "delay", 0.8f, "OnComplete", "teleportCompleted_New", "onCompleteTarget", gameObject));
 		// Physics is turned back on here. OnPauseClick and the bonus entry can leave the body
 		// kinematic.
-		mainShark_Player.transform.transform.GetComponent<Rigidbody> ().isKinematic = false;
+		mainShark_Player.transform.GetComponent<Rigidbody> ().isKinematic = false;
 		mainShark_Player.shark_Bonus_Position_Revert ();
 		goldenDoor.GetComponent<goldenDoorScript> ().closeDoor ();
 		mainShark_Player.GetComponent<PlayerProps> ().startIngameTimer ();
@@ -423,9 +423,9 @@ public class GameManagers : MonoBehaviour
 
 		// Gold waits 2 s and animates for 2 s. Diamonds below wait 1 s and take 1 s, so diamonds
 		// finish first.
-		iTween.ValueTo (this.gameObject, iTween.Hash ("from", testCoinsValue, "to", totalGold, "delay", 2, "time", 2f, "easetype", "Linear", "onUpdate", "UpdateTotalGold"));
+		iTween.ValueTo (gameObject, iTween.Hash ("from", testCoinsValue, "to", totalGold, "delay", 2, "time", 2f, "easetype", "Linear", "onUpdate", "UpdateTotalGold"));
 		
-		iTween.ValueTo (this.gameObject, iTween.Hash("from", testDiamondsValue, "to", totalDiamond,"delay",1, "time", 1f, "easetype", "Linear", "onUpdate", "UpdateTotalDiamonds"));
+		iTween.ValueTo (gameObject, iTween.Hash("from", testDiamondsValue, "to", totalDiamond,"delay",1, "time", 1f, "easetype", "Linear", "onUpdate", "UpdateTotalDiamonds"));
 	
 	}
 	void UpdateTotalGold(int totalValue)
@@ -676,7 +676,7 @@ public class GameManagers : MonoBehaviour
     /// </summary>
     public void OnPauseClick()
     {
-        mainShark_Player.transform.transform.GetComponent<Rigidbody>().isKinematic = true;
+        mainShark_Player.transform.GetComponent<Rigidbody>().isKinematic = true;
         GamePaused = true;
         stopAllFishes_ForPause = true;
         PausePage.SetActive(true);
@@ -686,7 +686,7 @@ public class GameManagers : MonoBehaviour
 
     public void OnPauseCloseClick()
     {
-        mainShark_Player.transform.transform.GetComponent<Rigidbody>().isKinematic = false;
+        mainShark_Player.transform.GetComponent<Rigidbody>().isKinematic = false;
         // Time scale is reset here as well, because other popups may have stopped time while the
         // pause page was open.
         Time.timeScale = 1.0f;
@@ -1371,16 +1371,16 @@ public class GameManagers : MonoBehaviour
             antSharkActivated = false;
             AntSharkBtn.GetComponent<Image>().sprite = antsharkOFF;
             mainShark_Player.fishRaycastLength = 25;
-            mainShark_Player.transform.transform.GetComponent<Player>().mySharkSize = new Vector3(8f, 8f, 8f);
-            iTween.ScaleTo(mainShark_Player.transform.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
+            mainShark_Player.transform.GetComponent<Player>().mySharkSize = new Vector3(8f, 8f, 8f);
+            iTween.ScaleTo(mainShark_Player.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
         }
         else
         {
             antSharkActivated = true;
             AntSharkBtn.GetComponent<Image>().sprite = antsharkON;
             mainShark_Player.fishRaycastLength = 7;
-            mainShark_Player.transform.transform.GetComponent<Player>().mySharkSize = new Vector3(2f, 2f, 2f);
-            iTween.ScaleTo(mainShark_Player.transform.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
+            mainShark_Player.transform.GetComponent<Player>().mySharkSize = new Vector3(2f, 2f, 2f);
+            iTween.ScaleTo(mainShark_Player.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
         }
         
         // The button stays locked for 10 s, so the 0.2 s delay plus 0.5 s scale tween can't be
