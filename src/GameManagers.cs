@@ -224,16 +224,16 @@ public class GameManagers : MonoBehaviour
 
 
 	/// <summary>
-	/// Str is not read here. Num 1 shows the first child of the popup (mission accomplished), and
-	/// any other value shows the second child (new missions loaded).
+	/// The title is not read here. popupType 1 shows the first child of the popup (mission
+	/// accomplished), and any other value shows the second child (new missions loaded).
 	/// </summary>
-	public void showMissionCompletePopup (string Str, int Num)
+	public void showMissionCompletePopup (string title, int popupType)
 	{
 		PluginManager.Instance.ShowLevelCompletedInterstitialAd();
 		PluginManager.Instance.RequestInterstitial(0);
 
 		missionCompletedPopup.SetActive (true);
-		if (Num == 1) {
+		if (popupType == 1) {
 			missionCompletedPopup.transform.GetChild (0).gameObject.SetActive (true);
 			missionCompletedPopup.transform.GetChild (1).gameObject.SetActive (false);
 		} else {
@@ -287,11 +287,11 @@ public class GameManagers : MonoBehaviour
 	/// </summary>
 	public void BonusLevel_ShowHide (bool hide, bool show)
 	{
-		foreach (GameObject obj in hideForBonusLevel) {
-			obj.gameObject.SetActive (hide);
+		foreach (GameObject levelObject in hideForBonusLevel) {
+			levelObject.gameObject.SetActive (hide);
 		}
-		foreach (GameObject obj1 in showForBonusLevel) {
-			obj1.gameObject.SetActive (show);
+		foreach (GameObject bonusObject in showForBonusLevel) {
+			bonusObject.gameObject.SetActive (show);
 		}
 		if (!hide) {
 			// Entering the bonus level parks the AI group at y = -5000, far out of reach, and
@@ -383,7 +383,7 @@ public class GameManagers : MonoBehaviour
 	/// When showCelebration is true, a completed bonus word is counted and coins are shown. When it
 	/// is false, only a note with the new word is shown.
 	/// </summary>
-	public void ShowMultiplayerWordSucess (string word,string name, bool showCelebration)
+	public void ShowMultiplayerWordSucess (string word,string finderName, bool showCelebration)
     {
         if (showCelebration)    // bonus word
         {
@@ -402,7 +402,7 @@ public class GameManagers : MonoBehaviour
         }
        
         wordName.text = ("'"+ word+"'");
-        wordFoundBy.text = ""+ name;
+        wordFoundBy.text = ""+ finderName;
         
         // The congratulation popup slides in, and after 6 s a second tween slides it out and calls
         // MultiLetersReset. Both targets come from the help slider's current x.
@@ -457,7 +457,7 @@ public class GameManagers : MonoBehaviour
 	/// </summary>
 	public void UpdateMultiplayerScoreBoard ()
 	{
-		String name = string.Empty;
+		string playerName = string.Empty;
 		for (int i = 0; i < 10; i++) {
 			MpLeaderboard [i].text = string.Empty;
 			MpTextResults [i].text = string.Empty;
@@ -465,14 +465,14 @@ public class GameManagers : MonoBehaviour
 
         for (int i = 0; i < PhotonNetwork.playerList.Length; i++)
         {
-            name = PhotonNetwork.playerList[i].NickName;
+            playerName = PhotonNetwork.playerList[i].NickName;
             if (PhotonNetwork.playerList[i].IsLocal)
             {
                 // The local player is shown with the name held by RPhotonController rather than
                 // the network nickname.
-                name = RPhotonController.playername;
+                playerName = RPhotonController.playername;
             }
-            MpLeaderboard[i].text = name;
+            MpLeaderboard[i].text = playerName;
             // Each row shows the player's "FindableLocalKey" custom property in brackets.
             MpTextResults[i].text = " - [" + PhotonNetwork.playerList[i].CustomProperties["FindableLocalKey"] + "]";
         }
@@ -857,8 +857,8 @@ public class GameManagers : MonoBehaviour
         if (Slot1Mission.mty == MissionType.Find) {
 			for (int i = 0; i < Slot1Mission.pi.Length; i++) {
 				GameObject go = Instantiate (FindablePrefabs [Slot1Mission.pi [i]]);
-				int getIndexPos = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
-				go.transform.position = FindablePrefsPositions.transform.GetChild (getIndexPos).position;
+				int positionIndex = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
+				go.transform.position = FindablePrefsPositions.transform.GetChild (positionIndex).position;
 				// Spawned findables are parented under hideForBonusLevel[1], so they are hidden
 				// together with the normal level during the bonus level.
 				go.transform.SetParent (hideForBonusLevel [1].transform);
@@ -867,16 +867,16 @@ public class GameManagers : MonoBehaviour
 		if (Slot2Mission.mty == MissionType.Find) {
 			for (int i = 0; i < Slot2Mission.pi.Length; i++) {
 				GameObject go = Instantiate (FindablePrefabs [Slot2Mission.pi [i]]);
-				int getIndexPos = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
-				go.transform.position = FindablePrefsPositions.transform.GetChild (getIndexPos).position;
+				int positionIndex = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
+				go.transform.position = FindablePrefsPositions.transform.GetChild (positionIndex).position;
 				go.transform.SetParent (hideForBonusLevel [1].transform);
 			}
 		}
 		if (Slot3Mission.mty == MissionType.Find) {
 			for (int i = 0; i < Slot3Mission.pi.Length; i++) {
 				GameObject go = Instantiate (FindablePrefabs [Slot3Mission.pi [i]]);
-				int getIndexPos = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
-				go.transform.position = FindablePrefsPositions.transform.GetChild (getIndexPos).position;
+				int positionIndex = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
+				go.transform.position = FindablePrefsPositions.transform.GetChild (positionIndex).position;
 				go.transform.SetParent (hideForBonusLevel [1].transform);
 			}
 		}		
@@ -935,15 +935,15 @@ public class GameManagers : MonoBehaviour
 		if (Slot1Mission.di != null && Slot1Mission.di.Length > 0) {
 			Slot1Mission.d = true;
 			for (int j = 0; j < Slot1Mission.di.Length; j++) {
-				bool flag = false;
+				bool assigned = false;
 				// Matching is by string equality against the saved prop names. Repeated entries in
 				// di are each checked on their own.
 				for (int k = 0; k < GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops.Count; k++) {
 					if (Slot1Mission.di [j] == GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops [k]) {
-						flag = true;
+						assigned = true;
 					}
 				}
-				if (!flag) {
+				if (!assigned) {
 					Slot1Mission.d = false;
 					break;
 				}
@@ -952,13 +952,13 @@ public class GameManagers : MonoBehaviour
 		if (Slot2Mission.di != null && Slot2Mission.di.Length > 0) {
 			Slot2Mission.d = true;
 			for (int j = 0; j < Slot2Mission.di.Length; j++) {
-				bool flag = false;
+				bool assigned = false;
 				for (int k = 0; k < GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops.Count; k++) {
 					if (Slot2Mission.di [j] == GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops [k]) {
-						flag = true;
+						assigned = true;
 					}
 				}
-				if (!flag) {
+				if (!assigned) {
 					Slot2Mission.d = false;
 					break;
 				}
@@ -967,13 +967,13 @@ public class GameManagers : MonoBehaviour
 		if (Slot3Mission.di != null && Slot3Mission.di.Length > 0) {
 			Slot3Mission.d = true;
 			for (int j = 0; j < Slot3Mission.di.Length; j++) {
-				bool flag = false;
+				bool assigned = false;
 				for (int k = 0; k < GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops.Count; k++) {
 					if (Slot3Mission.di [j] == GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops [k]) {
-						flag = true;
+						assigned = true;
 					}
 				}
-				if (!flag) {
+				if (!assigned) {
 					Slot3Mission.d = false;
 					break;
 				}
@@ -990,10 +990,10 @@ public class GameManagers : MonoBehaviour
 	/// </summary>
 	public void IngameRewardSuccess ()
 	{
-		int GetSomeGold = UnityEngine.Random.Range (250, 500);
-		mainShark_Player.gameObject.GetComponent<PlayerProps> ().ChestGoldEarnedUpdate (GetSomeGold);
+		int chestGold = UnityEngine.Random.Range (250, 500);
+		mainShark_Player.gameObject.GetComponent<PlayerProps> ().ChestGoldEarnedUpdate (chestGold);
 		if (PluginManager.Instance) {
-			PluginManager.Instance.GameRelatedToast (GetSomeGold + " Coins added Sucessfully");
+			PluginManager.Instance.GameRelatedToast (chestGold + " Coins added Sucessfully");
 		}
 	}
 	/// <summary>
