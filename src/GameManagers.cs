@@ -749,20 +749,17 @@ public class GameManagers : MonoBehaviour
             Slot3Mission.dt = GenerateDisplayString(Slot3Mission);
 		}
 		
-		string temp = PlayerPrefs.GetString ("TwoHeadSharkMission1Data");
 		// Every slot is reread from PlayerPrefs, so the saved progress wins over the template
 		// picked above.
-		Slot1Mission = JsonUtility.FromJson<Mission> (temp);
+		Slot1Mission = JsonUtility.FromJson<Mission> (PlayerPrefs.GetString ("TwoHeadSharkMission1Data"));
         ChangeTargetsThemeWise(ref Slot1Mission);
         Slot1Mission.dt = GenerateDisplayString(Slot1Mission);
 		
-		temp = PlayerPrefs.GetString ("TwoHeadSharkMission2Data");
-		Slot2Mission = JsonUtility.FromJson<Mission> (temp);
+		Slot2Mission = JsonUtility.FromJson<Mission> (PlayerPrefs.GetString ("TwoHeadSharkMission2Data"));
         ChangeTargetsThemeWise(ref Slot2Mission);
         Slot2Mission.dt = GenerateDisplayString(Slot2Mission);
 		
-		temp = PlayerPrefs.GetString ("TwoHeadSharkMission3Data");
-		Slot3Mission = JsonUtility.FromJson<Mission> (temp);
+		Slot3Mission = JsonUtility.FromJson<Mission> (PlayerPrefs.GetString ("TwoHeadSharkMission3Data"));
         ChangeTargetsThemeWise(ref Slot3Mission);
 		Slot3Mission.dt = GenerateDisplayString (Slot3Mission);
 
