@@ -3,11 +3,8 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
-using UnityEngine.Analytics;
 using System.IO;
 using Unity.IO.Compression;
-using Unity;
 using System.Text;
 
 /// <summary>
