@@ -203,7 +203,7 @@ public class GameManagers : MonoBehaviour
 		stopAllFishes_ForPause = false;
         // In multiplayer the entrance flag is left as it is, so the back-button guards depend on
         // what earlier code set.
-        if (RPhotonController._ismultiplayermode == false)
+        if (!RPhotonController._ismultiplayermode)
             IngameEntrancePlaying = true;
         // Keeps the phone screen from dimming during play, because input is touch-driven and can
         // pause for long stretches.
@@ -996,19 +996,19 @@ public class GameManagers : MonoBehaviour
 	/// </summary>
 	public void SaveMission1Status ()
 	{
-		if (Slot1Mission.d && Player.iAmInHelpGame == false) {
+		if (Slot1Mission.d && !Player.iAmInHelpGame) {
 			PlayerPrefs.SetString ("TwoHeadSharkMission1Data", JsonUtility.ToJson (Slot1Mission));
 		}
 	}
 	public void SaveMission2Status ()
 	{
-		if (Slot2Mission.d && Player.iAmInHelpGame == false) {
+		if (Slot2Mission.d && !Player.iAmInHelpGame) {
 			PlayerPrefs.SetString ("TwoHeadSharkMission2Data", JsonUtility.ToJson (Slot2Mission));
 		}
 	}
 	public void SaveMission3Status ()
 	{
-		if (Slot3Mission.d && Player.iAmInHelpGame == false) {
+		if (Slot3Mission.d && !Player.iAmInHelpGame) {
 			PlayerPrefs.SetString ("TwoHeadSharkMission3Data", JsonUtility.ToJson (Slot3Mission));
 		}
 	}
