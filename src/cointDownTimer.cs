@@ -20,7 +20,7 @@ public class cointDownTimer : MonoBehaviour
 
 	void Update()
 	{
-		if(stopTimer == true)
+		if(stopTimer)
 			return;
 
 		// stopTimer makes timeElapsed run only once after the count hits zero.
@@ -33,14 +33,14 @@ public class cointDownTimer : MonoBehaviour
 
 	void decreaseTimeRemaining()
 	{
-		if(stopTimer == true)
+		if(stopTimer)
 			return;
 
 		timeRemaining--;
 
 		// Minutes come from argument 1 and seconds from argument 0, so 75 seconds shows as
 		// "01:15".
-		remainingTime_Txt.text = string.Empty + string.Format("{1:00}:{0:00}", timeRemaining % 60, timeRemaining / 60);
+		remainingTime_Txt.text = string.Format("{1:00}:{0:00}", timeRemaining % 60, timeRemaining / 60);
 		if(timeRemaining > 0)
 			Invoke("decreaseTimeRemaining", 1);
 	}
