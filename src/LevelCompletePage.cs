@@ -76,15 +76,15 @@ public class LevelCompletePage : MonoBehaviour {
 	public void doubleCoins()
 	{
 		// Old values are captured before AddGold so both tweens animate from what was on screen.
-		int a = PlayerProps.sessiongoldearned;
-		int b = GameDataHandler.Instance.GetGold();
+		int oldEarnedGold = PlayerProps.sessiongoldearned;
+		int oldTotalGold = GameDataHandler.Instance.GetGold();
 		// Total grows by the earned amount once, then earned is doubled, e.g. 50 earned and 300
 		// total become 100 and 350.
 		GameDataHandler.Instance.AddGold(PlayerProps.sessiongoldearned);
 		PlayerProps.sessiongoldearned = PlayerProps.sessiongoldearned*2;
-		iTween.ValueTo(gameObject, iTween.Hash("from", a, "to", PlayerProps.sessiongoldearned,"time",1.0f,"easetype","Linear",
+		iTween.ValueTo(gameObject, iTween.Hash("from", oldEarnedGold, "to", PlayerProps.sessiongoldearned,"time",1.0f,"easetype","Linear",
 		                                       "onUpdate","UpdateSessionGold"));
-		iTween.ValueTo(gameObject, iTween.Hash("from", b, "to", GameDataHandler.Instance.GetGold(),"time",1.0f,"easetype","Linear",
+		iTween.ValueTo(gameObject, iTween.Hash("from", oldTotalGold, "to", GameDataHandler.Instance.GetGold(),"time",1.0f,"easetype","Linear",
 		                                       "onUpdate","UpdateTotalGold"));
 		// Hiding the button stops a second doubling while the page stays open.
 		DoubleReward.gameObject.SetActive (false);
@@ -115,7 +115,7 @@ public class LevelCompletePage : MonoBehaviour {
 
 
 		// Minutes are argument 1 and seconds argument 0; 125 seconds shows as 02:05.
-		SurvivalTime.text = ""+  string.Format ("{1:00}:{0:00}", PlayerProps.sessiontimesurvived % 60, PlayerProps.sessiontimesurvived / 60);
+		SurvivalTime.text = string.Format ("{1:00}:{0:00}", PlayerProps.sessiontimesurvived % 60, PlayerProps.sessiontimesurvived / 60);
 	}
 
 	void UpdateSessionGold(int totalValue){
