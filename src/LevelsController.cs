@@ -116,8 +116,7 @@ public class LevelsController : MonoBehaviour {
 		}
 		else
 		{
-			Touch[] touchArr = Input.touches;
-			foreach(Touch touch in touchArr)
+			foreach(Touch touch in Input.touches)
 			{
 				if(touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended)
 				{
