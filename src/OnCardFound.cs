@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 
 public class OnCardFound : MonoBehaviour
 {
@@ -28,10 +27,10 @@ public class OnCardFound : MonoBehaviour
 
 	public void GenarateNewPropCard ()
 	{
-		System.Random randomEvent = new System.Random ();
+		System.Random random = new System.Random ();
 		// The upper bound of Next is exclusive, so every entry can be picked. An empty list makes
 		// the lookup throw.
-		var randomIndex = GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound [randomEvent.Next (0, GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound.Count)];
+		var randomIndex = GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound [random.Next (0, GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound.Count)];
 		GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound.Remove (randomIndex);
 
 		var tempCard = GameDataHandler.Instance.GameData.SinglePlayerCards [randomIndex];
