@@ -15,7 +15,7 @@ public class treasureBoxAnim : MonoBehaviour
 
 		iTween.MoveTo (transform.gameObject, iTween.Hash(	"x", 13 ,"y" , 4 ,
 		                                                "islocal" , true, "easetype" , iTween.EaseType.linear,
-		                                                "time" , 0.5f ,"delay" , 2, "OnComplete" , "tweenCompleted" ,"onCompleteTarget" , this.gameObject));
+		                                                "time" , 0.5f ,"delay" , 2, "OnComplete" , "tweenCompleted" ,"onCompleteTarget" , gameObject));
 
 		iTween.ScaleTo (transform.gameObject, iTween.Hash(	"x", 0 ,"y" , 0 ,"z" ,0,
 		                                                  	"islocal" , true, "easetype" , iTween.EaseType.linear,
@@ -28,7 +28,7 @@ public class treasureBoxAnim : MonoBehaviour
 
 	void tweenCompleted ()
 	{
-		this.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 		// Reset so the next enable starts from the same position and scale.
 		transform.localScale = Vector3.zero;
 		transform.localPosition = new Vector3(0,0,10);
