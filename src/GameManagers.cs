@@ -3,11 +3,8 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
-using UnityEngine.Analytics;
 using System.IO;
 using Unity.IO.Compression;
-using Unity;
 using System.Text;
 
 /// <summary>
@@ -206,7 +203,7 @@ public class GameManagers : MonoBehaviour
 		stopAllFishes_ForPause = false;
         // In multiplayer the entrance flag is left as it is, so the back-button guards depend on
         // what earlier code set.
-        if (RPhotonController._ismultiplayermode == false)
+        if (!RPhotonController._ismultiplayermode)
             IngameEntrancePlaying = true;
         // Keeps the phone screen from dimming during play, because input is touch-driven and can
         // pause for long stretches.
@@ -224,16 +221,16 @@ public class GameManagers : MonoBehaviour
 
 
 	/// <summary>
-	/// Str is not read here. Num 1 shows the first child of the popup (mission accomplished), and
-	/// any other value shows the second child (new missions loaded).
+	/// The title is not read here. popupType 1 shows the first child of the popup (mission
+	/// accomplished), and any other value shows the second child (new missions loaded).
 	/// </summary>
-	public void showMissionCompletePopup (string Str, int Num)
+	public void showMissionCompletePopup (string title, int popupType)
 	{
 		PluginManager.Instance.ShowLevelCompletedInterstitialAd();
 		PluginManager.Instance.RequestInterstitial(0);
 
 		missionCompletedPopup.SetActive (true);
-		if (Num == 1) {
+		if (popupType == 1) {
 			missionCompletedPopup.transform.GetChild (0).gameObject.SetActive (true);
 			missionCompletedPopup.transform.GetChild (1).gameObject.SetActive (false);
 		} else {
@@ -242,7 +239,7 @@ public class GameManagers : MonoBehaviour
 		}
 		// Scale-in chain: after 0.1 s the popup grows over 0.5 s, then hidePopup runs. That waits
 		// 2.5 s and shrinks over 0.5 s, then hidePopupNow deactivates it. About 3.6 s in total.
-		iTween.ScaleTo (missionCompletedPopup, iTween.Hash ("x", 1f, "y", 1f, "easetype", iTween.EaseType.easeOutBack, "delay", 0.1f, "time", 0.5f, "OnComplete", "hidePopup", "onCompleteTarget", this.gameObject, "islocal", true));
+		iTween.ScaleTo (missionCompletedPopup, iTween.Hash ("x", 1f, "y", 1f, "easetype", iTween.EaseType.easeOutBack, "delay", 0.1f, "time", 0.5f, "OnComplete", "hidePopup", "onCompleteTarget", gameObject, "islocal", true));
 		StartCoroutine (showMissionComp_Particals ());
 	}
 	/// <summary>
@@ -269,7 +266,7 @@ public class GameManagers : MonoBehaviour
 	}
 	void hidePopup ()
 	{
-		iTween.ScaleTo (missionCompletedPopup, iTween.Hash ("x", 0.5f, "y", 0.5f, "easetype", iTween.EaseType.easeInBack, "delay", 2.5f, "time", 0.5f, "OnComplete", "hidePopupNow", "onCompleteTarget", this.gameObject, "islocal", true));
+		iTween.ScaleTo (missionCompletedPopup, iTween.Hash ("x", 0.5f, "y", 0.5f, "easetype", iTween.EaseType.easeInBack, "delay", 2.5f, "time", 0.5f, "OnComplete", "hidePopupNow", "onCompleteTarget", gameObject, "islocal", true));
 	}
 	void hidePopupNow ()
 	{
@@ -287,11 +284,11 @@ public class GameManagers : MonoBehaviour
 	/// </summary>
 	public void BonusLevel_ShowHide (bool hide, bool show)
 	{
-		foreach (GameObject obj in hideForBonusLevel) {
-			obj.gameObject.SetActive (hide);
+		foreach (GameObject levelObject in hideForBonusLevel) {
+			levelObject.gameObject.SetActive (hide);
 		}
-		foreach (GameObject obj1 in showForBonusLevel) {
-			obj1.gameObject.SetActive (show);
+		foreach (GameObject bonusObject in showForBonusLevel) {
+			bonusObject.gameObject.SetActive (show);
 		}
 		if (!hide) {
 			// Entering the bonus level parks the AI group at y = -5000, far out of reach, and
@@ -333,10 +330,10 @@ public class GameManagers : MonoBehaviour
 		ingameHeader.gameObject.SetActive (true);
 		// The shark grows back from zero scale after 0.8 s, over 0.6 s. Its mouth trigger is reset
 		// only once that tween ends.
-		iTween.ScaleFrom (mainShark_Player.transform.transform.gameObject, iTween.Hash ("scale", Vector3.zero, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.6f, "delay", 0.8f, "OnComplete", "teleportCompleted_New", "onCompleteTarget", this.gameObject));
+		iTween.ScaleFrom (mainShark_Player.transform.gameObject, iTween.Hash ("scale", Vector3.zero, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.6f, "delay", 0.8f, "OnComplete", "teleportCompleted_New", "onCompleteTarget", gameObject));
 		// Physics is turned back on here. OnPauseClick and the bonus entry can leave the body
 		// kinematic.
-		mainShark_Player.transform.transform.GetComponent<Rigidbody> ().isKinematic = false;
+		mainShark_Player.transform.GetComponent<Rigidbody> ().isKinematic = false;
 		mainShark_Player.shark_Bonus_Position_Revert ();
 		goldenDoor.GetComponent<goldenDoorScript> ().closeDoor ();
 		mainShark_Player.GetComponent<PlayerProps> ().startIngameTimer ();
@@ -383,7 +380,7 @@ public class GameManagers : MonoBehaviour
 	/// When showCelebration is true, a completed bonus word is counted and coins are shown. When it
 	/// is false, only a note with the new word is shown.
 	/// </summary>
-	public void ShowMultiplayerWordSucess (string word,string name, bool showCelebration)
+	public void ShowMultiplayerWordSucess (string word,string finderName, bool showCelebration)
     {
         if (showCelebration)    // bonus word
         {
@@ -402,7 +399,7 @@ public class GameManagers : MonoBehaviour
         }
        
         wordName.text = ("'"+ word+"'");
-        wordFoundBy.text = ""+ name;
+        wordFoundBy.text = ""+ finderName;
         
         // The congratulation popup slides in, and after 6 s a second tween slides it out and calls
         // MultiLetersReset. Both targets come from the help slider's current x.
@@ -423,9 +420,9 @@ public class GameManagers : MonoBehaviour
 
 		// Gold waits 2 s and animates for 2 s. Diamonds below wait 1 s and take 1 s, so diamonds
 		// finish first.
-		iTween.ValueTo (this.gameObject, iTween.Hash ("from", testCoinsValue, "to", totalGold, "delay", 2, "time", 2f, "easetype", "Linear", "onUpdate", "UpdateTotalGold"));
+		iTween.ValueTo (gameObject, iTween.Hash ("from", testCoinsValue, "to", totalGold, "delay", 2, "time", 2f, "easetype", "Linear", "onUpdate", "UpdateTotalGold"));
 		
-		iTween.ValueTo (this.gameObject, iTween.Hash("from", testDiamondsValue, "to", totalDiamond,"delay",1, "time", 1f, "easetype", "Linear", "onUpdate", "UpdateTotalDiamonds"));
+		iTween.ValueTo (gameObject, iTween.Hash("from", testDiamondsValue, "to", totalDiamond,"delay",1, "time", 1f, "easetype", "Linear", "onUpdate", "UpdateTotalDiamonds"));
 	
 	}
 	void UpdateTotalGold(int totalValue)
@@ -457,7 +454,7 @@ public class GameManagers : MonoBehaviour
 	/// </summary>
 	public void UpdateMultiplayerScoreBoard ()
 	{
-		String name = string.Empty;
+		string playerName = string.Empty;
 		for (int i = 0; i < 10; i++) {
 			MpLeaderboard [i].text = string.Empty;
 			MpTextResults [i].text = string.Empty;
@@ -465,14 +462,14 @@ public class GameManagers : MonoBehaviour
 
         for (int i = 0; i < PhotonNetwork.playerList.Length; i++)
         {
-            name = PhotonNetwork.playerList[i].NickName;
+            playerName = PhotonNetwork.playerList[i].NickName;
             if (PhotonNetwork.playerList[i].IsLocal)
             {
                 // The local player is shown with the name held by RPhotonController rather than
                 // the network nickname.
-                name = RPhotonController.playername;
+                playerName = RPhotonController.playername;
             }
-            MpLeaderboard[i].text = name;
+            MpLeaderboard[i].text = playerName;
             // Each row shows the player's "FindableLocalKey" custom property in brackets.
             MpTextResults[i].text = " - [" + PhotonNetwork.playerList[i].CustomProperties["FindableLocalKey"] + "]";
         }
@@ -676,7 +673,7 @@ public class GameManagers : MonoBehaviour
     /// </summary>
     public void OnPauseClick()
     {
-        mainShark_Player.transform.transform.GetComponent<Rigidbody>().isKinematic = true;
+        mainShark_Player.transform.GetComponent<Rigidbody>().isKinematic = true;
         GamePaused = true;
         stopAllFishes_ForPause = true;
         PausePage.SetActive(true);
@@ -686,7 +683,7 @@ public class GameManagers : MonoBehaviour
 
     public void OnPauseCloseClick()
     {
-        mainShark_Player.transform.transform.GetComponent<Rigidbody>().isKinematic = false;
+        mainShark_Player.transform.GetComponent<Rigidbody>().isKinematic = false;
         // Time scale is reset here as well, because other popups may have stopped time while the
         // pause page was open.
         Time.timeScale = 1.0f;
@@ -749,20 +746,17 @@ public class GameManagers : MonoBehaviour
             Slot3Mission.dt = GenerateDisplayString(Slot3Mission);
 		}
 		
-		string temp = PlayerPrefs.GetString ("TwoHeadSharkMission1Data");
 		// Every slot is reread from PlayerPrefs, so the saved progress wins over the template
 		// picked above.
-		Slot1Mission = JsonUtility.FromJson<Mission> (temp);
+		Slot1Mission = JsonUtility.FromJson<Mission> (PlayerPrefs.GetString ("TwoHeadSharkMission1Data"));
         ChangeTargetsThemeWise(ref Slot1Mission);
         Slot1Mission.dt = GenerateDisplayString(Slot1Mission);
 		
-		temp = PlayerPrefs.GetString ("TwoHeadSharkMission2Data");
-		Slot2Mission = JsonUtility.FromJson<Mission> (temp);
+		Slot2Mission = JsonUtility.FromJson<Mission> (PlayerPrefs.GetString ("TwoHeadSharkMission2Data"));
         ChangeTargetsThemeWise(ref Slot2Mission);
         Slot2Mission.dt = GenerateDisplayString(Slot2Mission);
 		
-		temp = PlayerPrefs.GetString ("TwoHeadSharkMission3Data");
-		Slot3Mission = JsonUtility.FromJson<Mission> (temp);
+		Slot3Mission = JsonUtility.FromJson<Mission> (PlayerPrefs.GetString ("TwoHeadSharkMission3Data"));
         ChangeTargetsThemeWise(ref Slot3Mission);
 		Slot3Mission.dt = GenerateDisplayString (Slot3Mission);
 
@@ -857,8 +851,8 @@ public class GameManagers : MonoBehaviour
         if (Slot1Mission.mty == MissionType.Find) {
 			for (int i = 0; i < Slot1Mission.pi.Length; i++) {
 				GameObject go = Instantiate (FindablePrefabs [Slot1Mission.pi [i]]);
-				int getIndexPos = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
-				go.transform.position = FindablePrefsPositions.transform.GetChild (getIndexPos).position;
+				int positionIndex = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
+				go.transform.position = FindablePrefsPositions.transform.GetChild (positionIndex).position;
 				// Spawned findables are parented under hideForBonusLevel[1], so they are hidden
 				// together with the normal level during the bonus level.
 				go.transform.SetParent (hideForBonusLevel [1].transform);
@@ -867,16 +861,16 @@ public class GameManagers : MonoBehaviour
 		if (Slot2Mission.mty == MissionType.Find) {
 			for (int i = 0; i < Slot2Mission.pi.Length; i++) {
 				GameObject go = Instantiate (FindablePrefabs [Slot2Mission.pi [i]]);
-				int getIndexPos = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
-				go.transform.position = FindablePrefsPositions.transform.GetChild (getIndexPos).position;
+				int positionIndex = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
+				go.transform.position = FindablePrefsPositions.transform.GetChild (positionIndex).position;
 				go.transform.SetParent (hideForBonusLevel [1].transform);
 			}
 		}
 		if (Slot3Mission.mty == MissionType.Find) {
 			for (int i = 0; i < Slot3Mission.pi.Length; i++) {
 				GameObject go = Instantiate (FindablePrefabs [Slot3Mission.pi [i]]);
-				int getIndexPos = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
-				go.transform.position = FindablePrefsPositions.transform.GetChild (getIndexPos).position;
+				int positionIndex = UnityEngine.Random.Range (0, FindablePrefsPositions.transform.childCount);
+				go.transform.position = FindablePrefsPositions.transform.GetChild (positionIndex).position;
 				go.transform.SetParent (hideForBonusLevel [1].transform);
 			}
 		}		
@@ -935,15 +929,15 @@ public class GameManagers : MonoBehaviour
 		if (Slot1Mission.di != null && Slot1Mission.di.Length > 0) {
 			Slot1Mission.d = true;
 			for (int j = 0; j < Slot1Mission.di.Length; j++) {
-				bool flag = false;
+				bool assigned = false;
 				// Matching is by string equality against the saved prop names. Repeated entries in
 				// di are each checked on their own.
 				for (int k = 0; k < GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops.Count; k++) {
 					if (Slot1Mission.di [j] == GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops [k]) {
-						flag = true;
+						assigned = true;
 					}
 				}
-				if (!flag) {
+				if (!assigned) {
 					Slot1Mission.d = false;
 					break;
 				}
@@ -952,13 +946,13 @@ public class GameManagers : MonoBehaviour
 		if (Slot2Mission.di != null && Slot2Mission.di.Length > 0) {
 			Slot2Mission.d = true;
 			for (int j = 0; j < Slot2Mission.di.Length; j++) {
-				bool flag = false;
+				bool assigned = false;
 				for (int k = 0; k < GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops.Count; k++) {
 					if (Slot2Mission.di [j] == GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops [k]) {
-						flag = true;
+						assigned = true;
 					}
 				}
-				if (!flag) {
+				if (!assigned) {
 					Slot2Mission.d = false;
 					break;
 				}
@@ -967,13 +961,13 @@ public class GameManagers : MonoBehaviour
 		if (Slot3Mission.di != null && Slot3Mission.di.Length > 0) {
 			Slot3Mission.d = true;
 			for (int j = 0; j < Slot3Mission.di.Length; j++) {
-				bool flag = false;
+				bool assigned = false;
 				for (int k = 0; k < GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops.Count; k++) {
 					if (Slot3Mission.di [j] == GameDataHandler.Instance.GameData.allsharkdata [SharkSelection.SelectedShark.sharkindex]._assignedprops [k]) {
-						flag = true;
+						assigned = true;
 					}
 				}
-				if (!flag) {
+				if (!assigned) {
 					Slot3Mission.d = false;
 					break;
 				}
@@ -990,10 +984,10 @@ public class GameManagers : MonoBehaviour
 	/// </summary>
 	public void IngameRewardSuccess ()
 	{
-		int GetSomeGold = UnityEngine.Random.Range (250, 500);
-		mainShark_Player.gameObject.GetComponent<PlayerProps> ().ChestGoldEarnedUpdate (GetSomeGold);
+		int chestGold = UnityEngine.Random.Range (250, 500);
+		mainShark_Player.gameObject.GetComponent<PlayerProps> ().ChestGoldEarnedUpdate (chestGold);
 		if (PluginManager.Instance) {
-			PluginManager.Instance.GameRelatedToast (GetSomeGold + " Coins added Sucessfully");
+			PluginManager.Instance.GameRelatedToast (chestGold + " Coins added Sucessfully");
 		}
 	}
 	/// <summary>
@@ -1002,19 +996,19 @@ public class GameManagers : MonoBehaviour
 	/// </summary>
 	public void SaveMission1Status ()
 	{
-		if (Slot1Mission.d && Player.iAmInHelpGame == false) {
+		if (Slot1Mission.d && !Player.iAmInHelpGame) {
 			PlayerPrefs.SetString ("TwoHeadSharkMission1Data", JsonUtility.ToJson (Slot1Mission));
 		}
 	}
 	public void SaveMission2Status ()
 	{
-		if (Slot2Mission.d && Player.iAmInHelpGame == false) {
+		if (Slot2Mission.d && !Player.iAmInHelpGame) {
 			PlayerPrefs.SetString ("TwoHeadSharkMission2Data", JsonUtility.ToJson (Slot2Mission));
 		}
 	}
 	public void SaveMission3Status ()
 	{
-		if (Slot3Mission.d && Player.iAmInHelpGame == false) {
+		if (Slot3Mission.d && !Player.iAmInHelpGame) {
 			PlayerPrefs.SetString ("TwoHeadSharkMission3Data", JsonUtility.ToJson (Slot3Mission));
 		}
 	}
@@ -1371,16 +1365,16 @@ public class GameManagers : MonoBehaviour
             antSharkActivated = false;
             AntSharkBtn.GetComponent<Image>().sprite = antsharkOFF;
             mainShark_Player.fishRaycastLength = 25;
-            mainShark_Player.transform.transform.GetComponent<Player>().mySharkSize = new Vector3(8f, 8f, 8f);
-            iTween.ScaleTo(mainShark_Player.transform.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
+            mainShark_Player.transform.GetComponent<Player>().mySharkSize = new Vector3(8f, 8f, 8f);
+            iTween.ScaleTo(mainShark_Player.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
         }
         else
         {
             antSharkActivated = true;
             AntSharkBtn.GetComponent<Image>().sprite = antsharkON;
             mainShark_Player.fishRaycastLength = 7;
-            mainShark_Player.transform.transform.GetComponent<Player>().mySharkSize = new Vector3(2f, 2f, 2f);
-            iTween.ScaleTo(mainShark_Player.transform.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
+            mainShark_Player.transform.GetComponent<Player>().mySharkSize = new Vector3(2f, 2f, 2f);
+            iTween.ScaleTo(mainShark_Player.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
         }
         
         // The button stays locked for 10 s, so the 0.2 s delay plus 0.5 s scale tween can't be
