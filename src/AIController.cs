@@ -33,7 +33,7 @@ public class AIController : MonoBehaviour {
 	void GenerateFishes(){
 	
 	for (int i = 0; i < FishCount; i++) {
-			GameObject tempfish = Instantiate (Fish) as GameObject;
+			GameObject tempfish = Instantiate (Fish);
 			tempfish.transform.SetParent (transform);
 			FlockingFish fsh = new FlockingFish ();
 			fsh.fish = tempfish.transform;
@@ -106,9 +106,9 @@ public class AIController : MonoBehaviour {
 	/// 1 and comes back unchanged.
 	/// </summary>
 	Vector3 Truncate (Vector3 a, float Max) {
-		float I = Max / a.magnitude;
-		I = I < 1.0 ? I : 1.0f;
-		a *= I;
+		float scale = Max / a.magnitude;
+		scale = scale < 1.0 ? scale : 1.0f;
+		a *= scale;
 		return a;
 	}
 
@@ -149,7 +149,6 @@ public class AIController : MonoBehaviour {
 	Vector3 FollowLeader(int index,int leaderindex){
 		Vector3 res = Vector3.zero;
 		if(index != leaderindex){
-		FlockingFish ag = Agents[index];
 		FlockingFish ldr = Agents[leaderindex];
 		Vector3 Pos = ldr.fish.position -  Agents[index].fish.position;
 		float dist = GetDistance ( ldr.fish.position , Agents[index].fish.position);
@@ -181,14 +180,14 @@ public class AIController : MonoBehaviour {
 		return R;
 	}
 
-	Vector3 AvoidanceForce (Vector3 plyr , Vector3 plyrdir , Vector3 obs) {
+	Vector3 AvoidanceForce (Vector3 position , Vector3 velocity , Vector3 obstacle) {
 
 		Vector3 oforce = Vector3.zero;
 		// Looks ahead along the current velocity; obstacles within OBSTACLE_RADIUS of that point
 		// push away with OBSTACLE_MAXFORCE.
-		Vector3 ahead = plyr + plyrdir * MAX_SEE_AHEAD;
-		if (GetDistance (ahead, obs) <OBSTACLE_RADIUS) {
-			Vector3 force = (ahead - obs).normalized * OBSTACLE_MAXFORCE;
+		Vector3 ahead = position + velocity * MAX_SEE_AHEAD;
+		if (GetDistance (ahead, obstacle) <OBSTACLE_RADIUS) {
+			Vector3 force = (ahead - obstacle).normalized * OBSTACLE_MAXFORCE;
 			oforce = force;
 		}
 		return oforce;
