@@ -119,9 +119,9 @@ public class AIFlockGenerator : MonoBehaviour {
 			 int random=pooler.GetRandomCount();
 			for(int i=0;i<random;i++)
 			{
-				Transform temp=pooler.GetFlockers();
-				if(temp)
-						temp.parent=transform;
+				Transform fish=pooler.GetFlockers();
+				if(fish)
+						fish.parent=transform;
 			}
 			
 			GetFromChilds();	
@@ -180,7 +180,7 @@ public class AIFlockGenerator : MonoBehaviour {
         for (int i = 0; i < Count; i++)
         {
             ControlProperties temp = new ControlProperties();
-            temp.fish = Instantiate(flockingBehaviour[prefabcount].FishPrefab, transform.position, Quaternion.identity) as GameObject;
+            temp.fish = Instantiate(flockingBehaviour[prefabcount].FishPrefab, transform.position, Quaternion.identity);
 			temp.innerfish=temp.fish.transform.GetChild(0).gameObject;
 
 			float xx=UnityEngine.Random.Range(1f,1.2f);
@@ -440,13 +440,13 @@ public class AIFlockGenerator : MonoBehaviour {
         return direction * 0.05f;
     }
 
-	Vector3 AvoidanceForce(Vector3 plyr,Vector3 plyrdir,Vector3 obs)
+	Vector3 AvoidanceForce(Vector3 position,Vector3 velocity,Vector3 obs)
 	{
 		Vector3 temp=Vector3.zero;
 
 		// The check uses a point 5 velocity-units ahead of the fish, so the fish turns away before
 		// it reaches the player.
-		Vector3 target=plyr+plyrdir*5;
+		Vector3 target=position+velocity*5;
 
 		if(GetDistance(target,obs)<25)
 		{
@@ -461,12 +461,12 @@ public class AIFlockGenerator : MonoBehaviour {
 
     Vector3 Truncate(Vector3 vel, float MaxVel)
     {
-        // If vel is zero the division gives infinity and tt is clamped to 1, so a zero vector
-        // stays zero. Example: MaxVel 0.5 and magnitude 2 give tt 0.25, so the result has length
+        // If vel is zero the division gives infinity and scale is clamped to 1, so a zero vector
+        // stays zero. Example: MaxVel 0.5 and magnitude 2 give scale 0.25, so the result has length
         // 0.5.
-        float tt=MaxVel / vel.magnitude;
-        tt = tt > 1 ? 1 : tt;
-        vel *= tt;
+        float scale=MaxVel / vel.magnitude;
+        scale = scale > 1 ? 1 : scale;
+        vel *= scale;
         return vel;
 
     }
