@@ -98,7 +98,7 @@ public class BgFishGenerator : MonoBehaviour {
 		for (int i = 0; i < Count; i++)
 		{
 			ControlProperties tmpControl = new ControlProperties();
-			tmpControl.fish = Instantiate(flockingBehaviour[prefabcount].FishPrefab,transform.GetChild(0).position,Quaternion.identity) as GameObject;
+			tmpControl.fish = Instantiate(flockingBehaviour[prefabcount].FishPrefab,transform.GetChild(0).position,Quaternion.identity);
 			tmpControl.innerfish = tmpControl.fish.transform.GetChild(0).gameObject;
 			// Simulated position starts at the generator, not at the spawn child where the object
 			// was placed, so the first update snaps the fish there.
@@ -225,9 +225,9 @@ public class BgFishGenerator : MonoBehaviour {
 	{
 		// Scales the vector down to MaxVel when longer and leaves it unchanged when shorter; e.g.
 		// magnitude 2 with cap 0.5 gives factor 0.25.
-		float mag = MaxVel/ vel.magnitude;
-		mag = mag > 1.0f ? 1.0f : mag;
-		vel *= mag;
+		float scale = MaxVel/ vel.magnitude;
+		scale = scale > 1.0f ? 1.0f : scale;
+		vel *= scale;
 		return vel;
 	}
 	Vector3 NeighbouringForces(ref ControlProperties cp)
