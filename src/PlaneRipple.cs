@@ -22,9 +22,9 @@ public class PlaneRipple : MonoBehaviour
 
         for (int i = 0; i < vertices.Length; i++)
         {
-            var loc =  Instantiate(txt.gameObject) as GameObject;
-            loc.GetComponent<TextMesh>().text = i.ToString();
-            loc.transform.position = vertices[i] + transform.position;
+            var label =  Instantiate(txt.gameObject);
+            label.GetComponent<TextMesh>().text = i.ToString();
+            label.transform.position = vertices[i] + transform.position;
         }
 
     }
