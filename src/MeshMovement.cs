@@ -70,9 +70,9 @@ public class MeshMovement : MonoBehaviour
 				{
 					// Swapping the first two indices of each triangle, e.g. (0,1,2) to (1,0,2),
 					// reverses the winding order.
-					int num = triangles[k];
+					int first = triangles[k];
 					triangles[k] = triangles[k + 1];
-					triangles[k + 1] = num;
+					triangles[k + 1] = first;
 				}
 				mesh.SetTriangles(triangles, j);
 			}
