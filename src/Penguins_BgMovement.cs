@@ -24,7 +24,7 @@ public class Penguins_BgMovement : MonoBehaviour {
 	
 	void FixedUpdate ()
 	{
-		if(movable == false)
+		if(!movable)
 		{
 			return;
 		}

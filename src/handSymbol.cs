@@ -6,7 +6,7 @@ public class handSymbol : MonoBehaviour
 	// Use this for initialization
 	void OnEnable () 
 	{
-        if (showHelpHand == false)
+        if (!showHelpHand)
         {
             gameObject.SetActive(false);
             return;
@@ -21,7 +21,7 @@ public class handSymbol : MonoBehaviour
 	{
 		// The count lives in PlayerPrefs, so the hand shows at most three times across sessions. A
 		// stored 3 hides it.
-		if (PlayerPrefs.HasKey("showHand") == false) 
+		if (!PlayerPrefs.HasKey("showHand")) 
 		{
 			PlayerPrefs.SetInt ("showHand", 1);
 		} 
