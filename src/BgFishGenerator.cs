@@ -237,8 +237,8 @@ public class BgFishGenerator : MonoBehaviour {
 		{
 			if(!AI[i].fish)
 			{
-				// Drops at most one destroyed fish per call and stops scanning, so no separation
-				// force is returned that call.
+				// Drops at most one destroyed fish per call and stops scanning, so neighbours after
+				// it add no separation force that call.
 				AI.RemoveAt(i);
 				break;
 			}
