@@ -108,7 +108,7 @@ public class GameManagers : MonoBehaviour
 
 	public Text totalGold_Txt, totalDiamonds_Txt;
 	public Toggle SpeakerToggle,MicToggle;
-	int testCoinsValue,testDiamondsValue;
+	int shownCoinsValue,shownDiamondsValue;
 	int totalGold, totalDiamond;
 
     //tutorial ui stuff
@@ -413,16 +413,16 @@ public class GameManagers : MonoBehaviour
 	/// </summary>
 	public void update_Diamonds_Gold()
 	{
-		testCoinsValue = int.Parse (totalGold_Txt.text);
-		testDiamondsValue = int.Parse (totalDiamonds_Txt.text);
+		shownCoinsValue = int.Parse (totalGold_Txt.text);
+		shownDiamondsValue = int.Parse (totalDiamonds_Txt.text);
 		totalGold = GameDataHandler.Instance.GetGold();
 		totalDiamond = GameDataHandler.Instance.GetDiamond();
 
 		// Gold waits 2 s and animates for 2 s. Diamonds below wait 1 s and take 1 s, so diamonds
 		// finish first.
-		iTween.ValueTo (gameObject, iTween.Hash ("from", testCoinsValue, "to", totalGold, "delay", 2, "time", 2f, "easetype", "Linear", "onUpdate", "UpdateTotalGold"));
+		iTween.ValueTo (gameObject, iTween.Hash ("from", shownCoinsValue, "to", totalGold, "delay", 2, "time", 2f, "easetype", "Linear", "onUpdate", "UpdateTotalGold"));
 		
-		iTween.ValueTo (gameObject, iTween.Hash("from", testDiamondsValue, "to", totalDiamond,"delay",1, "time", 1f, "easetype", "Linear", "onUpdate", "UpdateTotalDiamonds"));
+		iTween.ValueTo (gameObject, iTween.Hash("from", shownDiamondsValue, "to", totalDiamond,"delay",1, "time", 1f, "easetype", "Linear", "onUpdate", "UpdateTotalDiamonds"));
 	
 	}
 	void UpdateTotalGold(int totalValue)

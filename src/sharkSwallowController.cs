@@ -282,15 +282,15 @@ public class sharkSwallowController : MonoBehaviour {
                     GameManagers.Instance.bonusCoins += 5;
 
                     // The counter text animates from the last shown value to the new total;
-                    // testCoinsValue has to be updated after the tween starts so the next coin
+                    // shownCoinsValue has to be updated after the tween starts so the next coin
                     // begins from this total.
                     iTween.ValueTo(this.gameObject, iTween.Hash(
-                      "from", testCoinsValue,
+                      "from", shownCoinsValue,
                       "to", GameManagers.Instance.bonusCoins,
                       "time", .4f,
                       "easetype", "Linear", "onUpdate", "UpdateTotalGold"
                       ));
-                    testCoinsValue = GameManagers.Instance.bonusCoins;
+                    shownCoinsValue = GameManagers.Instance.bonusCoins;
 
                     col.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     col.gameObject.GetComponent<bonusCoinScript>().particleEff.gameObject.SetActive(true);
@@ -402,12 +402,12 @@ public class sharkSwallowController : MonoBehaviour {
                 GameManagers.Instance.bonusCoins += 5;
 
                 iTween.ValueTo(this.gameObject, iTween.Hash(
-                  "from", testCoinsValue,
+                  "from", shownCoinsValue,
                   "to", GameManagers.Instance.bonusCoins,
                   "time", .4f,
                   "easetype", "Linear", "onUpdate", "UpdateTotalGold"
                   ));
-                testCoinsValue = GameManagers.Instance.bonusCoins;
+                shownCoinsValue = GameManagers.Instance.bonusCoins;
                 col.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                 col.gameObject.GetComponent<bonusCoinScript>().particleEff.gameObject.SetActive(true);
                 col.gameObject.GetComponent<bonusCoinScript>().coinMesh.gameObject.SetActive(false);
@@ -1254,5 +1254,5 @@ public class sharkSwallowController : MonoBehaviour {
         if(sharkParent)
             sharkParent.sharkAnimationController.SetBool("Swimming", true);
     }
-    int testCoinsValue = 0;
+    int shownCoinsValue = 0;
 }
