@@ -1667,7 +1667,7 @@ public class GameManagers : MonoBehaviour
 	/// Does nothing until GameData.assigned is true. LoadMissions runs 1.5 s later, after
 	/// InitMissions has started the counters.
 	/// </summary>
-	public void rrrrrrrrrrrr ()
+	public void OnSharkEntranceDone ()
 	{
 		if (!GameData.assigned) {
 			return;

@@ -55,7 +55,7 @@ public class sharkEntrance : MonoBehaviour
 		yield return new WaitForSeconds(1.7f);
 		splash2.gameObject.SetActive(true);
         createSharkHear.mee.sharkOriginalScale();
-        _gameManager.rrrrrrrrrrrr();
+        _gameManager.OnSharkEntranceDone();
 		playButtonSound ();
 	}
 
