@@ -155,9 +155,9 @@ public class AI_Manager : MonoBehaviour
 			emission.enabled = false;
 		}
 		eatenByShark = false;
-		initialPos = base.transform.position;
-		initialAngle = base.transform.rotation;
-		initialScale = base.transform.localScale;
+		initialPos = transform.position;
+		initialAngle = transform.rotation;
+		initialScale = transform.localScale;
 		if (iAmOnJetski)
 		{
 			initialPos_Child = jetSkiMainPatent.transform.position;
@@ -238,11 +238,11 @@ public class AI_Manager : MonoBehaviour
 		if (iAmOnJetski)
 		{
 			// A jet-ski character shrinks its vehicle root instead of itself.
-			iTween.ScaleTo(jetSkiMainPatent.transform.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", time, "OnComplete", "eatingDone", "onCompleteTarget", base.gameObject));
+			iTween.ScaleTo(jetSkiMainPatent.transform.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", time, "OnComplete", "eatingDone", "onCompleteTarget", gameObject));
 		}
 		else
 		{
-			iTween.ScaleTo(base.transform.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", time, "OnComplete", "eatingDone", "onCompleteTarget", base.gameObject));
+			iTween.ScaleTo(transform.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", time, "OnComplete", "eatingDone", "onCompleteTarget", gameObject));
 		}
 	}
 
@@ -260,9 +260,9 @@ public class AI_Manager : MonoBehaviour
 		}
 		// Puts the character back at its spawn point while it is still scaled to zero.
 		// resetAiCharacter restores its scale later.
-		base.transform.SetParent(parentInInspector.transform);
-		base.transform.position = initialPos;
-		base.transform.rotation = initialAngle;
+		transform.SetParent(parentInInspector.transform);
+		transform.position = initialPos;
+		transform.rotation = initialAngle;
 		if (iAmGemFish)
 		{
 			parentInInspector.gameObject.SetActive(false);
@@ -275,18 +275,18 @@ public class AI_Manager : MonoBehaviour
 		myCollider.enabled = true;
 		// Turning the parent off and on again restarts its components, including the Animator,
 		// before the spawn state is restored.
-		base.transform.parent.gameObject.SetActive(false);
-		base.transform.parent.gameObject.SetActive(true);
-		base.transform.SetParent(parentInInspector.transform);
-		base.transform.position = initialPos;
-		base.transform.rotation = initialAngle;
-		base.transform.localScale = initialScale;
+		transform.parent.gameObject.SetActive(false);
+		transform.parent.gameObject.SetActive(true);
+		transform.SetParent(parentInInspector.transform);
+		transform.position = initialPos;
+		transform.rotation = initialAngle;
+		transform.localScale = initialScale;
 		changeCharacterAnim("walk");
 		if (iAmOnJetski)
 		{
 			makeAllAnimsFalse();
 			changeCharacterAnim("jetski");
-			jetSkiMainPatent.transform.SetParent(base.transform);
+			jetSkiMainPatent.transform.SetParent(transform);
 			jetSkiMainPatent.transform.position = initialPos_Child;
 			jetSkiMainPatent.transform.rotation = initialAngle_Child;
 			jetSkiMainPatent.transform.localScale = initialScale_Child;
@@ -344,7 +344,7 @@ public class AI_Manager : MonoBehaviour
 		{
 			// diff keeps its last value when there is no Player. All the IsInRadius checks below
 			// then use that stale offset.
-			diff = base.transform.position - Player.Instance.transform.position;
+			diff = transform.position - Player.Instance.transform.position;
 		}
 		if (pufferFish)
 		{
@@ -445,13 +445,13 @@ public class AI_Manager : MonoBehaviour
 		}
 		if (allowToAttackPlayer && canAttackPlayer)
 		{
-			Vector3 forward = base.transform.TransformDirection(Vector3.forward) * 30f;
-			Vector3 down = base.transform.TransformDirection(Vector3.down) * 30f;
-			Vector3 up = base.transform.TransformDirection(Vector3.up) * 30f;
+			Vector3 forward = transform.TransformDirection(Vector3.forward) * 30f;
+			Vector3 down = transform.TransformDirection(Vector3.down) * 30f;
+			Vector3 up = transform.TransformDirection(Vector3.up) * 30f;
 			RaycastHit hit;
 			// hit holds only the result of the last raycast that ran. The || stops at the first
 			// hit, so the tag check applies to that ray.
-			if ((Physics.Raycast(base.transform.position, forward, out hit, 30f) || Physics.Raycast(base.transform.position, down, out hit, 30f) || Physics.Raycast(base.transform.position, up, out hit, 30f)) && hit.transform.tag == "MainShark")
+			if ((Physics.Raycast(transform.position, forward, out hit, 30f) || Physics.Raycast(transform.position, down, out hit, 30f) || Physics.Raycast(transform.position, up, out hit, 30f)) && hit.transform.tag == "MainShark")
 			{
 				youCantEatMe = true;
 				followSharkNow = true;
@@ -476,7 +476,7 @@ public class AI_Manager : MonoBehaviour
 		{
 			currentPoint = 0;
 		}
-		distance = Vector3.Distance(base.transform.position, Waypoint[currentPoint].transform.position);
+		distance = Vector3.Distance(transform.position, Waypoint[currentPoint].transform.position);
 		// Reaching a point only counts within 0.1 units and while not fleeing. A fleeing character
 		// keeps heading to its current target without moving the path index on.
 		if (distance <= 0.1f && currentPoint != nextPoint && !sharkIsNear)
@@ -568,11 +568,11 @@ public class AI_Manager : MonoBehaviour
 		}
 		if (canAttackPlayer && followSharkNow)
 		{
-			lookDirection = Player.Instance.transform.position - base.transform.position;
+			lookDirection = Player.Instance.transform.position - transform.position;
 			lookDirection.Normalize();
-			base.transform.forward = lookDirection;
-			Vector3 ahead = base.transform.TransformDirection(Vector3.forward) * 10f;
-			if (Physics.Raycast(base.transform.position, ahead, out var hitInfo, 7f))
+			transform.forward = lookDirection;
+			Vector3 ahead = transform.TransformDirection(Vector3.forward) * 10f;
+			if (Physics.Raycast(transform.position, ahead, out var hitInfo, 7f))
 			{
 				if (hitInfo.transform.tag == "MainShark" && !aiStartedBiting)
 				{
@@ -591,25 +591,25 @@ public class AI_Manager : MonoBehaviour
 			{
 				// While chasing, the character moves at five times its path speed. It stops at the
 				// shark once within 7 units, where the raycast hits.
-				base.transform.position = Vector3.MoveTowards(base.transform.position, Player.Instance.transform.position, Time.deltaTime * (randomSpeed * 5f));
+				transform.position = Vector3.MoveTowards(transform.position, Player.Instance.transform.position, Time.deltaTime * (randomSpeed * 5f));
 			}
 		}
 		else
 		{
 			// Uses Time.deltaTime inside FixedUpdate, which Unity returns as the fixed step here.
-			base.transform.position = Vector3.MoveTowards(base.transform.position, Waypoint[currentPoint].transform.position, Time.deltaTime * randomSpeed);
+			transform.position = Vector3.MoveTowards(transform.position, Waypoint[currentPoint].transform.position, Time.deltaTime * randomSpeed);
 		}
 		if (!followSharkNow)
 		{
 			if (canAttackPlayer)
 			{
-				lookDirection = Waypoint[currentPoint].transform.position - base.transform.position;
+				lookDirection = Waypoint[currentPoint].transform.position - transform.position;
 				lookDirection.Normalize();
-				base.transform.forward = Vector3.Slerp(base.transform.forward, lookDirection, Time.deltaTime * 5f);
+				transform.forward = Vector3.Slerp(transform.forward, lookDirection, Time.deltaTime * 5f);
 			}
 			else
 			{
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Waypoint[currentPoint].transform.rotation, Time.deltaTime * rotationTime);
+				transform.rotation = Quaternion.Slerp(transform.rotation, Waypoint[currentPoint].transform.rotation, Time.deltaTime * rotationTime);
 			}
 		}
 		if (canAttackPlayer && !IsInRadius(60f))
@@ -638,7 +638,7 @@ public class AI_Manager : MonoBehaviour
 				// For a right character, flee when the shark is on the side it is heading towards.
 				// The path then reverses: one point back and the next target one further back,
 				// wrapping to 1 below 0.
-				if (base.transform.position.x >= Player.Instance.transform.position.x)
+				if (transform.position.x >= Player.Instance.transform.position.x)
 				{
 					movingForward = false;
 					currentPoint--;
@@ -657,7 +657,7 @@ public class AI_Manager : MonoBehaviour
 					}
 				}
 			}
-			else if (base.transform.position.x <= Player.Instance.transform.position.x)
+			else if (transform.position.x <= Player.Instance.transform.position.x)
 			{
 				movingForward = true;
 				currentPoint++;
@@ -678,7 +678,7 @@ public class AI_Manager : MonoBehaviour
 		}
 		if (movingForward)
 		{
-			if (base.transform.position.x <= Player.Instance.transform.position.x)
+			if (transform.position.x <= Player.Instance.transform.position.x)
 			{
 				movingForward = false;
 				currentPoint--;
@@ -697,7 +697,7 @@ public class AI_Manager : MonoBehaviour
 		}
 		else
 		{
-			if (base.transform.position.x < Player.Instance.transform.position.x)
+			if (transform.position.x < Player.Instance.transform.position.x)
 			{
 				return;
 			}

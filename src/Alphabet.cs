@@ -11,6 +11,6 @@ public class Alphabet : Photon.PunBehaviour
 		base.OnPhotonInstantiate(info);
 		// Networked letters go under the second child of the MultiplayerTask singleton as soon as
 		// they are spawned.
-		base.transform.SetParent(MultiplayerTask.singleton.transform.GetChild(1));
+		transform.SetParent(MultiplayerTask.singleton.transform.GetChild(1));
 	}
 }

@@ -35,7 +35,7 @@ public class MeshMovement : MonoBehaviour
 	private void CheckDir()
 	{
 		bool flag = false;
-		if (maincam.transform.position.y > base.transform.position.y)
+		if (maincam.transform.position.y > transform.position.y)
 		{
 			flag = true;
 		}

@@ -90,7 +90,7 @@ public class Settings_Menu : MonoBehaviour
 	private void OnEnable()
 	{
 		// The panel grows from half size on every enable, not just the first.
-		iTween.ScaleFrom(base.transform.gameObject, iTween.Hash(new object[]
+		iTween.ScaleFrom(gameObject, iTween.Hash(new object[]
 		{
 			"x",
 			0.5f,
