@@ -152,15 +152,15 @@ public class Slider : MonoBehaviour {
         // drag and easing, so neither can push the carousel past the ends.
         if (transform.localPosition.x < TopLimit)
         {
-            Vector3 valtra = transform.localPosition;
-            valtra.x = TopLimit;
-            transform.localPosition = valtra;
+            Vector3 clampedpos = transform.localPosition;
+            clampedpos.x = TopLimit;
+            transform.localPosition = clampedpos;
         }
         if (transform.localPosition.x > BottomLimit)
         {
-            Vector3 valtra = transform.localPosition;
-            valtra.x = BottomLimit;
-            transform.localPosition = valtra;
+            Vector3 clampedpos = transform.localPosition;
+            clampedpos.x = BottomLimit;
+            transform.localPosition = clampedpos;
         }
 
         for (int i = 0; i < childs.Length; i++)
@@ -223,24 +223,24 @@ public class Slider : MonoBehaviour {
     { 
       // Only the child of MainHierchyLocks whose index equals lockstatus stays active. Its first two
       // children are the equip and unequip buttons, and they are toggled only when lockstatus is 0.
-      GameObject equalizerObj=null;
+      GameObject lockpanel=null;
         for (int i = 0; i < MainHierchyLocks.transform.childCount; i++)
         {
             if (i == lockstatus)
             { 
-                equalizerObj = MainHierchyLocks.transform.GetChild(i).gameObject;
-                equalizerObj.SetActive(true);             
+                lockpanel = MainHierchyLocks.transform.GetChild(i).gameObject;
+                lockpanel.SetActive(true);             
                 if (lockstatus == 0)
                 {
                     if (GameDataHandler.Instance.CheckPropOnShark(SharkSelection.SelectedShark.sharkindex, propname))
                     {
-                        equalizerObj.transform.GetChild(0).gameObject.SetActive(false);
-                        equalizerObj.transform.GetChild(1).gameObject.SetActive(true);
+                        lockpanel.transform.GetChild(0).gameObject.SetActive(false);
+                        lockpanel.transform.GetChild(1).gameObject.SetActive(true);
                     }
                     else
                     {
-                        equalizerObj.transform.GetChild(0).gameObject.SetActive(true);
-                        equalizerObj.transform.GetChild(1).gameObject.SetActive(false);
+                        lockpanel.transform.GetChild(0).gameObject.SetActive(true);
+                        lockpanel.transform.GetChild(1).gameObject.SetActive(false);
                     }
                 }
             }
@@ -253,33 +253,33 @@ public class Slider : MonoBehaviour {
             // These product indices must stay in step with the ones in OnDirectBuyClick. The
             // stored price text is read from PlayerPrefs under the product id and falls back to
             // "BUY" when nothing is stored.
-            if (equalizerObj.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) equalizerObj.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[22], "BUY");
+            if (lockpanel.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) lockpanel.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[22], "BUY");
         }
         if (propname == HeadDecors.LeafCrown.ToString())
         {
-            if (equalizerObj.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) equalizerObj.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[17], "BUY");
+            if (lockpanel.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) lockpanel.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[17], "BUY");
         }
         if (propname == TailDecors.Belt.ToString())
         {
-            if (equalizerObj.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) equalizerObj.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[19], "BUY");
+            if (lockpanel.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) lockpanel.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[19], "BUY");
         }
         if (propname == TailDecors.Ring.ToString())
         {
-            if (equalizerObj.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) equalizerObj.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[20], "BUY");
+            if (lockpanel.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) lockpanel.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[20], "BUY");
         }
         if (propname == HandDecors.Digger.ToString())
         {
-            if (equalizerObj.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) equalizerObj.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[15], "BUY");
+            if (lockpanel.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) lockpanel.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[15], "BUY");
         }
 
         if (propname == HandDecors.Axe.ToString())
         {
-            if (equalizerObj.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) equalizerObj.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[16], "BUY");
+            if (lockpanel.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) lockpanel.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[16], "BUY");
         }
 
         if (propname == HandDecors.Sward.ToString())
         {
-            if (equalizerObj.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) equalizerObj.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[18], "BUY");
+            if (lockpanel.transform.GetChild(0).GetComponent<Text>() && InappPurchaseHandler.Instance) lockpanel.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetString(InappPurchaseHandler.Instance.InAppProducts[18], "BUY");
         }
 
     }
