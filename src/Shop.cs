@@ -164,12 +164,12 @@ public class Shop : MonoBehaviour
 		DiamTab.SetActive(false);
 		ConvTab.SetActive(false);
         freeGoldTab.SetActive(false);
-        this.GoldHead.transform.GetChild(0).gameObject.SetActive(true);
-		this.DiamHead.transform.GetChild(0).gameObject.SetActive(false);
-		this.ConvHead.transform.GetChild(0).gameObject.SetActive(false);
+        GoldHead.transform.GetChild(0).gameObject.SetActive(true);
+		DiamHead.transform.GetChild(0).gameObject.SetActive(false);
+		ConvHead.transform.GetChild(0).gameObject.SetActive(false);
 		
 		
-		this.freeeGoldHead.transform.GetChild(0).gameObject.SetActive(false);
+		freeeGoldHead.transform.GetChild(0).gameObject.SetActive(false);
 	}
 
 	public void ActivateDiam()
@@ -178,11 +178,11 @@ public class Shop : MonoBehaviour
 		DiamTab.SetActive(true);
 		ConvTab.SetActive(false);
         freeGoldTab.SetActive(false);
-        this.GoldHead.transform.GetChild(0).gameObject.SetActive(false);
-		this.DiamHead.transform.GetChild(0).gameObject.SetActive(true);
-		this.ConvHead.transform.GetChild(0).gameObject.SetActive(false);
+        GoldHead.transform.GetChild(0).gameObject.SetActive(false);
+		DiamHead.transform.GetChild(0).gameObject.SetActive(true);
+		ConvHead.transform.GetChild(0).gameObject.SetActive(false);
 		
-		this.freeeGoldHead.transform.GetChild(0).gameObject.SetActive(false);
+		freeeGoldHead.transform.GetChild(0).gameObject.SetActive(false);
 	}
 
 	public void ActivateConv()
@@ -191,16 +191,16 @@ public class Shop : MonoBehaviour
 		DiamTab.SetActive(false);
 		ConvTab.SetActive(true);
         freeGoldTab.SetActive(false);
-        this.GoldHead.transform.GetChild(0).gameObject.SetActive(false);
-		this.DiamHead.transform.GetChild(0).gameObject.SetActive(false);
-		this.ConvHead.transform.GetChild(0).gameObject.SetActive(true);
+        GoldHead.transform.GetChild(0).gameObject.SetActive(false);
+		DiamHead.transform.GetChild(0).gameObject.SetActive(false);
+		ConvHead.transform.GetChild(0).gameObject.SetActive(true);
 		
-		this.freeeGoldHead.transform.GetChild(0).gameObject.SetActive(false);
+		freeeGoldHead.transform.GetChild(0).gameObject.SetActive(false);
 		// The balances are refreshed here because this tab's labels are separate from FinalGoldTxt
 		// and FinalDiamTxt.
-		this.result.text = string.Empty;
-		this.goldavailable.text = GameDataHandler.Instance.GetGold().ToString();
-		this.diamavailable.text = GameDataHandler.Instance.GetDiamond().ToString();
+		result.text = string.Empty;
+		goldavailable.text = GameDataHandler.Instance.GetGold().ToString();
+		diamavailable.text = GameDataHandler.Instance.GetDiamond().ToString();
 	}
 	public void ActivateFree()
 	{
@@ -208,11 +208,11 @@ public class Shop : MonoBehaviour
 		GoldTab.SetActive(false);
 		DiamTab.SetActive(false);
 		ConvTab.SetActive(false);
-		this.GoldHead.transform.GetChild(0).gameObject.SetActive(false);
-		this.DiamHead.transform.GetChild(0).gameObject.SetActive(false);
-		this.ConvHead.transform.GetChild(0).gameObject.SetActive(false);
+		GoldHead.transform.GetChild(0).gameObject.SetActive(false);
+		DiamHead.transform.GetChild(0).gameObject.SetActive(false);
+		ConvHead.transform.GetChild(0).gameObject.SetActive(false);
 
-		this.freeeGoldHead.transform.GetChild(0).gameObject.SetActive(true);
+		freeeGoldHead.transform.GetChild(0).gameObject.SetActive(true);
 	}
 
 	/// <summary>
@@ -230,16 +230,16 @@ public class Shop : MonoBehaviour
                 PluginManager.Instance.GameRelatedToast("1 Diamond Added Successfully");
             }
 
-            this.result.text = LanguageHandler.GetCurrentLanguageText("convertgoldtodiamond");
+            result.text = LanguageHandler.GetCurrentLanguageText("convertgoldtodiamond");
 			// Each call queues another clear. An earlier pending clear can wipe a newer message
 			// before its 3 seconds are up.
 			Invoke("hideResultsTxt", 3f);
-			this.goldavailable.text = GameDataHandler.Instance.GetGold().ToString();
-			this.diamavailable.text = GameDataHandler.Instance.GetDiamond().ToString();
+			goldavailable.text = GameDataHandler.Instance.GetGold().ToString();
+			diamavailable.text = GameDataHandler.Instance.GetDiamond().ToString();
 		}
 		else
 		{
-			this.result.text = LanguageHandler.GetCurrentLanguageText("notenoughgold");
+			result.text = LanguageHandler.GetCurrentLanguageText("notenoughgold");
 			Invoke("hideResultsTxt", 3f);
 		}
 	}
@@ -261,21 +261,21 @@ public class Shop : MonoBehaviour
 		{
 			GameDataHandler.Instance.DeductDiamonds(1);
 			GameDataHandler.Instance.AddGold(500);
-			this.result.text = LanguageHandler.GetCurrentLanguageText("converteddiamtogold");
+			result.text = LanguageHandler.GetCurrentLanguageText("converteddiamtogold");
 			Invoke("hideResultsTxt", 3f);
-			this.goldavailable.text = GameDataHandler.Instance.GetGold().ToString();
-			this.diamavailable.text = GameDataHandler.Instance.GetDiamond().ToString();
+			goldavailable.text = GameDataHandler.Instance.GetGold().ToString();
+			diamavailable.text = GameDataHandler.Instance.GetDiamond().ToString();
 		}
 		else
 		{
-			this.result.text = LanguageHandler.GetCurrentLanguageText("notenoughdiamonds");
+			result.text = LanguageHandler.GetCurrentLanguageText("notenoughdiamonds");
 			Invoke("hideResultsTxt", 3f);
 		}
 	}
 
 	private void hideResultsTxt()
 	{
-		this.result.text = string.Empty;
+		result.text = string.Empty;
 	}
 
 	public void GoldFreepackClick()
