@@ -135,15 +135,15 @@ public class SingleSharkUpgrade : MonoBehaviour
             ExtTimeCost.transform.parent.gameObject.SetActive(false);
             selected.FinalSurvivalTime = selected.MaxSurvTime;
 
-            BuySurvivalTimeBtn.gameObject.SetActive(false);
-            SurvivalTimeFull.gameObject.SetActive(true);
+            BuySurvivalTimeBtn.SetActive(false);
+            SurvivalTimeFull.SetActive(true);
         }
         else
         {
             ExtTimeCost.transform.parent.gameObject.SetActive(true);
 
-            BuySurvivalTimeBtn.gameObject.SetActive(true);
-            SurvivalTimeFull.gameObject.SetActive(false);
+            BuySurvivalTimeBtn.SetActive(true);
+            SurvivalTimeFull.SetActive(false);
         }
 
         if (selected.FinalBitePower >= selected.MaxBitePower)
@@ -152,15 +152,15 @@ public class SingleSharkUpgrade : MonoBehaviour
             BitePowerCost.transform.parent.gameObject.SetActive(false);
             selected.FinalBitePower = selected.MaxBitePower;
 
-            BuyBitePowerBtn.gameObject.SetActive(false);
-            BitePowerFull.gameObject.SetActive(true);
+            BuyBitePowerBtn.SetActive(false);
+            BitePowerFull.SetActive(true);
         }
         else
         {
             BitePowerCost.transform.parent.gameObject.SetActive(true);
 
-            BuyBitePowerBtn.gameObject.SetActive(true);
-            BitePowerFull.gameObject.SetActive(false);
+            BuyBitePowerBtn.SetActive(true);
+            BitePowerFull.SetActive(false);
         }
 
         if (selected.FinalSharkSpeed >= selected.MaxSpeed)
@@ -168,15 +168,15 @@ public class SingleSharkUpgrade : MonoBehaviour
             SpeedPurchHint.text = string.Empty;
             SpeedCost.transform.parent.gameObject.SetActive(false);
 
-            BuySpeedBtn.gameObject.SetActive(false);
-            SpeedFull.gameObject.SetActive(true);
+            BuySpeedBtn.SetActive(false);
+            SpeedFull.SetActive(true);
         }
         else
         {
             SpeedCost.transform.parent.gameObject.SetActive(true);
 
-            BuySpeedBtn.gameObject.SetActive(true);
-            SpeedFull.gameObject.SetActive(false);
+            BuySpeedBtn.SetActive(true);
+            SpeedFull.SetActive(false);
         }
 
         // The speed clamp sits apart from the other two checks, but it applies the same rule: the
