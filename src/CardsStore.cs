@@ -63,11 +63,11 @@ public class CardsStore : MonoBehaviour
 	/// </summary>
 	public void OnClaimClick (int index)
 	{
-		var tempCard = GameDataHandler.Instance.GameData.SinglePlayerCards [index];
-		if (tempCard.State != GameData.CardState.Unlocked)
+		var card = GameDataHandler.Instance.GameData.SinglePlayerCards [index];
+		if (card.State != GameData.CardState.Unlocked)
 			return;
-		tempCard.State = GameData.CardState.Claimed;
-		GameDataHandler.Instance.GameData.SinglePlayerCards [index] = tempCard;
+		card.State = GameData.CardState.Claimed;
+		GameDataHandler.Instance.GameData.SinglePlayerCards [index] = card;
 		GameDataHandler.Instance.SaveGameData ();
 		loadSinglePlayerCardsData ();
 	}
