@@ -38,9 +38,9 @@ public class DummyZoom : MonoBehaviour
             // jerk the camera.
             if (touch1.phase == TouchPhase.Began || touch0.phase == TouchPhase.Began)
             {
-                this.fingerId1 = touch0.fingerId;
-                this.fingerId2 = touch1.fingerId;
-                this.pinchDistance = Vector2.Distance(touch0.position, touch1.position);
+                fingerId1 = touch0.fingerId;
+                fingerId2 = touch1.fingerId;
+                pinchDistance = Vector2.Distance(touch0.position, touch1.position);
                 zoomIsTrue = true;
             }
 
@@ -149,18 +149,18 @@ public class DummyZoom : MonoBehaviour
 
                     if (fingerId1 == t.fingerId)
                     {
-                        this.fingerId1 = -1;
+                        fingerId1 = -1;
                         zoomIsTrue = false;
 
                     }
                     else if (fingerId2 == t.fingerId)
                     {
-                        this.fingerId2 = -1;
+                        fingerId2 = -1;
                         zoomIsTrue = false;
                     }
                 }
 
-                if (this.fingerId1 == -1 && this.fingerId2 == -1)
+                if (fingerId1 == -1 && fingerId2 == -1)
                     zoomIsTrue = false;
             }
         }
