@@ -45,17 +45,17 @@ public class createSharkHear : MonoBehaviour {
                 string sharkname = "MpShark" + index;
                 // The integer overload of Random.Range excludes the upper bound; with no child
                 // transforms the clamp yields -1 and GetChild fails.
-                index = UnityEngine.Random.Range(0, this.transform.childCount);
-                if (index >= this.transform.childCount)
+                index = UnityEngine.Random.Range(0, transform.childCount);
+                if (index >= transform.childCount)
                 {
-                    index = this.transform.childCount - 1;
+                    index = transform.childCount - 1;
                 }
-                Vector3 pos = this.transform.GetChild(index).position;
+                Vector3 pos = transform.GetChild(index).position;
 				// Every networked shark faces along +90 degrees on Y, whatever the chosen spawn
 				// child's rotation.
 				SharkFish = PhotonNetwork.Instantiate(sharkname, pos, Quaternion.Euler(new Vector3(0, 90, 0)) , 0);
 				sharkScale_Normal = false;
-                SharkFish.gameObject.GetComponent<Player>().enabled = true;
+                SharkFish.GetComponent<Player>().enabled = true;
                 sharkInitialScale = SharkFish.transform.localScale;
                 Debug.Log("SPAWN AT LOC:"+index);
                 if (!GameData.assigned)
@@ -73,7 +73,7 @@ public class createSharkHear : MonoBehaviour {
                 {
                     SharkFish = Instantiate(fishPrefabs[sharkValue - 1]);
                     sharkScale_Normal = false;
-                    SharkFish.gameObject.GetComponent<Player>().enabled = true;
+                    SharkFish.GetComponent<Player>().enabled = true;
                     SharkFish.transform.position = spawnPoint.position;
                     SharkFish.transform.rotation = spawnPoint.rotation;
                     sharkInitialScale = SharkFish.transform.localScale;
