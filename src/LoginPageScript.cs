@@ -26,11 +26,11 @@ public class LoginPageScript : MonoBehaviour {
 	}
 	public void HidePrivacyBtnClick()
 	{
-		PrivacyPage.gameObject.SetActive (false);
+		PrivacyPage.SetActive (false);
 	}
 	public void HideAgreementBtnClick()
 	{
-		AgreementPage.gameObject.SetActive (false);
+		AgreementPage.SetActive (false);
 	}
 
 	public void OpenMenuPage()

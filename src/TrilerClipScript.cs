@@ -33,12 +33,12 @@ public class TrilerClipScript : MonoBehaviour {
 	}
 
 	void showWaterParticles(){
-		waterSplash.gameObject.SetActive (true);
+		waterSplash.SetActive (true);
 	}
 	
 	public void AllShotsBtn()
 	{
-		popup.gameObject.SetActive (false);
+		popup.SetActive (false);
 		// Shot text is 1-based. Non-numeric text throws, and values outside 1 to allShots.Length
 		// index out of range.
 		shotNum = shotNumTxt.text;
@@ -48,14 +48,14 @@ public class TrilerClipScript : MonoBehaviour {
 
 		for (int i = 0; i < allShots.Length; i++) {
 
-			allShots[i].gameObject.SetActive (false);	
+			allShots[i].SetActive (false);	
 		
 		}
 
-		allShots [catched_Shot - 1].gameObject.SetActive (true);
+		allShots [catched_Shot - 1].SetActive (true);
 
 		if (catched_Shot == 5) {
-			MegaloadenParent.gameObject.SetActive (true);
+			MegaloadenParent.SetActive (true);
 		}
 
 

@@ -13,10 +13,10 @@ public class helpTextLoading : MonoBehaviour
 
 		for(int i=0;i<HelpArray.Length;i++)
 		{
-			HelpArray[i].gameObject.SetActive(false);
+			HelpArray[i].SetActive(false);
 		}
 
-		HelpArray[textNumber-1].gameObject.SetActive(true);
+		HelpArray[textNumber-1].SetActive(true);
 	}
 
 	// Update is called once per frame

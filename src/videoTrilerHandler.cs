@@ -14,11 +14,11 @@ public class videoTrilerHandler : MonoBehaviour
 
     void showSplash1 ()
     {
-        splash1.gameObject.SetActive (true);
+        splash1.SetActive (true);
     }
 
 	void showSplash2 ()
 	{
-		splash2.gameObject.SetActive (true);
+		splash2.SetActive (true);
 	}
 }
