@@ -29,11 +29,11 @@ public class OnClickRate : MonoBehaviour {
 				}
 				foreach(Transform star in RatePopUp_Caltavo.Instance.Stars)
 				{
-					star.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+					star.GetChild(0).gameObject.SetActive(false);
 				}
 				for(int i=0; i<RatePopUp_Caltavo.Instance.selectedStars; i++)
 				{
-					RatePopUp_Caltavo.Instance.Stars[i].gameObject.transform.GetChild(0).gameObject.SetActive(true);
+					RatePopUp_Caltavo.Instance.Stars[i].GetChild(0).gameObject.SetActive(true);
 
 				}	
 			}

@@ -10,7 +10,7 @@ public class openBuyTheme : MonoBehaviour
 	void OnEnable ()
 	{
 		// Grows from half size to the current scale each time the object is enabled.
-		iTween.ScaleFrom (transform.gameObject, iTween.Hash(	"x" , 0.5f, "y" , 0.5f,
+		iTween.ScaleFrom (gameObject, iTween.Hash(	"x" , 0.5f, "y" , 0.5f,
 		                                                   	"easetype" , iTween.EaseType.easeOutBack, "time" , 0.5f));
 	}
 }

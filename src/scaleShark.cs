@@ -13,14 +13,14 @@ public class scaleShark : MonoBehaviour
 
 	void scaleSmall ()
 	{
-		iTween.ScaleTo (transform.gameObject, iTween.Hash("x" , 20f ,"y" , 20f ,"z" , 20f ,
+		iTween.ScaleTo (gameObject, iTween.Hash("x" , 20f ,"y" , 20f ,"z" , 20f ,
 		                                                  "easetype" , iTween.EaseType.linear, "delay" , 0 ,"time" , 0.3f ));
 		Invoke ("scaleBig", 4);
 	}
 
 	void scaleBig ()
 	{
-		iTween.ScaleTo (transform.gameObject, iTween.Hash("x" , 60f ,"y" , 60f ,"z" , 60f ,
+		iTween.ScaleTo (gameObject, iTween.Hash("x" , 60f ,"y" , 60f ,"z" , 60f ,
 		                                                  "easetype" , iTween.EaseType.linear, "delay" , 0 ,"time" , 0.3f ));
 		Invoke ("scaleSmall", 4);
 	}
