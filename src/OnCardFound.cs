@@ -33,9 +33,9 @@ public class OnCardFound : MonoBehaviour
 		var randomIndex = GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound [random.Next (0, GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound.Count)];
 		GameDataHandler.Instance.GameData.SinglePlayerCardsTobeFound.Remove (randomIndex);
 
-		var tempCard = GameDataHandler.Instance.GameData.SinglePlayerCards [randomIndex];
-		tempCard.State = GameData.CardState.Unlocked;
-		GameDataHandler.Instance.GameData.SinglePlayerCards [randomIndex] = tempCard;
+		var savedCard = GameDataHandler.Instance.GameData.SinglePlayerCards [randomIndex];
+		savedCard.State = GameData.CardState.Unlocked;
+		GameDataHandler.Instance.GameData.SinglePlayerCards [randomIndex] = savedCard;
 
 		card.sprite = CardsData.Instance.singlePlayerCardsData [randomIndex];
 
@@ -50,9 +50,9 @@ public class OnCardFound : MonoBehaviour
 		var indx = CardsData.Instance.multiplayerCardsNames.IndexOf (word);
 		GameDataHandler.Instance.GameData.MultiPlayerCardsTobeFound.Remove (indx);
 
-		var tempCard = GameDataHandler.Instance.GameData.MultiPlayerCards [indx];
-		tempCard.State = GameData.CardState.Unlocked;
-		GameDataHandler.Instance.GameData.MultiPlayerCards [indx] = tempCard;
+		var savedCard = GameDataHandler.Instance.GameData.MultiPlayerCards [indx];
+		savedCard.State = GameData.CardState.Unlocked;
+		GameDataHandler.Instance.GameData.MultiPlayerCards [indx] = savedCard;
 
 		card.sprite = CardsData.Instance.multiplayerCardsData [indx];
 

@@ -1,6 +1,5 @@
 using Facebook.Unity;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -61,14 +60,14 @@ public class Settings_Menu : MonoBehaviour
 		{
 			if (loginType == LoginHandler.LoginType.TWITTER)
 			{
-				FacebookBtn.gameObject.SetActive(false);
-				TwitterBtn.gameObject.SetActive(true);
+				FacebookBtn.SetActive(false);
+				TwitterBtn.SetActive(true);
 			}
         }
         else
         {
-			FacebookBtn.gameObject.SetActive(true);
-			TwitterBtn.gameObject.SetActive(false);
+			FacebookBtn.SetActive(true);
+			TwitterBtn.SetActive(false);
 		}
 	}
 
@@ -78,8 +77,8 @@ public class Settings_Menu : MonoBehaviour
 	public void Logout()
 	{
 		LoginHandler.Instance.SignOut();
-		FacebookBtn.gameObject.SetActive(false);
-		TwitterBtn.gameObject.SetActive(false);
+		FacebookBtn.SetActive(false);
+		TwitterBtn.SetActive(false);
 	}
 
 	public void PrivacyPolicy()
@@ -131,7 +130,7 @@ public class Settings_Menu : MonoBehaviour
 			playerNametext.text = PlayerPrefs.GetString("playerName");
 		}
 		// Update copies the slider into the listener.
-		mainSlider.GetComponent<UnityEngine.UI.Slider>().value = PlayerPrefs.GetFloat("gameVolume");
+		mainSlider.value = PlayerPrefs.GetFloat("gameVolume");
 		coinsavail.text = GameDataHandler.Instance.GetGold().ToString();
 		diamavail.text = GameDataHandler.Instance.GetDiamond().ToString();
 		// This must be paired with the removal in OnDisable, or a disabled screen keeps receiving
@@ -151,9 +150,9 @@ public class Settings_Menu : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		if (AudioListener.volume != mainSlider.GetComponent<UnityEngine.UI.Slider>().value)
+		if (AudioListener.volume != mainSlider.value)
 		{
-			AudioListener.volume = mainSlider.GetComponent<UnityEngine.UI.Slider>().value;
+			AudioListener.volume = mainSlider.value;
 		}
 	}
 
@@ -162,7 +161,7 @@ public class Settings_Menu : MonoBehaviour
 		FacebookHandler_CaltaVo.LoginEvent -= LoginEventHandler;
 		GameDataHandler.Instance.coinsupdated -= CoinsUpdate;
         // Volume is saved only on disable, so a crash while the screen is open loses the change.
-        PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<UnityEngine.UI.Slider>().value);
+        PlayerPrefs.SetFloat("gameVolume", mainSlider.value);
 	}
 
 	private void LoginEventHandler(bool isLoggedIn)
