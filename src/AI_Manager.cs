@@ -238,7 +238,7 @@ public class AI_Manager : MonoBehaviour
 		if (iAmOnJetski)
 		{
 			// A jet-ski character shrinks its vehicle root instead of itself.
-			iTween.ScaleTo(jetSkiMainPatent.transform.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", time, "OnComplete", "eatingDone", "onCompleteTarget", gameObject));
+			iTween.ScaleTo(jetSkiMainPatent, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", time, "OnComplete", "eatingDone", "onCompleteTarget", gameObject));
 		}
 		else
 		{
@@ -256,7 +256,7 @@ public class AI_Manager : MonoBehaviour
 		if (iAmOnJetski)
 		{
 			JetSkiMesh.transform.localScale = Vector3.zero;
-			JetSkiMesh.transform.gameObject.SetActive(false);
+			JetSkiMesh.SetActive(false);
 		}
 		// Puts the character back at its spawn point while it is still scaled to zero.
 		// resetAiCharacter restores its scale later.
@@ -291,7 +291,7 @@ public class AI_Manager : MonoBehaviour
 			jetSkiMainPatent.transform.rotation = initialAngle_Child;
 			jetSkiMainPatent.transform.localScale = initialScale_Child;
 			JetSkiMesh.transform.localScale = Vector3.one;
-			JetSkiMesh.transform.gameObject.SetActive(true);
+			JetSkiMesh.SetActive(true);
 		}
 		if (iAmOnTube)
 		{
@@ -382,9 +382,9 @@ public class AI_Manager : MonoBehaviour
 						characterController.gameObject.GetComponent<Animator>().enabled = false;
 					}
 				}
-				else if (characterController.transform.gameObject.activeInHierarchy)
+				else if (characterController.gameObject.activeInHierarchy)
 				{
-					characterController.transform.gameObject.SetActive(false);
+					characterController.gameObject.SetActive(false);
 				}
 			}
 			return;
@@ -422,9 +422,9 @@ public class AI_Manager : MonoBehaviour
 		}
 		if (characterController.transform)
 		{
-			if (!characterController.transform.gameObject.activeInHierarchy)
+			if (!characterController.gameObject.activeInHierarchy)
 			{
-				characterController.transform.gameObject.SetActive(true);
+				characterController.gameObject.SetActive(true);
 			}
 			if (iAmHuman)
 			{
@@ -435,7 +435,7 @@ public class AI_Manager : MonoBehaviour
 		{
 			return;
 		}
-		if (iAmOnJetski && !JetSkiMesh.transform.gameObject.activeInHierarchy)
+		if (iAmOnJetski && !JetSkiMesh.activeInHierarchy)
 		{
 			return;
 		}

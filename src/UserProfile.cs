@@ -37,7 +37,7 @@ public class UserProfile : MonoBehaviour {
 		// "false" counts as no stored name. Any other stored value replaces the label text.
 		if (PlayerPrefs.GetString("playerName") != "false")
 		{
-			playername.gameObject.transform.GetComponent<UITextObserver>().enabled = false;
+			playername.GetComponent<UITextObserver>().enabled = false;
 
 			playername.text =PlayerPrefs.GetString("playerName");
 		}
