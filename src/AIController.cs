@@ -33,12 +33,12 @@ public class AIController : MonoBehaviour {
 	void GenerateFishes(){
 	
 	for (int i = 0; i < FishCount; i++) {
-			GameObject tempfish = Instantiate (Fish);
-			tempfish.transform.SetParent (transform);
-			FlockingFish fsh = new FlockingFish ();
-			fsh.fish = tempfish.transform;
-			fsh.finalposition = FlowingPath[0] + transform.position;
-			Agents.Add (fsh);
+			GameObject fishObject = Instantiate (Fish);
+			fishObject.transform.SetParent (transform);
+			FlockingFish agent = new FlockingFish ();
+			agent.fish = fishObject.transform;
+			agent.finalposition = FlowingPath[0] + transform.position;
+			Agents.Add (agent);
 		}
 	}
 
@@ -112,14 +112,14 @@ public class AIController : MonoBehaviour {
 		return a;
 	}
 
-	Vector3 NeighbouringForce(int indexx ){
+	Vector3 NeighbouringForce(int index ){
 		Vector3 force = Vector3.zero;
-		FlockingFish ag = Agents[indexx];
+		FlockingFish ag = Agents[index];
 
 		// The leader gets no separation force; others are pushed away from the average offset of
 		// fish within SEPERATION_DIST.
 		ag .neighbourcount = 0;
-		if (leaderindex != indexx) {
+		if (leaderindex != index) {
 			for (int i = 0; i < Agents.Count; i++) {
 				if(ag.fish != Agents[i].fish){
 					if (GetDistance (ag.fish.position, Agents [i].fish.position) < SEPERATION_DIST) {
