@@ -183,8 +183,8 @@ public class AIFlockGenerator : MonoBehaviour {
             temp.fish = Instantiate(flockingBehaviour[prefabcount].FishPrefab, transform.position, Quaternion.identity);
 			temp.innerfish=temp.fish.transform.GetChild(0).gameObject;
 
-			float xx=UnityEngine.Random.Range(1f,1.2f);
-			temp.fish.transform.localScale=new Vector3(xx,xx,xx);
+			float scale=UnityEngine.Random.Range(1f,1.2f);
+			temp.fish.transform.localScale=new Vector3(scale,scale,scale);
             temp.position = transform.position;
             temp.target = temp.fish.transform.position;
 
@@ -214,15 +214,15 @@ public class AIFlockGenerator : MonoBehaviour {
 				temp.innerfish=temp.fish.transform.GetChild(0).gameObject;
 				
 				
-				float xx=UnityEngine.Random.Range(1.2f,1.5f);
-				temp.fish.transform.localScale=new Vector3(xx,xx,xx);
+				float scale=UnityEngine.Random.Range(1.2f,1.5f);
+				temp.fish.transform.localScale=new Vector3(scale,scale,scale);
 				// The integer Range overload excludes its upper bound, so the offset runs from -25
 				// to 24.
-				float xx1=UnityEngine.Random.Range(-25,25);
-				float yy1=UnityEngine.Random.Range(-25,25);
+				float offsetX=UnityEngine.Random.Range(-25,25);
+				float offsetY=UnityEngine.Random.Range(-25,25);
 				
-				Vector3 Targetdis= new Vector3(xx1,yy1,0);
-				temp.position =transform.position+Targetdis;
+				Vector3 offset= new Vector3(offsetX,offsetY,0);
+				temp.position =transform.position+offset;
 				temp.target =temp.fish.transform.position;
 				
 				AI.Add(temp);
@@ -235,13 +235,13 @@ public class AIFlockGenerator : MonoBehaviour {
 			{
 				ControlProperties temp=tra.GetComponent<Flocker>().controlprops;
 
-				float xx=UnityEngine.Random.Range(1.2f,1.5f);
-				temp.fish.transform.localScale=new Vector3(xx,xx,xx);
-				float xx1=UnityEngine.Random.Range(-25,25);
-				float yy1=UnityEngine.Random.Range(-25,25);
+				float scale=UnityEngine.Random.Range(1.2f,1.5f);
+				temp.fish.transform.localScale=new Vector3(scale,scale,scale);
+				float offsetX=UnityEngine.Random.Range(-25,25);
+				float offsetY=UnityEngine.Random.Range(-25,25);
 				
-				Vector3 Targetdis= new Vector3(xx1,yy1,0);
-				temp.position =transform.position+Targetdis;
+				Vector3 offset= new Vector3(offsetX,offsetY,0);
+				temp.position =transform.position+offset;
 				temp.target =temp.fish.transform.position;
 				
 				temp._isalive=true;
@@ -285,52 +285,52 @@ public class AIFlockGenerator : MonoBehaviour {
 
             if (AI[i]._isalive)
             {
-                ControlProperties tempo = AI[i];
-                tempo.steering = Vector3.zero;
+                ControlProperties cp = AI[i];
+                cp.steering = Vector3.zero;
                 // Only the leader picks targets; the other fish steer toward the leader's current
                 // position.
                 if (i == 0)
                 {
                 
-                    tempo.steering += AimTarget(ref tempo);
+                    cp.steering += AimTarget(ref cp);
 
                 }
                 else
                 {
-                    tempo.steering +=FollowLeader(AI[0].fish.transform.position, tempo); 
+                    cp.steering +=FollowLeader(AI[0].fish.transform.position, cp); 
                    
 
                 }
 
 				
 				
-				tempo.steering += NeighbouringForces(ref tempo);
-				tempo.steering += AvoidanceForce(AI[i].fish.transform.position,tempo.velocity,Player.Instance.transform.position);
+				cp.steering += NeighbouringForces(ref cp);
+				cp.steering += AvoidanceForce(AI[i].fish.transform.position,cp.velocity,Player.Instance.transform.position);
 			
-				tempo.velocity += tempo.steering;
-				tempo.velocity += LookAhead(tempo);
+				cp.velocity += cp.steering;
+				cp.velocity += LookAhead(cp);
 				
 
 				if(AutoGenerate)
-					tempo.velocity=Truncate(tempo.velocity,flockingBehaviour[prefabcount].MaxVelocity);
+					cp.velocity=Truncate(cp.velocity,flockingBehaviour[prefabcount].MaxVelocity);
 				else
-					tempo.velocity=Truncate(tempo.velocity,MaxSpeed);
+					cp.velocity=Truncate(cp.velocity,MaxSpeed);
                 // Velocity is scaled by Time.deltaTime*50 so that movement per second is roughly
                 // the same as one full-velocity step per frame at 50 fps; at 0.02 s per frame the
                 // factor is 1.
-                tempo.position = tempo.position + tempo.velocity * (Time.deltaTime*50f) ;
+                cp.position = cp.position + cp.velocity * (Time.deltaTime*50f) ;
 
 				// Position y is capped at 15 and z is kept at 0, so the fish move in a plane and
 				// never rise above that height.
-				if(tempo.position.y>15)
-					tempo.position.y=15;
+				if(cp.position.y>15)
+					cp.position.y=15;
 
-				tempo.position.z=0;
-                tempo.fish.transform.position = tempo.position;
+				cp.position.z=0;
+                cp.fish.transform.position = cp.position;
 
-				RotationUpdate(tempo);
+				RotationUpdate(cp);
 
-                AI[i] = tempo;
+                AI[i] = cp;
             }
 			else
 			{
@@ -407,11 +407,11 @@ public class AIFlockGenerator : MonoBehaviour {
         // that falls outside the bounds is reset to the generator's own position on that axis.
         if (GetDistance(cp.fish.transform.position, cp.target) < 50)
         {
-			float xx1=UnityEngine.Random.Range(-200,200);
-			float yy1=UnityEngine.Random.Range(-200,200);
+			float offsetX=UnityEngine.Random.Range(-200,200);
+			float offsetY=UnityEngine.Random.Range(-200,200);
 			
-			Vector3 Targetdis= new Vector3(xx1,yy1,0);
-			cp.target=Player.Instance.transform.position+Targetdis;
+			Vector3 offset= new Vector3(offsetX,offsetY,0);
+			cp.target=Player.Instance.transform.position+offset;
 
 			
 
