@@ -122,30 +122,30 @@ public class BgFishGenerator : MonoBehaviour {
 			{
 				// ControlProperties is a struct: work on a copy and write it back at the end, or
 				// the changes are lost.
-				ControlProperties tmpvaluReference = AI[i];
-				tmpvaluReference.steering = new Vector3(0f,0f,0f);
+				ControlProperties cp = AI[i];
+				cp.steering = new Vector3(0f,0f,0f);
 				
 				if(i==0)
 				{
-					tmpvaluReference.steering += AimTarget(ref tmpvaluReference);
-					tmpvaluReference.steering += NeighbouringForces(ref tmpvaluReference);
+					cp.steering += AimTarget(ref cp);
+					cp.steering += NeighbouringForces(ref cp);
 				}else
 				{
-					tmpvaluReference.steering += NeighbouringForces(ref tmpvaluReference);
+					cp.steering += NeighbouringForces(ref cp);
 					// AI[0] is the live leader; destroyed fish were removed before the loop.
-					tmpvaluReference.steering += FollowLeader(AI[0].fish.transform.position, tmpvaluReference);
+					cp.steering += FollowLeader(AI[0].fish.transform.position, cp);
 				}
-				tmpvaluReference.velocity += tmpvaluReference.steering;
-				tmpvaluReference.velocity += LookAhead(tmpvaluReference);
+				cp.velocity += cp.steering;
+				cp.velocity += LookAhead(cp);
 				// Caps speed after all forces are added, so steering only changes direction once
 				// at the cap.
-				tmpvaluReference.velocity = Truncate(tmpvaluReference.velocity,flockingBehaviour[prefabcount].MaxVelocity);
-				tmpvaluReference.position =tmpvaluReference.position +tmpvaluReference.velocity;
+				cp.velocity = Truncate(cp.velocity,flockingBehaviour[prefabcount].MaxVelocity);
+				cp.position =cp.position +cp.velocity;
 				// Fish stay on one depth plane; all 2D maths below ignores z.
-				tmpvaluReference.position.z = Zposition;
-				tmpvaluReference.fish.transform.position = tmpvaluReference.position;
-				RotationUpdate(tmpvaluReference);
-				AI[i] = tmpvaluReference;
+				cp.position.z = Zposition;
+				cp.fish.transform.position = cp.position;
+				RotationUpdate(cp);
+				AI[i] = cp;
 			}
 		}
 	}
