@@ -211,13 +211,13 @@ public class BgFishGenerator : MonoBehaviour {
 		force = dir * 0.05f;
 		return force;
 	}
-	Vector3 AvoidanceForce(Vector3 plyr, Vector3 plyrdir, Vector3 obs)
+	Vector3 AvoidanceForce(Vector3 position, Vector3 velocity, Vector3 obs)
 	{
 		Vector3 force = Vector3.zero;
-		Vector3 plyrA = plyr + plyrdir * 5;
-		if (GetDistance(plyrA, obs) < 25)
+		Vector3 ahead = position + velocity * 5;
+		if (GetDistance(ahead, obs) < 25)
 		{
-			force = (plyrA - obs).normalized * 0.15f;
+			force = (ahead - obs).normalized * 0.15f;
 		}
 		return force;
 	}
