@@ -16,11 +16,11 @@ public class WavePhy : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 ii = point.position;
+		Vector3 position = point.position;
 		// Spring with damping toward y = 0; TargetHeight and Height are not read here.
-		acceleration = -(ii.y * k) - damp * velocities;
-		ii.y += velocities;
-		point.position = ii;
+		acceleration = -(position.y * k) - damp * velocities;
+		position.y += velocities;
+		point.position = position;
 		velocities += acceleration;
 	}
 }
