@@ -31,13 +31,13 @@ public class SetManager : MonoBehaviour {
 		vertices = new Vector3[rows*cols];
 		// Sized for six indices per vertex, which is more than the (rows-1)*(cols-1) quads need;
 		// the unused tail stays 0.
-		int mult = vertices.Length*6; //divisible by 6
-		tris = new int[mult];
+		int indexCount = vertices.Length*6; //divisible by 6
+		tris = new int[indexCount];
 		uvs = new Vector2[rows*cols];
 		for (int i = 0 ; i < rows  ; i++) {
 			for (int j = 0; j < cols; j++) {
-				Vector3 ppos = new Vector3(0,i*quadsize,j*quadsize);
-				vertices [indx] = ppos;	indx++;
+				Vector3 vertex = new Vector3(0,i*quadsize,j*quadsize);
+				vertices [indx] = vertex;	indx++;
 			}}
 		int traintriangles = 0; 
 		for (int i = 0; i < vertices.Length; i++) {
