@@ -44,13 +44,13 @@ public class PoolManager : MonoBehaviour
     /// <summary>
     /// Returns the consumed fish to the pool to retake it again
     /// </summary>
-    /// <param name="fs"></param>
+    /// <param name="fish"></param>
     /// <param name="groupno"></param>
-    public void ReturnFlocker(Transform fs,int groupno)
+    public void ReturnFlocker(Transform fish,int groupno)
     {
-        fs.gameObject.SetActive(false);
+        fish.gameObject.SetActive(false);
 
-        fs.transform.SetParent(transform.GetChild(groupno));
+        fish.SetParent(transform.GetChild(groupno));
     }
     /// <summary>
     /// send group reference incrementally
