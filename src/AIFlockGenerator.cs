@@ -142,10 +142,10 @@ public class AIFlockGenerator : MonoBehaviour {
 				// returning the same transform and this loop would not end.
 				while(transform.childCount>0)
 				{
-					Transform temp=transform.GetChild(0);
+					Transform fish=transform.GetChild(0);
 
 					// The pool index is currentindex-1, so currentindex is taken to be one-based.
-					pooler.ReturnFlocker(temp.transform,temp.GetComponent<Flocker>().currentindex-1);
+					pooler.ReturnFlocker(fish,fish.GetComponent<Flocker>().currentindex-1);
 				}
 				AI.Clear();
 			}
@@ -179,20 +179,20 @@ public class AIFlockGenerator : MonoBehaviour {
 
         for (int i = 0; i < Count; i++)
         {
-            ControlProperties temp = new ControlProperties();
-            temp.fish = Instantiate(flockingBehaviour[prefabcount].FishPrefab, transform.position, Quaternion.identity);
-			temp.innerfish=temp.fish.transform.GetChild(0).gameObject;
+            ControlProperties cp = new ControlProperties();
+            cp.fish = Instantiate(flockingBehaviour[prefabcount].FishPrefab, transform.position, Quaternion.identity);
+			cp.innerfish=cp.fish.transform.GetChild(0).gameObject;
 
 			float scale=UnityEngine.Random.Range(1f,1.2f);
-			temp.fish.transform.localScale=new Vector3(scale,scale,scale);
-            temp.position = transform.position;
-            temp.target = temp.fish.transform.position;
+			cp.fish.transform.localScale=new Vector3(scale,scale,scale);
+            cp.position = transform.position;
+            cp.target = cp.fish.transform.position;
 
-            AI.Add(temp);
-            temp.fish.transform.SetParent(transform);
-            temp._isalive = true;
-            temp.fish.GetComponent<Flocker>().controlprops = temp;
-            temp.fish.GetComponent<Flocker>().iscreated = true;
+            AI.Add(cp);
+            cp.fish.transform.SetParent(transform);
+            cp._isalive = true;
+            cp.fish.GetComponent<Flocker>().controlprops = cp;
+            cp.fish.GetComponent<Flocker>().iscreated = true;
         }
 
 		_startgenerate=false;
@@ -209,44 +209,44 @@ public class AIFlockGenerator : MonoBehaviour {
 			// only once and reused on later activations.
 			if(!tra.GetComponent<Flocker>().iscreated)
 			{
-				ControlProperties temp = new ControlProperties();
-				temp.fish = transform.GetChild(i).gameObject;
-				temp.innerfish=temp.fish.transform.GetChild(0).gameObject;
+				ControlProperties cp = new ControlProperties();
+				cp.fish = transform.GetChild(i).gameObject;
+				cp.innerfish=cp.fish.transform.GetChild(0).gameObject;
 				
 				
 				float scale=UnityEngine.Random.Range(1.2f,1.5f);
-				temp.fish.transform.localScale=new Vector3(scale,scale,scale);
+				cp.fish.transform.localScale=new Vector3(scale,scale,scale);
 				// The integer Range overload excludes its upper bound, so the offset runs from -25
 				// to 24.
 				float offsetX=UnityEngine.Random.Range(-25,25);
 				float offsetY=UnityEngine.Random.Range(-25,25);
 				
 				Vector3 offset= new Vector3(offsetX,offsetY,0);
-				temp.position =transform.position+offset;
-				temp.target =temp.fish.transform.position;
+				cp.position =transform.position+offset;
+				cp.target =cp.fish.transform.position;
 				
-				AI.Add(temp);
-				temp.fish.transform.SetParent(transform);
-				temp._isalive=true;
-                tra.GetComponent<Flocker>().controlprops = temp;
+				AI.Add(cp);
+				cp.fish.transform.SetParent(transform);
+				cp._isalive=true;
+                tra.GetComponent<Flocker>().controlprops = cp;
                 tra.GetComponent<Flocker>().iscreated = true;
 			}
 			else
 			{
-				ControlProperties temp=tra.GetComponent<Flocker>().controlprops;
+				ControlProperties cp=tra.GetComponent<Flocker>().controlprops;
 
 				float scale=UnityEngine.Random.Range(1.2f,1.5f);
-				temp.fish.transform.localScale=new Vector3(scale,scale,scale);
+				cp.fish.transform.localScale=new Vector3(scale,scale,scale);
 				float offsetX=UnityEngine.Random.Range(-25,25);
 				float offsetY=UnityEngine.Random.Range(-25,25);
 				
 				Vector3 offset= new Vector3(offsetX,offsetY,0);
-				temp.position =transform.position+offset;
-				temp.target =temp.fish.transform.position;
+				cp.position =transform.position+offset;
+				cp.target =cp.fish.transform.position;
 				
-				temp._isalive=true;
-				AI.Add(temp);
-				temp.fish.transform.SetParent(transform);
+				cp._isalive=true;
+				AI.Add(cp);
+				cp.fish.transform.SetParent(transform);
 
 			}
 			
