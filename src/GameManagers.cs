@@ -330,7 +330,7 @@ public class GameManagers : MonoBehaviour
 		ingameHeader.gameObject.SetActive (true);
 		// The shark grows back from zero scale after 0.8 s, over 0.6 s. Its mouth trigger is reset
 		// only once that tween ends.
-		iTween.ScaleFrom (mainShark_Player.transform.gameObject, iTween.Hash ("scale", Vector3.zero, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.6f, "delay", 0.8f, "OnComplete", "teleportCompleted_New", "onCompleteTarget", gameObject));
+		iTween.ScaleFrom (mainShark_Player.gameObject, iTween.Hash ("scale", Vector3.zero, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.6f, "delay", 0.8f, "OnComplete", "teleportCompleted_New", "onCompleteTarget", gameObject));
 		// Physics is turned back on here. OnPauseClick and the bonus entry can leave the body
 		// kinematic.
 		mainShark_Player.transform.GetComponent<Rigidbody> ().isKinematic = false;
@@ -352,13 +352,13 @@ public class GameManagers : MonoBehaviour
 	{
 		MultiHelpBtn1.gameObject.SetActive (false);
 		MultiHelpBtn2.gameObject.SetActive (true);
-		iTween.MoveTo (multiHelpSlider.transform.gameObject, iTween.Hash ("x", multiHelpSlider.transform.localPosition.x - 380f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f));
+		iTween.MoveTo (multiHelpSlider, iTween.Hash ("x", multiHelpSlider.transform.localPosition.x - 380f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f));
 	}
 	public void HideMultiplayerHelp () //button click
 	{
 		MultiHelpBtn1.gameObject.SetActive (true);
 		MultiHelpBtn2.gameObject.SetActive (false);
-		iTween.MoveTo (multiHelpSlider.transform.gameObject, iTween.Hash ("x", multiHelpSlider.transform.localPosition.x + 380f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f));
+		iTween.MoveTo (multiHelpSlider, iTween.Hash ("x", multiHelpSlider.transform.localPosition.x + 380f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f));
 	}
 	/// <summary>
 	/// Moves the map slider 110 units up. It has to be paired with HideMultiplayerMap, which moves
@@ -368,13 +368,13 @@ public class GameManagers : MonoBehaviour
 	{
 		MapHelpBtn1.gameObject.SetActive (false);
 		MapHelpBtn2.gameObject.SetActive (true);
-		iTween.MoveTo (mapHelpSlider.transform.gameObject, iTween.Hash ("y", mapHelpSlider.transform.localPosition.y + 110f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f));
+		iTween.MoveTo (mapHelpSlider, iTween.Hash ("y", mapHelpSlider.transform.localPosition.y + 110f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f));
 	}
 	public void HideMultiplayerMap () //button click
 	{
 		MapHelpBtn1.gameObject.SetActive (true);
 		MapHelpBtn2.gameObject.SetActive (false);
-		iTween.MoveTo (mapHelpSlider.transform.gameObject, iTween.Hash ("y", mapHelpSlider.transform.localPosition.y - 110f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f));
+		iTween.MoveTo (mapHelpSlider, iTween.Hash ("y", mapHelpSlider.transform.localPosition.y - 110f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f));
 	}
 	/// <summary>
 	/// When showCelebration is true, a completed bonus word is counted and coins are shown. When it
@@ -403,8 +403,8 @@ public class GameManagers : MonoBehaviour
         
         // The congratulation popup slides in, and after 6 s a second tween slides it out and calls
         // MultiLetersReset. Both targets come from the help slider's current x.
-        iTween.MoveTo(congratsPopup_Multi.transform.gameObject, iTween.Hash("y", multiHelpSlider.transform.localPosition.x - 380f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f,"OnComplete","playSound_Word", "onCompleteTarget", gameObject));
-		iTween.MoveTo (congratsPopup_Multi.transform.gameObject, iTween.Hash ("y", multiHelpSlider.transform.localPosition.x + 380f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 6.0f, "OnComplete", "MultiLetersReset", "onCompleteTarget", gameObject));
+        iTween.MoveTo(congratsPopup_Multi, iTween.Hash("y", multiHelpSlider.transform.localPosition.x - 380f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 0.0f,"OnComplete","playSound_Word", "onCompleteTarget", gameObject));
+		iTween.MoveTo (congratsPopup_Multi, iTween.Hash ("y", multiHelpSlider.transform.localPosition.x + 380f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.3f, "delay", 6.0f, "OnComplete", "MultiLetersReset", "onCompleteTarget", gameObject));
         
     }
 	/// <summary>
@@ -509,90 +509,90 @@ public class GameManagers : MonoBehaviour
     // returns -1 for characters other than A-Z
     public int GetNumericValue(char c)
     {
-        int val = -1;
+        int letterNumber = -1;
         switch (c)
         {
             case 'A':
-                val = 1;
+                letterNumber = 1;
                 break;
             case 'B':
-                val = 2;
+                letterNumber = 2;
                 break;
             case 'C':
-                val = 3;
+                letterNumber = 3;
                 break;
             case 'D':
-                val = 4;
+                letterNumber = 4;
                 break;
             case 'E':
-                val = 5;
+                letterNumber = 5;
                 break;
             case 'F':
-                val = 6;
+                letterNumber = 6;
                 break;
             case 'G':
-                val = 7;
+                letterNumber = 7;
                 break;
             case 'H':
-                val = 8;
+                letterNumber = 8;
                 break;
             case 'I':
-                val = 9;
+                letterNumber = 9;
                 break;
             case 'J':
-                val = 10;
+                letterNumber = 10;
                 break;
             case 'K':
-                val = 11;
+                letterNumber = 11;
                 break;
             case 'L':
-                val = 12;      
+                letterNumber = 12;      
                 break;
             case 'M':
-                val = 13;
+                letterNumber = 13;
                 break;
             case 'N':
-                val = 14;
+                letterNumber = 14;
                 break;
             case 'O':
-                val = 15;
+                letterNumber = 15;
                 break;
             case 'P':
-                val = 16;
+                letterNumber = 16;
                 break;
             case 'Q':
-                val = 17;
+                letterNumber = 17;
                 break;
             case 'R':
-                val = 18;
+                letterNumber = 18;
                 break;
             case 'S':
-                val = 19;
+                letterNumber = 19;
                 break;
             case 'T':
-                val = 20;
+                letterNumber = 20;
                 break;
             case 'U':
-                val = 21;
+                letterNumber = 21;
                 break;
             case 'V':
-                val = 22;
+                letterNumber = 22;
                 break;
             case 'W':
-                val = 23;
+                letterNumber = 23;
                 break;
             case 'X':
-                val = 24;
+                letterNumber = 24;
                 break;
             case 'Y':
-                val = 25;
+                letterNumber = 25;
                 break;
             case 'Z':
-                val = 26;
+                letterNumber = 26;
                 break;
 
         }
-        return val;
+        return letterNumber;
     }
     #endregion
 
@@ -1085,10 +1085,10 @@ public class GameManagers : MonoBehaviour
     /// </summary>
     public void CheckCard()
     {
-        Mission mi1 = JsonUtility.FromJson<Mission>(PlayerPrefs.GetString("TwoHeadSharkMission1Data"));
-        Mission mi2 = JsonUtility.FromJson<Mission>(PlayerPrefs.GetString("TwoHeadSharkMission2Data"));
-        Mission mi3 = JsonUtility.FromJson<Mission>(PlayerPrefs.GetString("TwoHeadSharkMission3Data"));
-        if (mi1.a && mi2.a && mi3.a)//all 3 done and replce
+        Mission mission1 = JsonUtility.FromJson<Mission>(PlayerPrefs.GetString("TwoHeadSharkMission1Data"));
+        Mission mission2 = JsonUtility.FromJson<Mission>(PlayerPrefs.GetString("TwoHeadSharkMission2Data"));
+        Mission mission3 = JsonUtility.FromJson<Mission>(PlayerPrefs.GetString("TwoHeadSharkMission3Data"));
+        if (mission1.a && mission2.a && mission3.a)//all 3 done and replce
         {
             cardFoundPopup.SetActive(true);
         }
@@ -1180,8 +1180,8 @@ public class GameManagers : MonoBehaviour
     {
         if (mainShark_Player && setMapPos)  // only single player play
         {
-            iTween.MoveTo(mapPointer.transform.gameObject, iTween.Hash("position", mainShark_Player.transform.position, "easetype", iTween.EaseType.linear, "delay", 0f, "time", 0.5f, "islocal", true));
-            iTween.MoveTo(mapImg.transform.gameObject, iTween.Hash("position", -mainShark_Player.transform.position, "easetype", iTween.EaseType.linear, "delay", 0f, "time", 0.5f, "islocal", true));
+            iTween.MoveTo(mapPointer, iTween.Hash("position", mainShark_Player.transform.position, "easetype", iTween.EaseType.linear, "delay", 0f, "time", 0.5f, "islocal", true));
+            iTween.MoveTo(mapImg, iTween.Hash("position", -mainShark_Player.transform.position, "easetype", iTween.EaseType.linear, "delay", 0f, "time", 0.5f, "islocal", true));
             setMapPos = false;
         }
     }
@@ -1294,8 +1294,8 @@ public class GameManagers : MonoBehaviour
         // The map follows the shark only outside saved multiplayer mode.
         if (mainShark_Player && !Menu.multiplayerModeSaved && setMapPos)  // only single player play
         {
-            iTween.MoveTo(mapPointer.transform.gameObject, iTween.Hash("position", mainShark_Player.transform.position, "easetype", iTween.EaseType.linear, "delay", 0f, "time", 0.5f, "islocal", true));
-            iTween.MoveTo(mapImg.transform.gameObject, iTween.Hash("position", -mainShark_Player.transform.position, "easetype", iTween.EaseType.linear, "delay", 0f, "time", 0.5f, "islocal", true));
+            iTween.MoveTo(mapPointer, iTween.Hash("position", mainShark_Player.transform.position, "easetype", iTween.EaseType.linear, "delay", 0f, "time", 0.5f, "islocal", true));
+            iTween.MoveTo(mapImg, iTween.Hash("position", -mainShark_Player.transform.position, "easetype", iTween.EaseType.linear, "delay", 0f, "time", 0.5f, "islocal", true));
             setMapPos = false;
 		}	 
 	}
@@ -1366,7 +1366,7 @@ public class GameManagers : MonoBehaviour
             AntSharkBtn.GetComponent<Image>().sprite = antsharkOFF;
             mainShark_Player.fishRaycastLength = 25;
             mainShark_Player.transform.GetComponent<Player>().mySharkSize = new Vector3(8f, 8f, 8f);
-            iTween.ScaleTo(mainShark_Player.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
+            iTween.ScaleTo(mainShark_Player.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
         }
         else
         {
@@ -1374,7 +1374,7 @@ public class GameManagers : MonoBehaviour
             AntSharkBtn.GetComponent<Image>().sprite = antsharkON;
             mainShark_Player.fishRaycastLength = 7;
             mainShark_Player.transform.GetComponent<Player>().mySharkSize = new Vector3(2f, 2f, 2f);
-            iTween.ScaleTo(mainShark_Player.transform.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
+            iTween.ScaleTo(mainShark_Player.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
         }
         
         // The button stays locked for 10 s, so the 0.2 s delay plus 0.5 s scale tween can't be
@@ -1430,10 +1430,10 @@ public class GameManagers : MonoBehaviour
 				}
 				displayStr += " and ";
 			}
-			int rnd = 5;
-            if (rnd > 5)
-                rnd = 5;  // failsafe
-            switch (rnd) {
+			int wordingIndex = 5;
+            if (wordingIndex > 5)
+                wordingIndex = 5;  // failsafe
+            switch (wordingIndex) {
 				case 0:
 					displayStr += "Swallow ";
 				break;
@@ -1470,10 +1470,10 @@ public class GameManagers : MonoBehaviour
 				}
 				displayStr += " and ";
 			}
-			int rnd = 5;
-			if (rnd > 5)
-				rnd = 5;  // failsafe
-			switch (rnd) {
+			int wordingIndex = 5;
+			if (wordingIndex > 5)
+				wordingIndex = 5;  // failsafe
+			switch (wordingIndex) {
 			case 0:
 				displayStr += "Swallow ";
 				break;
@@ -1513,11 +1513,11 @@ public class GameManagers : MonoBehaviour
 				}
 				displayStr += " and ";
 			}
-			int rnd = 0;
-			if (rnd > 1)
-				rnd = 1;  // failsafe
+			int wordingIndex = 0;
+			if (wordingIndex > 1)
+				wordingIndex = 1;  // failsafe
 
-			switch(rnd)
+			switch(wordingIndex)
 			{
 				case 0:
 					displayStr += "Go swimming for ";
@@ -1553,11 +1553,11 @@ public class GameManagers : MonoBehaviour
 				}
 				displayStr += " and ";
 			}
-			int rnd = 0;
-			if (rnd > 1)
-				rnd = 1;  // failsafe
+			int wordingIndex = 0;
+			if (wordingIndex > 1)
+				wordingIndex = 1;  // failsafe
 
-			switch(rnd)
+			switch(wordingIndex)
 			{
 				case 0:
 					displayStr += "Survive for ";
@@ -1569,11 +1569,11 @@ public class GameManagers : MonoBehaviour
 			displayStr += ms.c + " Seconds ";
 		}
 		if (ms.mty == MissionType.Find) {
-			int rnd = 1;
-			if (rnd > 1)
-				rnd = 1;  // failsafe
+			int wordingIndex = 1;
+			if (wordingIndex > 1)
+				wordingIndex = 1;  // failsafe
 
-			switch(rnd)
+			switch(wordingIndex)
 			{
 				case 0:
 					displayStr += "Find the ";
@@ -1602,11 +1602,11 @@ public class GameManagers : MonoBehaviour
 				}
 				displayStr += " and ";
 			}
-			int rnd = 1;
-			if (rnd > 1)
-				rnd = 1;  // failsafe
+			int wordingIndex = 1;
+			if (wordingIndex > 1)
+				wordingIndex = 1;  // failsafe
 
-			switch(rnd)
+			switch(wordingIndex)
 			{
 			case 0:
 				displayStr += "Earn ";
@@ -1628,10 +1628,10 @@ public class GameManagers : MonoBehaviour
 				}
 				displayStr += " and ";
 			}
-			int rnd = 1;
-			if (rnd > 1)
-				rnd = 1;  // failsafe
-			switch(rnd)
+			int wordingIndex = 1;
+			if (wordingIndex > 1)
+				wordingIndex = 1;  // failsafe
+			switch(wordingIndex)
 			{
 			case 0:
 				displayStr += "Earn ";
