@@ -67,7 +67,7 @@ public class sharkSwallowController : MonoBehaviour {
     {
         GameManagers.Instance.BonusLevel_ShowHide(false, true);
 		GameManagers.stopAllFishes_ForPause = false;
-        iTween.ScaleTo(sharkParent.transform.gameObject, iTween.Hash("scale", originalScale, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1.0f, "delay", 1.0f, "OnComplete", "teleportCompleted_New", "onCompleteTarget", this.gameObject));
+        iTween.ScaleTo(sharkParent.gameObject, iTween.Hash("scale", originalScale, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1.0f, "delay", 1.0f, "OnComplete", "teleportCompleted_New", "onCompleteTarget", this.gameObject));
         sharkParent.transform.GetComponent<Rigidbody>().isKinematic = false;
     }
     void teleportCompleted_New()
@@ -348,7 +348,7 @@ public class sharkSwallowController : MonoBehaviour {
                 Invoke("setAttackFalse", 2.0f);
 
                 col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-                iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
                 col.GetComponent<BoxCollider2D>().enabled = false;
                 playRelatedSound(Sound_Crabs);
@@ -362,7 +362,7 @@ public class sharkSwallowController : MonoBehaviour {
                 Invoke("setAttackFalse", 2.0f);
 
                 col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-                iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
                 col.GetComponent<BoxCollider2D>().enabled = false;
                 playRelatedSound(Sound_Turtles);
@@ -376,7 +376,7 @@ public class sharkSwallowController : MonoBehaviour {
                 Invoke("setAttackFalse", 2.0f);
 
                 col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-                iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
                 col.GetComponent<BoxCollider2D>().enabled = false;
                 playRelatedSound(Sound_Ducks);
@@ -430,11 +430,11 @@ public class sharkSwallowController : MonoBehaviour {
                 // Fish are paused and the body made kinematic while iTween moves the shark, so
                 // physics does not fight the tween. ResetShark and reset_Teleport undo both.
                 GameManagers.stopAllFishes_ForPause = true;
-                iTween.ScaleTo(sharkParent.transform.gameObject, iTween.Hash("scale", Vector3.zero, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1.0f));
+                iTween.ScaleTo(sharkParent.gameObject, iTween.Hash("scale", Vector3.zero, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1.0f));
                 // When the move finishes, teleportCompleted fades in the bonus tint and resets
                 // after 2 seconds; reset_Teleport then grows the shark back over 1 second after a
                 // 1 second delay.
-                iTween.MoveTo(sharkParent.transform.gameObject, iTween.Hash("position", col.transform.position, "easetype", iTween.EaseType.linear, "time", 1.0f, "OnComplete", "teleportCompleted", "onCompleteTarget", this.gameObject, "islocal", true));
+                iTween.MoveTo(sharkParent.gameObject, iTween.Hash("position", col.transform.position, "easetype", iTween.EaseType.linear, "time", 1.0f, "OnComplete", "teleportCompleted", "onCompleteTarget", this.gameObject, "islocal", true));
                 GameManagers.Instance.sharkBonusMainPos = col.transform.position;
 
                 sharkParent.transform.GetComponent<Rigidbody>().isKinematic = true;
@@ -489,7 +489,7 @@ public class sharkSwallowController : MonoBehaviour {
                 Invoke("setAttackFalse", 2.0f);
 
                 col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-                iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
                 col.GetComponent<BoxCollider2D>().enabled = false;
                 sharkParent.openGemAnim();
@@ -536,12 +536,12 @@ public class sharkSwallowController : MonoBehaviour {
                 if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-                    iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                    iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 }
                 else
                 {
                     col.GetComponent<GetParentRef>().JetSkiCharacter.transform.SetParent(transform);
-                    iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                    iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 }
                 col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.5f);
                 col.GetComponent<BoxCollider2D>().enabled = false;
@@ -563,12 +563,12 @@ public class sharkSwallowController : MonoBehaviour {
                 if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-                    iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                    iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 }
                 else
                 {
                     col.GetComponent<GetParentRef>().JetSkiCharacter.transform.SetParent(transform);
-                    iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                    iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 }
                 col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.5f);
                 col.GetComponent<BoxCollider2D>().enabled = false;
@@ -586,12 +586,12 @@ public class sharkSwallowController : MonoBehaviour {
                 if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-                    iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                    iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 }
                 else
                 {
                     col.GetComponent<GetParentRef>().JetSkiCharacter.transform.SetParent(transform);
-                    iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                    iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 }
                 col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.5f);
                 col.GetComponent<BoxCollider2D>().enabled = false;
@@ -609,12 +609,12 @@ public class sharkSwallowController : MonoBehaviour {
                 if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
                 {
                     col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-                    iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                    iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 }
                 else
                 {
                     col.GetComponent<GetParentRef>().JetSkiCharacter.transform.SetParent(transform);
-                    iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+                    iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
                 }
 
                 col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.5f);
@@ -630,7 +630,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_Crabs);
@@ -644,7 +644,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_Turtles);
@@ -658,7 +658,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 			
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_Ducks);
@@ -676,7 +676,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Vector3 newPos = transform.position + dirFromHit * 35.0f;
 
 
-				iTween.MoveTo(sharkParent.transform.gameObject, iTween.Hash("position", newPos, "time", 0.8f, "easeType", iTween.EaseType.easeOutExpo));
+				iTween.MoveTo(sharkParent.gameObject, iTween.Hash("position", newPos, "time", 0.8f, "easeType", iTween.EaseType.easeOutExpo));
 				playRelatedSound(Sound_Bomb);
 
 				sharkParent.gameObject.GetComponent<PlayerProps>().DeductLife(10);
@@ -702,7 +702,7 @@ public class sharkSwallowController : MonoBehaviour {
 					Invoke("setAttackFalse", 2.0f);
 
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 					col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(2.0f);
 					col.GetComponent<BoxCollider2D>().enabled = false;
 					playRelatedSound(Sound_Shark);
@@ -729,7 +729,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_Turtles);
@@ -764,7 +764,7 @@ public class sharkSwallowController : MonoBehaviour {
 					Invoke("setAttackFalse", 3.0f);
 
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 					col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(2.0f);
 					col.GetComponent<BoxCollider2D>().enabled = false;
 					playRelatedSound(Sound_Shark);
@@ -789,7 +789,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_Crabs);
@@ -813,7 +813,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_Phirana);
@@ -846,7 +846,7 @@ public class sharkSwallowController : MonoBehaviour {
 					Invoke("setAttackFalse", 3.0f);
 
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 					col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(2.0f);
 					col.GetComponent<BoxCollider2D>().enabled = false;
 					playRelatedSound(Sound_Shark);
@@ -871,7 +871,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_LionFish);
@@ -895,7 +895,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_LionFish);
@@ -914,7 +914,7 @@ public class sharkSwallowController : MonoBehaviour {
 					Invoke("setAttackFalse", 2.0f);
 					
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 					col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 					col.GetComponent<BoxCollider2D>().enabled = false;
 					playRelatedSound(Sound_JellyFish);
@@ -930,7 +930,7 @@ public class sharkSwallowController : MonoBehaviour {
 					Vector3 dirFromHit = col.transform.position - sharkParent.transform.position;
 					dirFromHit = -dirFromHit.normalized;
 					Vector3 newPos = transform.position + dirFromHit * 10.0f;
-					iTween.MoveTo(sharkParent.transform.gameObject,iTween.Hash("position", newPos,"time", 0.4f,"easeType",iTween.EaseType.easeOutExpo));
+					iTween.MoveTo(sharkParent.gameObject,iTween.Hash("position", newPos,"time", 0.4f,"easeType",iTween.EaseType.easeOutExpo));
 					
 					sharkParent.showSharkColorGreen();
 					sharkParent.gameObject.GetComponent<PlayerProps>().DeductLife(5);
@@ -957,7 +957,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_Turtles);
@@ -988,12 +988,12 @@ public class sharkSwallowController : MonoBehaviour {
 				if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
 				{
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				}
 				else
 				{
 					col.GetComponent<GetParentRef>().JetSkiCharacter.transform.SetParent(transform);
-					iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+					iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				}
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.5f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
@@ -1025,12 +1025,12 @@ public class sharkSwallowController : MonoBehaviour {
 				if (!col.GetComponent<GetParentRef>().mainParentScript.iAmOnJetski)
 				{
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				}
 				else
 				{
 					col.GetComponent<GetParentRef>().JetSkiCharacter.transform.SetParent(transform);
-					iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+					iTween.MoveTo(col.GetComponent<GetParentRef>().JetSkiCharacter.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				}
 
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.5f);
@@ -1049,7 +1049,7 @@ public class sharkSwallowController : MonoBehaviour {
 					Invoke("setAttackFalse", 2.0f);
 					
 					col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+					iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 					col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 					col.GetComponent<BoxCollider2D>().enabled = false;
 					playRelatedSound(Sound_JellyFish);
@@ -1063,7 +1063,7 @@ public class sharkSwallowController : MonoBehaviour {
 					Vector3 dirFromHit = col.transform.position - sharkParent.transform.position;
 					dirFromHit = -dirFromHit.normalized;
 					Vector3 newPos = transform.position + dirFromHit * 10.0f;
-					iTween.MoveTo(sharkParent.transform.gameObject,iTween.Hash("position", newPos,"time", 0.4f,"easeType",iTween.EaseType.easeOutExpo));
+					iTween.MoveTo(sharkParent.gameObject,iTween.Hash("position", newPos,"time", 0.4f,"easeType",iTween.EaseType.easeOutExpo));
 					sharkParent.showSharkColorGreen();
 					sharkParent.gameObject.GetComponent<PlayerProps>().DeductLife(5);
 					playRelatedSound(ShockSound);
@@ -1089,7 +1089,7 @@ public class sharkSwallowController : MonoBehaviour {
 				Invoke("setAttackFalse", 2.0f);
 
 				col.GetComponent<GetParentRef>().mainParentScript.transform.SetParent(transform);
-				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.transform.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
+				iTween.MoveTo(col.GetComponent<GetParentRef>().mainParentScript.gameObject, iTween.Hash("position", eatingPosition.transform.localPosition, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f));
 				col.GetComponent<GetParentRef>().mainParentScript.iAmUnderDyingState(1.0f);
 				col.GetComponent<BoxCollider2D>().enabled = false;
 				playRelatedSound(Sound_Crabs);
@@ -1221,9 +1221,9 @@ public class sharkSwallowController : MonoBehaviour {
 
         }
 
-        iTween.ScaleTo(fish.transform.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", 0.2f));
+        iTween.ScaleTo(fish.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", 0.2f));
         yield return new WaitForSeconds(0.8f);
-        fish.transform.gameObject.SetActive(false);
+        fish.gameObject.SetActive(false);
         // Destroys every flock parent gathered in the list and empties it, so no parent is
         // destroyed twice.
         if (flockingFishParent.Count > 0)
@@ -1237,7 +1237,7 @@ public class sharkSwallowController : MonoBehaviour {
     }
     void eatingDone(Transform fish)
     {
-        fish.transform.gameObject.SetActive(false);
+        fish.gameObject.SetActive(false);
     }
 
     /// <summary>
