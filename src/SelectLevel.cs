@@ -190,8 +190,8 @@ public class SelectLevel : MonoBehaviour
                 // There are two tweens on the same object. The first drops the banner in after 0.3
                 // s. The second starts 2.5 s after the call and moves it back down to -700, so it
                 // stays visible for about 1.7 s.
-                iTween.MoveTo(Antartica_Congrats.transform.gameObject, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
-                iTween.MoveTo(Antartica_Congrats.transform.gameObject, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
+                iTween.MoveTo(Antartica_Congrats, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
+                iTween.MoveTo(Antartica_Congrats, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
                 UnlockText_Obj.SetActive(false);
             }
         }
@@ -218,8 +218,8 @@ public class SelectLevel : MonoBehaviour
 
 
             blastParticle.gameObject.SetActive(true);
-            iTween.MoveTo(Antartica_Congrats.transform.gameObject, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
-            iTween.MoveTo(Antartica_Congrats.transform.gameObject, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
+            iTween.MoveTo(Antartica_Congrats, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
+            iTween.MoveTo(Antartica_Congrats, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
         }
 
         //Checking Whether Bandra Theme is Purchased with missions
@@ -238,8 +238,8 @@ public class SelectLevel : MonoBehaviour
 
 
             blastParticle.gameObject.SetActive(true);
-            iTween.MoveTo(Bandra_Congrats.transform.gameObject, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
-            iTween.MoveTo(Bandra_Congrats.transform.gameObject, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
+            iTween.MoveTo(Bandra_Congrats, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
+            iTween.MoveTo(Bandra_Congrats, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
         }
 
         //Checking Selected Theme
@@ -257,7 +257,7 @@ public class SelectLevel : MonoBehaviour
             }
             else
             {
-                iTween.MoveTo(BeachImages.transform.GetChild(i).transform.gameObject, iTween.Hash("y", -200f, "islocal", false, "easetype", iTween.EaseType.linear, "time", 0.25f, "delay", 0f));
+                iTween.MoveTo(BeachImages.transform.GetChild(i).gameObject, iTween.Hash("y", -200f, "islocal", false, "easetype", iTween.EaseType.linear, "time", 0.25f, "delay", 0f));
             }
         }
 
@@ -351,8 +351,8 @@ public class SelectLevel : MonoBehaviour
             CheckThemeLocks();
 
             blastParticle.gameObject.SetActive(true);
-            iTween.MoveTo(Antartica_Congrats.transform.gameObject, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
-            iTween.MoveTo(Antartica_Congrats.transform.gameObject, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
+            iTween.MoveTo(Antartica_Congrats, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
+            iTween.MoveTo(Antartica_Congrats, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
         }
         else
         {
@@ -385,8 +385,8 @@ public class SelectLevel : MonoBehaviour
 
             blastParticle.gameObject.SetActive(true);
 
-            iTween.MoveTo(Bandra_Congrats.transform.gameObject, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
-            iTween.MoveTo(Bandra_Congrats.transform.gameObject, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
+            iTween.MoveTo(Bandra_Congrats, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
+            iTween.MoveTo(Bandra_Congrats, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
         }
         else
         {
@@ -429,8 +429,8 @@ public class SelectLevel : MonoBehaviour
         CheckThemeLocks();
 
         blastParticle.gameObject.SetActive(true);
-        iTween.MoveTo(Antartica_Congrats.transform.gameObject, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
-        iTween.MoveTo(Antartica_Congrats.transform.gameObject, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
+        iTween.MoveTo(Antartica_Congrats, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f, "delay", 0.3f));
+        iTween.MoveTo(Antartica_Congrats, iTween.Hash("y", -700f, "islocal", true, "easetype", iTween.EaseType.easeInBack, "time", 0.5f, "delay", 2.5f));
     }
 
     public void Buy_Bandra_Close()
@@ -457,7 +457,7 @@ public class SelectLevel : MonoBehaviour
     {
         yield return new WaitForSeconds(0.25f);
         BeachImages.transform.GetChild(themeIndex).gameObject.SetActive(true);
-        iTween.MoveTo(BeachImages.transform.GetChild(themeIndex).transform.gameObject, iTween.Hash("y", 64f, "islocal", false, "easetype", iTween.EaseType.linear, "time", 0.25f, "delay", 0f));
+        iTween.MoveTo(BeachImages.transform.GetChild(themeIndex).gameObject, iTween.Hash("y", 64f, "islocal", false, "easetype", iTween.EaseType.linear, "time", 0.25f, "delay", 0f));
     }
     void IconClick(int no)
     {
@@ -470,7 +470,7 @@ public class SelectLevel : MonoBehaviour
                 if ( i == no - 1 ) {
                     StartCoroutine ( showThemeTitle ( no - 1 ) );
                 } else {
-                    iTween.MoveTo ( BeachImages.transform.GetChild ( i ).transform.gameObject, iTween.Hash ( "y", -200f, "islocal", false, "easetype", iTween.EaseType.linear, "time", 0.25f, "delay", 0f ) );
+                    iTween.MoveTo ( BeachImages.transform.GetChild ( i ).gameObject, iTween.Hash ( "y", -200f, "islocal", false, "easetype", iTween.EaseType.linear, "time", 0.25f, "delay", 0f ) );
                 }
             }
 
