@@ -531,52 +531,52 @@ public class UpgradeSharkSelection : MonoBehaviour
         positionedSharkIndex = index;
         if (index == 0)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", 0,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", 0,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
         else if (index == 1)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -600,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -600,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
         else if (index == 2)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -1200,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -1200,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
         else if (index == 3)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -1800,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -1800,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
         else if (index == 4)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -2400,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -2400,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
         else if (index == 5)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -3000,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -3000,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
         else if (index == 6)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -3700,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -3700,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
         else if (index == 7)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -4400,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -4400,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
         else if (index == 8)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -5185,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -5185,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
         else if (index == 9)
         {
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -6154,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -6154,
               "easetype", iTween.EaseType.linear, "time", 0.5f, "islocal", true));
         }
     }
@@ -683,14 +683,14 @@ public class UpgradeSharkSelection : MonoBehaviour
         canRotateShark = true;
         for (int i = 0; i < sharks.Length; i++)
         {
-            sharks[i].transform.gameObject.SetActive(false);
+            sharks[i].SetActive(false);
 
         }
-        sharks[currentsharkindex].transform.gameObject.SetActive(true);
+        sharks[currentsharkindex].SetActive(true);
 
-        iTween.MoveTo(UIManager.instance.background_Upgrade.transform.gameObject, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true,
+        iTween.MoveTo(UIManager.instance.background_Upgrade, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true,
                       "oncomplete", "EnableCamera", "oncompletetarget", this.gameObject));
-        iTween.MoveTo(UIManager.instance.screenShot_popup.transform.gameObject, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
+        iTween.MoveTo(UIManager.instance.screenShot_popup, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
 
 
     }
@@ -703,15 +703,15 @@ public class UpgradeSharkSelection : MonoBehaviour
         canRotateShark = true;
         for (int i = 0; i < sharks.Length; i++)
         {
-            sharks[i].transform.gameObject.SetActive(false);
+            sharks[i].SetActive(false);
 
         }
-        sharks[currentsharkindex].transform.gameObject.SetActive(true);
+        sharks[currentsharkindex].SetActive(true);
 
 
-        iTween.MoveTo(UIManager.instance.background_Upgrade.transform.gameObject, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true,
+        iTween.MoveTo(UIManager.instance.background_Upgrade, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true,
                   "oncomplete", "EnableElements", "oncompletetarget", this.gameObject));
-        iTween.MoveTo(UIManager.instance.screenShot_popup.transform.gameObject, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
+        iTween.MoveTo(UIManager.instance.screenShot_popup, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
 
     }
     void EnableElements()
@@ -738,13 +738,13 @@ public class UpgradeSharkSelection : MonoBehaviour
         canRotateShark = false;
         for (int i = 0; i < sharks.Length; i++)
         {
-            sharks[i].transform.gameObject.SetActive(true);
+            sharks[i].SetActive(true);
 
         }
 
-        iTween.MoveTo(UIManager.instance.background_Upgrade.transform.gameObject, iTween.Hash("x", 0, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true,
+        iTween.MoveTo(UIManager.instance.background_Upgrade, iTween.Hash("x", 0, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true,
                     "oncomplete", "DisableCamera", "oncompletetarget", this.gameObject));
-        iTween.MoveTo(UIManager.instance.screenShot_popup.transform.gameObject, iTween.Hash("x", 0, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
+        iTween.MoveTo(UIManager.instance.screenShot_popup, iTween.Hash("x", 0, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
 
 
     }
@@ -781,8 +781,8 @@ public class UpgradeSharkSelection : MonoBehaviour
         smallSound.playButtonSound();
         currentshark.sharkindex = currentsharkindex;
         SharkSelection.SelectedShark = currentshark;
-        iTween.MoveTo(UIManager.instance.background_Upgrade.transform.gameObject, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
-        iTween.MoveTo(UIManager.instance.screenShot_popup.transform.gameObject, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
+        iTween.MoveTo(UIManager.instance.background_Upgrade, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
+        iTween.MoveTo(UIManager.instance.screenShot_popup, iTween.Hash("x", -1280, "easetype", iTween.EaseType.linear, "time", 0.6f, "islocal", true));
         UIManager.instance.HideCurrentPage();
         UIManager.instance.ShowPage(PageType.SingleSharkUpgrade, ShowType.Alone);
         DisableCamera();
@@ -850,13 +850,13 @@ public class UpgradeSharkSelection : MonoBehaviour
             // The help tour chains three tweens on the same object using delays: to start, across
             // to the last shark's x (-6154) over 8s from 1s, then back from 10s. At the end
             // ahowBtns brings the buttons back.
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", 0,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", 0,
                             "easetype", iTween.EaseType.linear, "time", 0.6f, "delay", 0, "islocal", true));
 
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", -6154,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", -6154,
                             "easetype", iTween.EaseType.linear, "time", 8f, "delay", 1, "islocal", true));
 
-            iTween.MoveTo(sharkSelParent.transform.gameObject, iTween.Hash("x", 0,
+            iTween.MoveTo(sharkSelParent, iTween.Hash("x", 0,
                             "easetype", iTween.EaseType.linear, "time", 5f, "delay", 10, "islocal", true,
                             "oncomplete", "ahowBtns", "oncompletetarget", this.gameObject));
             Player.iAmInHelpGame = false;
