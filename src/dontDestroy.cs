@@ -13,7 +13,7 @@ public class dontDestroy : MonoBehaviour
     void Awake()
     {
         // Keeps this object alive across scene loads so the music continues between menus.
-        DontDestroyOnLoad(this.transform.gameObject);
+        DontDestroyOnLoad(gameObject);
     }
 
     // Update is called once per frame

@@ -32,7 +32,7 @@ public class goldenDoorScript : MonoBehaviour
 		door.gameObject.SetActive(true);
 		// Swings the door from 90 degrees local Y back to its current rotation after a one-second
 		// delay.
-		iTween.RotateFrom(door.transform.gameObject, iTween.Hash(   "y" , 90,
+		iTween.RotateFrom(door, iTween.Hash(   "y" , 90,
 		                                                         	"islocal" , true, "easetype" , iTween.EaseType.linear,"time" , 1.5f,	"delay" , 1f));
 	}
 }
