@@ -5,7 +5,7 @@ public class LevelsController : MonoBehaviour {
 	public Camera LevelsCamera1;
 	public float perspectiveZoomSpeed = 0.5f;        // The rate of change of the field of view in perspective mode.
 	public float orthoZoomSpeed = 0.06f;        // The rate of change of the orthographic size in orthographic mode.
-	private  float	tdiff;
+	private  float	pinchStartDistance;
 	private Vector2 pretouch;
 
 	private int fingerId1 = -1;
@@ -25,28 +25,25 @@ public class LevelsController : MonoBehaviour {
 		// until one of them ends.
 		if(Input.touchCount > 1)
 		{
-			Touch touchZero1 = Input.touches[0];
+			Touch touchZero = Input.touches[0];
 			Touch touchOne = Input.touches[1];
 
-			if(touchOne.phase == TouchPhase.Began || touchZero1.phase == TouchPhase.Began)
+			if(touchOne.phase == TouchPhase.Began || touchZero.phase == TouchPhase.Began)
 			{
-				fingerId1 = touchZero1.fingerId;
+				fingerId1 = touchZero.fingerId;
 				fingerId2 = touchOne.fingerId;
 				
-				tdiff = Vector2.Distance(touchZero1.position,touchOne.position);
+				pinchStartDistance = Vector2.Distance(touchZero.position,touchOne.position);
 				zoomIsTrue = true;
 			}
 
-			Touch touchZero = Input.GetTouch(0);
-			Touch touchOne1 = Input.GetTouch(1);
-			
 			// Find the position in the previous frame of each touch.
 			Vector2 touchZeroPrevPos = touchZero.position - touchZero.deltaPosition;
-			Vector2 touchOnePrevPos = touchOne1.position - touchOne1.deltaPosition;
+			Vector2 touchOnePrevPos = touchOne.position - touchOne.deltaPosition;
 			
 			// Find the magnitude of the vector (the distance) between the touches in each frame.
 			float prevTouchDeltaMag = (touchZeroPrevPos - touchOnePrevPos).magnitude;
-			float touchDeltaMag = (touchZero.position - touchOne1.position).magnitude;
+			float touchDeltaMag = (touchZero.position - touchOne.position).magnitude;
 			
 			// Find the difference in the distances between each frame.
 			float deltaMagnitudeDiff = prevTouchDeltaMag - touchDeltaMag;
