@@ -58,7 +58,7 @@ public class Pause : MonoBehaviour {
     {
         // ScaleFrom starts at half scale and eases back to the authored scale over 0.5 s, so the
         // panel pops in each time it is enabled.
-        iTween.ScaleFrom(transform.gameObject, iTween.Hash("x", 0.5f, "y", 0.5f,
+        iTween.ScaleFrom(gameObject, iTween.Hash("x", 0.5f, "y", 0.5f,
             "easetype", iTween.EaseType.easeOutBack, "time", 0.5f));
 
         GameManagers.setMapPos = true;
@@ -204,11 +204,11 @@ public class Pause : MonoBehaviour {
     /// hidden. An index outside the range hides them all. Index 6 is the findables icon, which
     /// needs its own sub-children picked.
     /// </summary>
-    public void ShowAllMachineIcons(int m1, int m2,int m3)
+    public void ShowAllMachineIcons(int mission1Type, int mission2Type,int mission3Type)
     {
         for (int i = 0; i < Mission1Icon.transform.GetChild(1).childCount; i++)
         {
-            if (m1 == i)
+            if (mission1Type == i)
             {
                 Mission1Icon.transform.GetChild(1).GetChild(i).gameObject.SetActive(true);
                 if (i==6)   //Findables
@@ -222,7 +222,7 @@ public class Pause : MonoBehaviour {
 
         for (int i = 0; i < Mission2Icon.transform.GetChild(1).childCount; i++)
         {
-            if (m2 == i)
+            if (mission2Type == i)
             {
                 Mission2Icon.transform.GetChild(1).GetChild(i).gameObject.SetActive(true);
                 if (i == 6)   //Findables
@@ -236,7 +236,7 @@ public class Pause : MonoBehaviour {
 
         for (int i = 0; i < Mission3Icon.transform.GetChild(1).childCount; i++)
         {
-            if (m3 == i)
+            if (mission3Type == i)
             {
                 Mission3Icon.transform.GetChild(1).GetChild(i).gameObject.SetActive(true);
                 if (i == 6)   //Findables
@@ -266,11 +266,11 @@ public class Pause : MonoBehaviour {
         }
     }
 
-    public void ShowGoldBonusTexts(int n1, int n2, int n3)
+    public void ShowGoldBonusTexts(int mission1Gold, int mission2Gold, int mission3Gold)
     {
-        mission1goldtxt.text = n1.ToString();
-        mission2goldtxt.text = n2.ToString();
-        mission3goldtxt.text = n3.ToString();
+        mission1goldtxt.text = mission1Gold.ToString();
+        mission2goldtxt.text = mission2Gold.ToString();
+        mission3goldtxt.text = mission3Gold.ToString();
     }
 
     /// <summary>
