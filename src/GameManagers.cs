@@ -427,11 +427,11 @@ public class GameManagers : MonoBehaviour
 	}
 	void UpdateTotalGold(int totalValue)
 	{
-		totalGold_Txt.text = "" + totalValue;
+		totalGold_Txt.text = totalValue.ToString();
 	}
 	void UpdateTotalDiamonds(int totalValue)
 	{ 
-		totalDiamonds_Txt.text = "" + totalValue;
+		totalDiamonds_Txt.text = totalValue.ToString();
 
 	}
 	public void UpdateCollectedLetters ()

@@ -93,7 +93,7 @@ public class sharkSwallowController : MonoBehaviour {
     }
     void UpdateTotalGold(int totalValue)
     {
-        GameManagers.Instance.bonusCoins_Txt.text = "" + totalValue;
+        GameManagers.Instance.bonusCoins_Txt.text = totalValue.ToString();
     }
     public void playRebirthSound()
     {
@@ -143,7 +143,7 @@ public class sharkSwallowController : MonoBehaviour {
     }
     void UpdateSessionGold(int totalValue)
     {
-        GameManagers.Instance.goldcoins.text = "" + totalValue;
+        GameManagers.Instance.goldcoins.text = totalValue.ToString();
     }
     void Update()
     {
