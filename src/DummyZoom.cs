@@ -9,7 +9,7 @@ public class DummyZoom : MonoBehaviour
 {
     private int fingerId1 = -1;
     private int fingerId2 = -1;
-    private float pinchDistance;
+    private float pinchStartDistance;
     public float perspectiveZoomSpeed = 0.005f;
     public float orthoZoomSpeed = 0.06f;
     public Camera LevelsCamera;
@@ -40,7 +40,7 @@ public class DummyZoom : MonoBehaviour
             {
                 fingerId1 = touch0.fingerId;
                 fingerId2 = touch1.fingerId;
-                pinchDistance = Vector2.Distance(touch0.position, touch1.position);
+                pinchStartDistance = Vector2.Distance(touch0.position, touch1.position);
                 zoomIsTrue = true;
             }
 
