@@ -75,7 +75,7 @@ public class Pause : MonoBehaviour {
 
         GameManagers.GamePaused = true;
 
-        mainSlider.GetComponent<UnityEngine.UI.Slider>().value = 
+        mainSlider.value = 
             PlayerPrefs.GetFloat("gameVolume");
 
         // The session score is added to the saved total on every open, so pausing twice in one
@@ -88,7 +88,7 @@ public class Pause : MonoBehaviour {
         GameDataHandler.Instance.coinsupdated -= UpdateCoins;
 
         // Saves the slider so the next open restores it.
-        PlayerPrefs.SetFloat("gameVolume", mainSlider.GetComponent<UnityEngine.UI.Slider>().value);
+        PlayerPrefs.SetFloat("gameVolume", mainSlider.value);
     }
     public void showMissions()
     {
@@ -323,9 +323,9 @@ public class Pause : MonoBehaviour {
     {
         // Slider range is assumed to fit AudioListener.volume, 0 to 1; the check avoids writing
         // the same value each frame.
-        if(AudioListener.volume != mainSlider.GetComponent<UnityEngine.UI.Slider>().value)
+        if(AudioListener.volume != mainSlider.value)
         {
-            AudioListener.volume = mainSlider.GetComponent<UnityEngine.UI.Slider>().value;
+            AudioListener.volume = mainSlider.value;
         }
     }
 }
