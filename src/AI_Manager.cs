@@ -242,7 +242,7 @@ public class AI_Manager : MonoBehaviour
 		}
 		else
 		{
-			iTween.ScaleTo(transform.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", time, "OnComplete", "eatingDone", "onCompleteTarget", gameObject));
+			iTween.ScaleTo(gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.15f, "delay", time, "OnComplete", "eatingDone", "onCompleteTarget", gameObject));
 		}
 	}
 

@@ -285,10 +285,10 @@ public class GameManagers : MonoBehaviour
 	public void BonusLevel_ShowHide (bool hide, bool show)
 	{
 		foreach (GameObject levelObject in hideForBonusLevel) {
-			levelObject.gameObject.SetActive (hide);
+			levelObject.SetActive (hide);
 		}
 		foreach (GameObject bonusObject in showForBonusLevel) {
-			bonusObject.gameObject.SetActive (show);
+			bonusObject.SetActive (show);
 		}
 		if (!hide) {
 			// Entering the bonus level parks the AI group at y = -5000, far out of reach, and
@@ -1365,16 +1365,16 @@ public class GameManagers : MonoBehaviour
             antSharkActivated = false;
             AntSharkBtn.GetComponent<Image>().sprite = antsharkOFF;
             mainShark_Player.fishRaycastLength = 25;
-            mainShark_Player.transform.GetComponent<Player>().mySharkSize = new Vector3(8f, 8f, 8f);
-            iTween.ScaleTo(mainShark_Player.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
+            mainShark_Player.mySharkSize = new Vector3(8f, 8f, 8f);
+            iTween.ScaleTo(mainShark_Player.gameObject, iTween.Hash("scale", mainShark_Player.mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
         }
         else
         {
             antSharkActivated = true;
             AntSharkBtn.GetComponent<Image>().sprite = antsharkON;
             mainShark_Player.fishRaycastLength = 7;
-            mainShark_Player.transform.GetComponent<Player>().mySharkSize = new Vector3(2f, 2f, 2f);
-            iTween.ScaleTo(mainShark_Player.gameObject, iTween.Hash("scale", mainShark_Player.transform.GetComponent<Player>().mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
+            mainShark_Player.mySharkSize = new Vector3(2f, 2f, 2f);
+            iTween.ScaleTo(mainShark_Player.gameObject, iTween.Hash("scale", mainShark_Player.mySharkSize, "islocal", true, "easetype", iTween.EaseType.linear, "time", 0.5f, "delay", 0.2f));
         }
         
         // The button stays locked for 10 s, so the 0.2 s delay plus 0.5 s scale tween can't be
